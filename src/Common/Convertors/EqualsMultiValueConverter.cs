@@ -1,0 +1,22 @@
+using Avalonia.Data.Converters;
+using System;
+using System.Collections.Generic;
+
+namespace AdminTools.Common.Convertors
+{
+    /// <summary>
+    /// Reports whether exactly two bound values are equal; any other count gives false.
+    /// </summary>
+    public class EqualsMultiValueConverter : Avalonia.Data.Converters.IMultiValueConverter
+    {
+        public object Convert(IList<object> values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            if (values.Count != 2)
+                return false;
+
+            // This is reference equality on object, so equal boxed numbers or separately built
+            // strings compare as different.
+            return values[0] == values[1];
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+namespace AdminTools.Views
+{
+    public class ExchangeMonitorPreferencesView : UserControl
+    {
+        public ExchangeMonitorPreferencesView()
+        {
+            InitializeComponent();
+        }
+
+        [System.CodeDom.Compiler.GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.3.12.0")]
+        [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
+        public void InitializeComponent(bool loadXaml = true)
+        {
+            if (loadXaml)
+                AvaloniaXamlLoader.Load(this);
+        }
+    }
+}

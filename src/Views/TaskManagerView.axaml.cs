@@ -1,0 +1,55 @@
+using System.Diagnostics.CodeAnalysis;
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Controls.Primitives;
+using Avalonia.Controls.Shapes;
+using Avalonia.Controls.Templates;
+using Avalonia.Data;
+using Avalonia.Data.Converters;
+using Avalonia.Input;
+using Avalonia.Layout;
+using Avalonia.Media;
+using Avalonia.Metadata;
+using Avalonia.Styling;
+using Avalonia.Svg.Skia;
+using Avalonia.Threading;
+using AdminTools.Common.Utils;
+using AdminTools.Common.Consts;
+using AdminTools.Common.App.Colors;
+using AdminTools.ViewModels;
+using AdminTools.Common;
+using Oblatia.AdminTools.Application;
+using Oblatia.AdminTools.Application.ViewModels;
+using Oblatia.AdminTools.Core.Models;
+using Oblatia.AdminTools.Infrastructure;
+using Oblatia.AdminTools.PluginSDK.Core.Models;
+using Oblatia.AdminTools.PluginSDK.Core.ViewModels;
+using Oblatia.AdminTools.PluginSDK.Core.ViewModels.Data;
+using Oblatia.AdminTools.PluginSDK.Core.ViewModels.Data.Container;
+using Oblatia.AdminTools.SystemInfo;
+using Oblatia.Hes.Exchanger.Core.Binary;
+using static Avalonia.Controls.Shapes.Path;
+
+namespace AdminTools.Views;
+
+public partial class TaskManagerView : UserControl
+{
+    /// <summary>
+    /// The XAML row templates reach this control's DataContext by ancestor type or by the name
+    /// TaskManager, so it must expose CancelCommand, RemoveCommand, ActiveItemsCollection and
+    /// Core.RootState.CultureInfo. Cancel is enabled only while a job is InProgress; delete only
+    /// otherwise.
+    /// </summary>
+    public TaskManagerView()
+    {
+        InitializeComponent();
+        CancelBtnIcon = Main.SvgImageGet("Cancel", "Operations");
+        DeleteBtnIcon = Main.SvgImageGet("Delete", "Operations");
+    }
+
+    /// <summary>
+    /// Set only in the constructor, with no change notification.
+    /// </summary>
+    public SvgSource CancelBtnIcon { get; private set; }
+    public SvgSource DeleteBtnIcon { get; private set; }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+using AdminTools.Common.Controls;
+using AdminTools.ViewModels;
+
+namespace AdminTools.Views
+{
+    public class DevicesPanelModeTable : UserControl
+    {
+        [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.3.12.0")]
+        internal Avalonia.Controls.TreeDataGrid DevicesGrid;
+
+        public DevicesPanelModeTable()
+        {
+            InitializeComponent();
+        }
+
+        #region Context Menu
+
+        private void OnContextRequested(object? sender, ContextRequestedEventArgs e)
+        {
+            var handler = new MenuFlyoutDmNetNode();
+            handler.OnContextRequestedForTreeDataGrid(sender, e);
+        }
+
+        #endregion
+
+        protected override void OnDataContextChanged(EventArgs e)
+        {
+            base.OnDataContextChanged(e);
+            if (DataContext is not DevicesPanelModeTableVm vm)
+            {
+                return;
+            }
+
+            vm.DataGridObjSet(DevicesGrid);
+        }
+
+        [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.3.12.0")]
+        [ExcludeFromCodeCoverage]
+        public void InitializeComponent(bool loadXaml = true)
+        {
+            if (loadXaml)
+            {
+                AvaloniaXamlLoader.Load(this);
+            }
+            DevicesGrid = this.FindNameScope()?.Find<Avalonia.Controls.TreeDataGrid>("DevicesGrid")!;
+        }
+    }
+}
