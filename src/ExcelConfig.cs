@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
-using DevExpress.XtraGrid.Columns;
 using ClosedXML.Excel;
 
 namespace AdminTools

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using DevExpress.XtraGrid.Columns;
 using System.Drawing;
 using ClosedXML.Excel;
 
@@ -308,17 +307,17 @@ namespace AdminTools
                 // also stay text.
                 if (text != "----------" && XlNumberFormat != "")
                 {
-                    xlCell.DataType = XLCellValues.Number;
+                    if (double.TryParse(text, out double number)) xlCell.Value = number;
                     xlCell.Style.NumberFormat.Format = XlNumberFormat;
                 }
                 else
-                    xlCell.DataType = XLCellValues.Text;
+                    xlCell.Value = text;
             }
             else if (elem == MeasTableElem.FixDateTime)
             {
                 // Placeholder stays text. Otherwise the cell gets a fixed day.month.year format.
                 if (text == "----------")
-                    xlCell.DataType = XLCellValues.Text;
+                    xlCell.Value = text;
                 else
                     xlCell.Style.DateFormat.Format = "dd.MM.yyyy HH:mm:ss";
             }

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Linq;
 using System.Data;
-using DevExpress.XtraGrid.Columns;
 using ClosedXML.Excel;
 
 namespace AdminTools

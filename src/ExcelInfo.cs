@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using DevExpress.XtraGrid.Columns;
 using ClosedXML.Excel;
 
 namespace AdminTools

@@ -1,5 +1,4 @@
 using ClosedXML.Excel;
-using DevExpress.XtraEditors;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -46,6 +45,8 @@ namespace AdminTools
         Excel.Workbook WorkBook;
         Excel.Worksheet WorkSheet;
         
+        void InitApplication() => throw new NotImplementedException();
+
         public void LoadFromExcel(int objectIndex)
         {
             ObjectsTreeImport frm = new ObjectsTreeImport(objectIndex);

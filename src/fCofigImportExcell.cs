@@ -343,7 +343,7 @@ namespace AdminTools
                             // ClosedXML numbers rows and columns from 1.
                             IXLCell ClosedXmlCell = ClosedXmlWorksheet.Cell(m, Convert.ToInt32(dgvImportSettings.Rows[i].Cells[COLLIND_EXCELCOLUMN].Value));
                             if (ClosedXmlCell == null) continue;
-                            if (ClosedXmlCell.Value == null) continue;
+                            if ((object)ClosedXmlCell.Value == null) continue;
                             RowItemDescriprtion il = dgvImportSettings.Rows[i].Tag as RowItemDescriprtion;
                             // Maps a sheet row to a table row index. With first sheet row 3 and
                             // first table row 2, sheet row 5 gives 5 - 3 + 2 - 1 = 3, the fourth

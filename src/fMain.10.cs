@@ -10,8 +10,6 @@ using System.Security.Cryptography;
 using System.Xml;
 using System.Xml.Linq;
 using System.Data.SQLite;
-using DevExpress.XtraBars;
-using DevExpress.XtraPrinting;
 
 namespace AdminTools
 {
@@ -575,7 +573,7 @@ namespace AdminTools
         private void ShowTvFunctionsNodeContextMenu(Point aPoint, TreeNode node)
         {
             if (node == null) return;
-            if (ExcelOp.IsNodeAllowExportExcel(node) == ExcelOp.TreeNodeTypes.none) return;
+            if (ExcelOp.IsNodeAllowExportExcel(node) == ExcelOp.TreeNodeTypes.N) return;
             ContextMenuTvNode.Show(aPoint);
         }
 

@@ -10,10 +10,6 @@ using System.Collections.Generic;
 using System.Timers;
 using ClosedXML.Excel;
 
-using Main;
-using ProtocolDllLib;
-using TasksControl;
-using CountersDllLib;
 
 namespace AdminTools
 {

@@ -1,5 +1,3 @@
-using AdminTools.Threads;
-using DevExpress.XtraEditors;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -3,13 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using AdminTools.Properties;
-using Aspect;
 using ClosedXML.Excel;
-using DevExpress.Printing;
-using DevExpress.XtraBars;
-using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.BarCode;
-using main;
 
 namespace AdminTools
 {

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SQLite;
-using DevExpress.XtraGrid;
 
 namespace AdminTools
 {

@@ -9,20 +9,8 @@ using System.Text;
 using System.Collections.Generic;
 using System.Threading;
 using counterChanger;
-using report;
-using main;
 using System.Data.SQLite;
-using graphic;
 using System.Xml.XPath;
-using DevExpress.XtraEditors;
-using DevExpress.XtraPrinting;
-using DevExpress.XtraPrintingLinks;
-using DevExpress.XtraBars.Localization;
-using DevExpress.Utils;
-using DevExpress.XtraGrid.Localization;
-using DevExpress.Printing.Core.Native;
-using CeRadio;
-using audit;
 
 namespace AdminTools
 {

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using main;
 
 namespace AdminTools
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using cGroup = main.cGroup;
+using cGroup = AdminTools.cGroup;
 
 namespace AdminTools
 {

@@ -3,13 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using AdminCenter;
 using AdminTools.Properties;
 using counterChanger;
-using DevExpress.XtraBars;
-using graphic;
-using main;
-using report;
 
 namespace AdminTools
 {

@@ -3,9 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using System.Text;
-using DevExpress.XtraBars;
-using DevExpress.XtraGrid.Views.Grid;
-using main;
 
 namespace AdminTools
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using DevExpress.XtraGrid.Views.Grid;
 using System.Collections.Generic;
 using System.Drawing;
 

@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using System.ComponentModel;
+using System.Data;
+
+namespace AdminTools
+{
+    public partial class ObjectsTreeImport : Form
+    {
+        public ObjectsTreeImport(int objectIndex) { }
+    }
+}

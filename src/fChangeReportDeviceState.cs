@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using System.ComponentModel;
+using System.Data;
+
+namespace AdminTools
+{
+    public delegate void fChangeReportDeviceState(int ObjectIndex, int DeviceIndex);
+}

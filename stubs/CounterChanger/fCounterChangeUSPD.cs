@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using System.ComponentModel;
+using System.Data;
+
+namespace counterChanger
+{
+    public partial class fCounterChangeUSPD : Form
+    {
+    }
+}
