@@ -71,6 +71,7 @@ namespace AdminTools
             public string UserPass;
             public int VersionIdx;
             public string Caption;
+            public byte[] Setting;
         }
         public partial struct NETWORK
         {
