@@ -21,6 +21,7 @@ namespace AdminTools
         public static void ClearDeviceParameters() => throw new NotImplementedException();
         public static void CommChan_SetSpecSettings() => throw new NotImplementedException();
         public static void CommandStructInit() => throw new NotImplementedException();
+        public static COMMAND Command;
         public static CONFIG Config;
         public static bool ConfigManagerAbort;
         public static CONFIG_PAGE ConfigPage;
@@ -196,6 +197,27 @@ namespace AdminTools
             public int MCCount;
             public cMain.TARIFF_DESC[] Tariff;
             public int TariffCount;
+            // Request: interval (ExecuteType 0) or depth (ExecuteType 1), the values' type and period.
+            // The *Type fields index the caption arrays below.
+            public DateTime StartDT;
+            public DateTime EndDT;
+            public int DeepPeriodType;
+            public int DeepPeriodCount;
+            public int ValueType;
+            public int PeriodType;
+            public int PeriodCount;
+            public int[] PeriodCaptionID;
+            public int[] ValueCaptionID;
+            public int[] StateCaptionID;
+            public cMain.DATA_RECORD[] Record;
+        }
+        public partial struct DATA_RECORD
+        {
+            public DateTime DT;
+            public DateTime FixDT;
+            // One value per measuring channel and tariff: index MC * TariffCount + tariff; NaN = no value.
+            public double[] Value;
+            public int State;
         }
         public partial struct DATA_PAGE
         {
@@ -230,6 +252,28 @@ namespace AdminTools
         {
             public int ExecuteType;
             public int ID;
+            public DateTime StartDT;
+            public DateTime EndDT;
+            public int DeepPeriodType;
+            public int DeepPeriodCount;
+            public int[] PeriodCaptionID;
+            public cMain.JOURNAL_RECORD[] Record;
+        }
+        public partial struct JOURNAL_RECORD
+        {
+            public DateTime DT;
+            public string Description;
+        }
+        public partial struct COMMAND
+        {
+            public int ID;
+            public cMain.COMMAND_PARAMETER[] Parameter;
+        }
+        public partial struct COMMAND_PARAMETER
+        {
+            public int CaptionID;
+            public int EditorID;
+            public string Value;
         }
         public partial struct JOURNAL_PAGE
         {
@@ -282,6 +326,7 @@ namespace AdminTools
         public partial struct MC_DESC
         {
             public int CaptionID;
+            public bool Checked;
         }
         public partial struct TARIFF_DESC
         {

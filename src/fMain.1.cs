@@ -29,7 +29,7 @@ namespace AdminTools
         public static byte DeviceView;
         public static string HelpTopicID;
         private bool LanchError;
-        private string[] DeviceSpecification;
+        public string[] DeviceSpecification;
         private fChangeReportDeviceState ChangeReportDeviceState;
         private object ThreadLockLvMonitor = new object();
         private void MonitorTimer_Tick_(object sender, EventArgs e) { }
