@@ -9,6 +9,24 @@ namespace AdminTools
 {
     public static partial class cMain
     {
+        /// <summary>Packages passed to the exchange monitor and not yet shown by its timer.</summary>
+        private static readonly List<MONITOR_PACKAGE> MonitorQueue = new List<MONITOR_PACKAGE>();
+
+        public static void AddMonitorPackage(MONITOR_PACKAGE package)
+        {
+            lock (MonitorQueue) MonitorQueue.Add(package);
+        }
+
+        /// <summary>Takes the packages that wait for the exchange monitor.</summary>
+        public static MONITOR_PACKAGE[] GetMonitorPackages()
+        {
+            lock (MonitorQueue)
+            {
+                MONITOR_PACKAGE[] packages = MonitorQueue.ToArray();
+                MonitorQueue.Clear();
+                return packages;
+            }
+        }
         public static DLL_SETTING AddCommSetting;
         public static DLL_SETTING AddProtocolSetting;
         public static DLL_SETTING AddStorageSetting;
