@@ -1,13 +1,34 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
-using System.ComponentModel;
-using System.Data;
 
 namespace AdminTools
 {
-    public partial class DigitTextBox : TextBox
+    /// <summary>
+    /// Text box for whole numbers: it takes digit keys, Backspace and Ctrl+C/Ctrl+V, and drops
+    /// any other char that reaches its text (a paste), so its TextChanged users can parse it.
+    /// </summary>
+    public class DigitTextBox : TextBox
     {
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (!VisLib.ControlCharNum(e.KeyChar) && (Got)e.KeyChar != Got.backSpace && !ComFunc.CopyPastKeys(e.KeyChar))
+                e.Handled = true;
+            base.OnKeyPress(e);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            string digits = "";
+            foreach (char c in Text)
+                if (VisLib.ControlCharNum(c))
+                    digits += c;
+            // Setting Text raises this method again with digits only.
+            if (digits != Text)
+            {
+                Text = digits;
+                return;
+            }
+            base.OnTextChanged(e);
+        }
     }
 }

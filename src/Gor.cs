@@ -1,12 +1,8 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
-using System.ComponentModel;
-using System.Data;
-
 namespace AdminTools
 {
+    /// <summary>
+    /// Digit key chars '0'..'9' (VisLib.ControlCharNum).
+    /// </summary>
     public enum Gor : ushort
     {
         num0 = '0', num1, num2, num3, num4, num5, num6, num7, num8, num9

@@ -1,14 +1,12 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
-using System.ComponentModel;
-using System.Data;
-
 namespace AdminTools
 {
+    /// <summary>
+    /// Control key chars that the input filters let through (ComFunc, VisLib, DigitTextBox).
+    /// </summary>
     public enum Got : ushort
     {
-        backSpace = 8, ctr_c = 3, ctr_v = 22
+        ctr_c = 3,          // Ctrl+C
+        backSpace = 8,
+        ctr_v = 22          // Ctrl+V
     }
 }

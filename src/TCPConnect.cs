@@ -1,17 +1,14 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
-using System.ComponentModel;
-using System.Data;
-
 namespace AdminTools
 {
-    public partial class TCPConnect
+    public class TCPConnect
     {
+        /// <summary>
+        /// Request states shown as ucTask.imgTaskState indexes: 0 stop, 1 wait, 2 go, 3 error.
+        /// </summary>
         public enum RequestTypes
         {
-            rtProgressLock, rtRequestFailed
+            rtProgressLock = 2,
+            rtRequestFailed = 3
         }
     }
 }

@@ -1,11 +1,7 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
-using System.ComponentModel;
-using System.Data;
-
 namespace AdminTools
 {
+    /// <summary>
+    /// Tells the report form that the exchange state of a network device changed.
+    /// </summary>
     public delegate void fChangeReportDeviceState(int ObjectIndex, int DeviceIndex);
 }

@@ -1,12 +1,8 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
-using System.ComponentModel;
-using System.Data;
-
 namespace AdminTools
 {
+    /// <summary>
+    /// Detail view of the task action dialog (fTaskAction.ChangeViewType).
+    /// </summary>
     public enum ucTaskActionView
     {
         COUNTER, DATA
