@@ -1,21 +1,115 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
+using System.Data.SQLite;
 using System.Windows.Forms;
-using System.ComponentModel;
-using System.Data;
 
 namespace AdminTools
 {
-    public partial class cAudit
+    /// <summary>
+    /// Вид "Журнал событий": события журналов устройства, сохраненные выгрузкой журнала в БД SQLite
+    /// (DbExport, таблица LogEvent). Показывает БД последней выгрузки или выбранную кнопкой.
+    /// </summary>
+    public class cAudit
     {
         public delegate string ptrGetCaptionText(int id);
         public static ptrGetCaptionText GetCaptionText;
-        public void LoadEvents(int p0, int p1, uint p2, uint p3, string p4) => throw new NotImplementedException();
+
+        /// <summary>Event database: set by the journal export, or picked on the audit panel.</summary>
+        public static string DbFilePath = "";
+
         public fMain ParentControl;
         public int ParentControlHeight;
         public int ParentControlWidth;
-        public void SetUserType(int p0, string p1, string p2) => throw new NotImplementedException();
-        public void ShowInterface(Panel p0) => throw new NotImplementedException();
+
+        // User the view is shown to; the event database needs no sign-in, so the password is not kept.
+        public int UserType;
+        public string UserName;
+
+        private ListView lvEvents;
+        private ToolStripLabel lbDbFile;
+
+        // Device of the last LoadEvents call, reloaded when another database is picked.
+        private uint ObjectAddress, DeviceAddress;
+        private string DeviceIdentifier;
+
+        public void SetUserType(int type, string name, string pass)
+        {
+            UserType = type;
+            UserName = name;
+        }
+
+        /// <summary>Builds the event list, with a button that picks the database, in the panel.</summary>
+        public void ShowInterface(Panel parent)
+        {
+            lvEvents = new ListView();
+            lvEvents.View = View.Details;
+            lvEvents.FullRowSelect = true;
+            lvEvents.Dock = DockStyle.Fill;
+            lvEvents.Columns.Add(cConst.DT_CAP, 130);
+            lvEvents.Columns.Add(cConst.ITEM_JOURNAL_CAP, 150);
+            lvEvents.Columns.Add(cConst.DESC_CAP, 400);
+
+            ToolStrip ts = new ToolStrip();
+            ToolStripButton btnOpen = new ToolStripButton(cConst.ITM_LOAD_FROM_FILE_CAP);
+            btnOpen.Click += btnOpen_Click;
+            lbDbFile = new ToolStripLabel(DbFilePath);
+            ts.Items.Add(btnOpen);
+            ts.Items.Add(lbDbFile);
+
+            parent.Controls.Add(lvEvents);
+            parent.Controls.Add(ts);
+        }
+
+        /// <summary>
+        /// Lists the stored events of the device with these addresses and identifier (by its serial
+        /// number); every journal of the device is listed whatever the section and page.
+        /// </summary>
+        public void LoadEvents(int section, int page, uint objectAddress, uint deviceAddress, string identifier)
+        {
+            ObjectAddress = objectAddress;
+            DeviceAddress = deviceAddress;
+            DeviceIdentifier = identifier;
+            lbDbFile.Text = DbFilePath;
+            lvEvents.Items.Clear();
+            if (DbFilePath == "" || !System.IO.File.Exists(DbFilePath)) return;
+
+            string serial = null;
+            foreach (cGroup.OBJECT obj in cGroup.Network.Objects)
+                if (obj.Address == objectAddress && obj.Devices != null)
+                    foreach (cGroup.DEVICE dev in obj.Devices)
+                        if (dev.Address == deviceAddress && dev.Identifier == identifier)
+                            serial = dev.SerialNumber;
+            if (serial == null) return;
+
+            using (SQLiteConnection conn = DbExport.OpenDb(DbFilePath))
+            {
+                if (!DbExport.TableExists(conn, DbLogEvent.TableName)) return;
+                SQLiteCommand cmd = conn.CreateCommand();
+                cmd.CommandText = "SELECT DT, LogName, EventDesc FROM LogEvent WHERE DeviceSerialNumber=@DeviceSerialNumber ORDER BY Id;";
+                cmd.Parameters.AddWithValue("@DeviceSerialNumber", serial);
+                using (SQLiteDataReader r = cmd.ExecuteReader())
+                    while (r.Read())
+                        lvEvents.Items.Add(new ListViewItem(new string[] { r.GetString(0), r.GetString(1), r.GetString(2) }));
+            }
+        }
+
+        private void btnOpen_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                using (OpenFileDialog dlg = new OpenFileDialog())
+                {
+                    dlg.Filter = DbExport.DB_FILE_FILTER;
+                    if (dlg.ShowDialog(ParentControl) != DialogResult.OK) return;
+                    DbFilePath = dlg.FileName;
+                }
+                lbDbFile.Text = DbFilePath;
+                if (DeviceIdentifier != null)
+                    LoadEvents(0, 0, ObjectAddress, DeviceAddress, DeviceIdentifier);
+            }
+            catch (Exception ex)
+            {
+                Common.ExceptionCommonProc(ex);
+            }
+        }
     }
 }
