@@ -29,7 +29,7 @@ namespace AdminTools
         /// <summary>Set when start-up fails (languages, sign-in); nothing is saved at exit then.</summary>
         private bool LanchError;
         /// <summary>Specification text of each device module, in the order of cSetting.DeviceDllList.</summary>
-        private string[] DeviceSpecification;
+        public string[] DeviceSpecification;
         private fChangeReportDeviceState ChangeReportDeviceState;
         private readonly object ThreadLockLvMonitor = new object();
 
