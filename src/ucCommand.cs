@@ -12,6 +12,9 @@ namespace AdminTools
 		// While true, the editor does not write back into cMain.Command.
 		bool LoadSetting;
 
+		// The parameter in the editor.
+		int ParamID = -1;
+
 		//Конструктор
 		public ucCommand()
 		{
@@ -36,8 +39,13 @@ namespace AdminTools
 				}
 			for (int i = 0; i < lvCommand.Columns.Count; i++) lvCommand.Columns[i].Width = -2;
 			pnlEdit.Visible = lvCommand.Items.Count > 0;
+			ParamID = -1;
+			if (lvCommand.Items.Count > 0)
+			{
+				lvCommand.Items[0].Selected = true;
+				ShowEditor(0);
+			}
 			LoadSetting = false;
-			if (lvCommand.Items.Count > 0) lvCommand.Items[0].Selected = true;
 		}
 
 		// The items of the parameter's editor, or null when the value is free text.
@@ -63,10 +71,17 @@ namespace AdminTools
 		void lvCommand_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (LoadSetting || lvCommand.SelectedIndices.Count == 0) return;
-			int ParamID = lvCommand.SelectedIndices[0];
+			LoadSetting = true;
+			ShowEditor(lvCommand.SelectedIndices[0]);
+			LoadSetting = false;
+		}
+
+		// A parameter with list items gets the list, any other a text box.
+		void ShowEditor(int ParamID)
+		{
+			this.ParamID = ParamID;
 			cMain.EDITOR_ITEM_DESC[] Items = GetItems(ParamID);
 
-			LoadSetting = true;
 			cbValue.Visible = Items != null;
 			tbValue.Visible = Items == null;
 			cbValue.Items.Clear();
@@ -80,13 +95,11 @@ namespace AdminTools
 			}
 			else
 				tbValue.Text = cMain.Command.Parameter[ParamID].Value;
-			LoadSetting = false;
 		}
 
 		void Value_Changed(object sender, EventArgs e)
 		{
-			if (LoadSetting || lvCommand.SelectedIndices.Count == 0) return;
-			int ParamID = lvCommand.SelectedIndices[0];
+			if (LoadSetting || ParamID < 0) return;
 			if (sender == cbValue)
 			{
 				if (cbValue.SelectedIndex < 0) return;
