@@ -11,7 +11,7 @@ namespace AdminTools
 	public partial class ucDataViewer : UserControl
 	{
 		// Colour of each state bit; a bit that is not set is drawn white.
-		static readonly Color[] StateBitColor = { Color.Red, Color.Orange, Color.Yellow, Color.LimeGreen, Color.DeepSkyBlue, Color.Blue, Color.Violet };
+		static readonly Color[] StateBitColor = { Color.Red, Color.Orange, Color.Yellow, Color.LimeGreen, Color.Cyan, Color.CornflowerBlue, Color.Violet };
 
 		public string LoadDataErrDesc = "";
 		public bool LoadDataErrFl;
