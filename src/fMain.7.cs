@@ -421,7 +421,7 @@ namespace AdminTools
               tvMain.SelectedNode.Tag = tvMain.SelectedNode.PrevNode.Tag;
               n.Tag = t;
               tvMain.SelectedNode.PrevNode.Remove();
-              if (ii == p.Nodes.Count - 1)
+              if (ii == p.Nodes.Count)
               {
                 p.Nodes.Add(n);
               }
