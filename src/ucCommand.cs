@@ -29,6 +29,7 @@ namespace AdminTools
 			chValue.Text = cConst.VALUE_CAP;
 			lbValue.Text = cConst.VALUE_EDIT_CAP;
 
+			lvCommand.Visible = false;
 			lvCommand.Items.Clear();
 			if (cMain.Command.Parameter != null)
 				for (int i = 0; i < cMain.Command.Parameter.Length; i++)
@@ -37,7 +38,6 @@ namespace AdminTools
 					Lvi.SubItems.Add(GetValueText(i));
 					lvCommand.Items.Add(Lvi);
 				}
-			for (int i = 0; i < lvCommand.Columns.Count; i++) lvCommand.Columns[i].Width = -2;
 			pnlEdit.Visible = lvCommand.Items.Count > 0;
 			ParamID = -1;
 			if (lvCommand.Items.Count > 0)
@@ -45,6 +45,7 @@ namespace AdminTools
 				lvCommand.Items[0].Selected = true;
 				ShowEditor(0);
 			}
+			ucDataViewer.ResizeColumnHeaders(this, lvCommand);
 			LoadSetting = false;
 		}
 

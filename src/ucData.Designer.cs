@@ -194,11 +194,11 @@ namespace AdminTools
 			// lvMeasChannels
 			// 
 			this.lvMeasChannels.CheckBoxes = true;
-			this.lvMeasChannels.Columns.Add("", 170);
-			this.lvMeasChannels.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
-			this.lvMeasChannels.Location = new System.Drawing.Point(440, 4);
+			this.lvMeasChannels.Columns.Add("", 120);
+			this.lvMeasChannels.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
+			this.lvMeasChannels.Location = new System.Drawing.Point(432, 4);
 			this.lvMeasChannels.Name = "lvMeasChannels";
-			this.lvMeasChannels.Size = new System.Drawing.Size(190, 108);
+			this.lvMeasChannels.Size = new System.Drawing.Size(140, 108);
 			this.lvMeasChannels.TabIndex = 9;
 			this.lvMeasChannels.UseCompatibleStateImageBehavior = false;
 			this.lvMeasChannels.View = System.Windows.Forms.View.Details;
@@ -207,11 +207,11 @@ namespace AdminTools
 			// lvTariff
 			// 
 			this.lvTariff.CheckBoxes = true;
-			this.lvTariff.Columns.Add("", 130);
-			this.lvTariff.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
-			this.lvTariff.Location = new System.Drawing.Point(636, 4);
+			this.lvTariff.Columns.Add("", 60);
+			this.lvTariff.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
+			this.lvTariff.Location = new System.Drawing.Point(576, 4);
 			this.lvTariff.Name = "lvTariff";
-			this.lvTariff.Size = new System.Drawing.Size(150, 108);
+			this.lvTariff.Size = new System.Drawing.Size(80, 108);
 			this.lvTariff.TabIndex = 10;
 			this.lvTariff.UseCompatibleStateImageBehavior = false;
 			this.lvTariff.View = System.Windows.Forms.View.Details;

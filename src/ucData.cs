@@ -33,8 +33,8 @@ namespace AdminTools
 
 			tpTable.Text = cConst.TABLE_VIEW_CAP;
 			tpGraphic.Text = cConst.GRAPHIC_CAP;
+			// The lists show no header; this caption names the channels' column in Excel.
 			lvMeasChannels.Columns[0].Text = cConst.MEAS_CHANNELS;
-			lvTariff.Columns[0].Text = cConst.NAME_CAP;
 			itmProperty.Text = cConst.PAGE_PROPERTY_CAP;
 
 			rbIntervalAction.Checked = cMain.Data.ExecuteType == 0;

@@ -80,31 +80,24 @@ namespace AdminTools
 			// lbStateBit0 .. lbStateBit6
 			// 
 			this.lbStateBit0.AutoSize = true;
-			this.lbStateBit0.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lbStateBit0.Name = "lbStateBit0";
 			this.lbStateBit0.Padding = new System.Windows.Forms.Padding(2);
 			this.lbStateBit1.AutoSize = true;
-			this.lbStateBit1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lbStateBit1.Name = "lbStateBit1";
 			this.lbStateBit1.Padding = new System.Windows.Forms.Padding(2);
 			this.lbStateBit2.AutoSize = true;
-			this.lbStateBit2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lbStateBit2.Name = "lbStateBit2";
 			this.lbStateBit2.Padding = new System.Windows.Forms.Padding(2);
 			this.lbStateBit3.AutoSize = true;
-			this.lbStateBit3.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lbStateBit3.Name = "lbStateBit3";
 			this.lbStateBit3.Padding = new System.Windows.Forms.Padding(2);
 			this.lbStateBit4.AutoSize = true;
-			this.lbStateBit4.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lbStateBit4.Name = "lbStateBit4";
 			this.lbStateBit4.Padding = new System.Windows.Forms.Padding(2);
 			this.lbStateBit5.AutoSize = true;
-			this.lbStateBit5.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lbStateBit5.Name = "lbStateBit5";
 			this.lbStateBit5.Padding = new System.Windows.Forms.Padding(2);
 			this.lbStateBit6.AutoSize = true;
-			this.lbStateBit6.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lbStateBit6.Name = "lbStateBit6";
 			this.lbStateBit6.Padding = new System.Windows.Forms.Padding(2);
 			// 

@@ -134,9 +134,27 @@ namespace AdminTools
 				LoadDataErrFl = true;
 				LoadDataErrDesc = cConst.ERR_OUT_OF_MEMORY_READ_MEAS_DATA_CAP;
 			}
-			for (j = 0; j < lvData.Columns.Count; j++)
-				lvData.Columns[j].Width = (j == StateColumn) ? 7 * 10 + 4 : -2;
 			lvData.EndUpdate();
+			ResizeColumnHeaders(this, lvData, StateColumn);
+		}
+
+		/// <summary>
+		/// Sizes each column to its widest text, as ucInformation does. The list is hidden while it
+		/// fills and shown here, after the owner has a handle, so that Mono lays out its header.
+		/// </summary>
+		public static void ResizeColumnHeaders(Control Owner, ListView List, int FixedColumn = -1)
+		{
+			using (Graphics G = Graphics.FromHwnd(Owner.Handle))
+				for (int i = 0; i < List.Columns.Count; i++)
+				{
+					float W = G.MeasureString(List.Columns[i].Text, List.Font).Width;
+					if (i != FixedColumn)
+						foreach (ListViewItem Lvi in List.Items)
+							if (Lvi.SubItems.Count > i)
+								W = Math.Max(W, G.MeasureString(Lvi.SubItems[i].Text, Lvi.Font).Width);
+					List.Columns[i].Width = (int)W + 15;
+				}
+			List.Visible = true;
 		}
 
 		static string DTToString(DateTime DT)

@@ -8,9 +8,6 @@ namespace AdminTools
 		public System.Windows.Forms.ListView lvDevice;
 		System.Windows.Forms.ColumnHeader chParam;
 		System.Windows.Forms.ColumnHeader chValue;
-		public System.Windows.Forms.ListView lvVersion;
-		System.Windows.Forms.ColumnHeader chVersion;
-		System.Windows.Forms.ColumnHeader chVersionDesc;
 		public System.Windows.Forms.TextBox tbSpecification;
 
 		protected override void Dispose(bool disposing)
@@ -28,9 +25,6 @@ namespace AdminTools
 			this.lvDevice = new System.Windows.Forms.ListView();
 			this.chParam = new System.Windows.Forms.ColumnHeader();
 			this.chValue = new System.Windows.Forms.ColumnHeader();
-			this.lvVersion = new System.Windows.Forms.ListView();
-			this.chVersion = new System.Windows.Forms.ColumnHeader();
-			this.chVersionDesc = new System.Windows.Forms.ColumnHeader();
 			this.tbSpecification = new System.Windows.Forms.TextBox();
 			((System.ComponentModel.ISupportInitialize)(this.pbPhoto)).BeginInit();
 			this.SuspendLayout();
@@ -47,14 +41,14 @@ namespace AdminTools
 			// lvDevice
 			// 
 			this.lvDevice.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.chParam, this.chValue });
-			this.lvDevice.Dock = System.Windows.Forms.DockStyle.Top;
+			this.lvDevice.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.lvDevice.FullRowSelect = true;
 			this.lvDevice.GridLines = true;
 			this.lvDevice.Name = "lvDevice";
-			this.lvDevice.Size = new System.Drawing.Size(387, 190);
 			this.lvDevice.TabIndex = 0;
 			this.lvDevice.UseCompatibleStateImageBehavior = false;
 			this.lvDevice.View = System.Windows.Forms.View.Details;
+			this.lvDevice.DoubleClick += new System.EventHandler(this.lvDevice_DoubleClick);
 			// 
 			// chParam
 			// 
@@ -64,26 +58,6 @@ namespace AdminTools
 			// 
 			this.chValue.Text = "Значение";
 			// 
-			// lvVersion
-			// 
-			this.lvVersion.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.chVersion, this.chVersionDesc });
-			this.lvVersion.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.lvVersion.FullRowSelect = true;
-			this.lvVersion.MultiSelect = false;
-			this.lvVersion.Name = "lvVersion";
-			this.lvVersion.TabIndex = 1;
-			this.lvVersion.UseCompatibleStateImageBehavior = false;
-			this.lvVersion.View = System.Windows.Forms.View.Details;
-			this.lvVersion.DoubleClick += new System.EventHandler(this.lvVersion_DoubleClick);
-			// 
-			// chVersion
-			// 
-			this.chVersion.Text = "Поддерживаемые версии";
-			// 
-			// chVersionDesc
-			// 
-			this.chVersionDesc.Text = "Описание";
-			// 
 			// tbSpecification
 			// 
 			this.tbSpecification.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -92,13 +66,12 @@ namespace AdminTools
 			this.tbSpecification.ReadOnly = true;
 			this.tbSpecification.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 			this.tbSpecification.Size = new System.Drawing.Size(387, 90);
-			this.tbSpecification.TabIndex = 2;
+			this.tbSpecification.TabIndex = 1;
 			// 
 			// ucDevice
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(96f, 96f);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-			this.Controls.Add(this.lvVersion);
 			this.Controls.Add(this.lvDevice);
 			this.Controls.Add(this.tbSpecification);
 			this.Controls.Add(this.pbPhoto);

@@ -56,18 +56,20 @@ namespace AdminTools
 		{
 			chParam.Text = cConst.PARAM_CAP;
 			chValue.Text = cConst.VALUE_CAP;
-			chVersion.Text = cConst.SUPPORTED_VERSIONS;
-			chVersionDesc.Text = cConst.DESC_CAP;
 
+			lvDevice.Visible = false;
 			lvDevice.Items.Clear();
-			lvVersion.Items.Clear();
 			tbSpecification.Text = "";
 			if (pbPhoto.Image != null)
 			{
 				pbPhoto.Image.Dispose();
 				pbPhoto.Image = null;
 			}
-			if (cSetting.DeviceDllList == null || ModuleIdx < 0 || ModuleIdx >= cSetting.DeviceDllList.Length) return;
+			if (cSetting.DeviceDllList == null || ModuleIdx < 0 || ModuleIdx >= cSetting.DeviceDllList.Length)
+			{
+				lvDevice.Visible = true;
+				return;
+			}
 			cSetting.DEVICE_DLL_DESC Dll = cSetting.DeviceDllList[ModuleIdx];
 
 			AddRow(cConst.DEVICE_TYPE_CAP, Dll.DevCaption);
@@ -99,17 +101,14 @@ namespace AdminTools
 				AddRow(cConst.NETWORK_DEVICE_EXCHANGE_RESULT_CAP, string.IsNullOrEmpty(Device.ErrorDescription) ? cConst.NO_DT_STR : Device.ErrorDescription);
 			}
 
-			// The active version is marked bold; a double click opens its pages.
+			// One row per version; the active one is bold, and a double click opens its pages.
 			if (Dll.Device != null)
 				for (int i = 0; i < Dll.Device.Length; i++)
 				{
-					ListViewItem Lvi = new ListViewItem(Dll.Device[i].Caption);
-					Lvi.SubItems.Add(Dll.Device[i].Desc);
-					if (i == VersionIdx) Lvi.Font = new Font(lvVersion.Font, FontStyle.Bold);
-					lvVersion.Items.Add(Lvi);
+					AddRow(i == 0 ? cConst.SUPPORTED_VERSIONS : "", Dll.Device[i].Caption + " (" + Dll.Device[i].Desc + ")");
+					if (i == VersionIdx) lvDevice.Items[lvDevice.Items.Count - 1].Font = new Font(lvDevice.Font, FontStyle.Bold);
 				}
-			for (int i = 0; i < lvDevice.Columns.Count; i++) lvDevice.Columns[i].Width = -2;
-			for (int i = 0; i < lvVersion.Columns.Count; i++) lvVersion.Columns[i].Width = -2;
+			ucDataViewer.ResizeColumnHeaders(this, lvDevice);
 
 			string FileName = cMain.DEVICE_PHOTO_FOLDER + Dll.ModuleName + cConst.DEVICE_PHOTO_FILE_EXT;
 			if (File.Exists(FileName))
@@ -135,7 +134,7 @@ namespace AdminTools
 			lvDevice.Items.Add(Lvi);
 		}
 
-		void lvVersion_DoubleClick(object sender, EventArgs e)
+		void lvDevice_DoubleClick(object sender, EventArgs e)
 		{
 			if (SelectActiveVersion != null) SelectActiveVersion();
 		}

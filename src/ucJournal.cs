@@ -58,6 +58,7 @@ namespace AdminTools
 			udDeepPeriodCount.Value = Math.Max(udDeepPeriodCount.Minimum, Math.Min(udDeepPeriodCount.Maximum, cMain.Journal.DeepPeriodCount));
 			SetEnabled();
 
+			lvJournal.Visible = false;
 			lvJournal.BeginUpdate();
 			lvJournal.Items.Clear();
 			if (cMain.Journal.Record != null)
@@ -68,8 +69,8 @@ namespace AdminTools
 					Lvi.SubItems.Add(cMain.Journal.Record[i].Description);
 					lvJournal.Items.Add(Lvi);
 				}
-			for (int i = 0; i < lvJournal.Columns.Count; i++) lvJournal.Columns[i].Width = -2;
 			lvJournal.EndUpdate();
+			ucDataViewer.ResizeColumnHeaders(this, lvJournal);
 
 			LoadSetting = false;
 			Cursor.Current = Cursors.Default;
