@@ -45,7 +45,12 @@ namespace AdminTools
         Excel.Workbook WorkBook;
         Excel.Worksheet WorkSheet;
         
-        void InitApplication() => throw new NotImplementedException();
+        void InitApplication()
+        {
+            ExcelApp = new Excel.Application();
+            WorkBook = ExcelApp.Workbooks.Add(MisValue);
+            WorkSheet = (Excel.Worksheet)WorkBook.Worksheets.get_Item(1);
+        }
 
         public void LoadFromExcel(int objectIndex)
         {

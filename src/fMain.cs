@@ -38,15 +38,23 @@ namespace AdminTools
             // form.
             try
             {
+                ShowModemTools();
+            }
+            catch
+            {
+
+            }
+
+            // A method of its own, so that CeRadio.dll is loaded only when it runs, after the check
+            // above; referenced from ShowCeRadioForm itself, a missing file threw before the check.
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            void ShowModemTools()
+            {
                 ModemTools.fMain frmMain = new ModemTools.fMain();
                 frmMain.ShowDialog();
                 // ShowDialog does not dispose the modal form when it closes, so it is disposed
                 // here explicitly.
                 frmMain.Dispose();
-            }
-            catch
-            {
-
             }
         }
         #endregion

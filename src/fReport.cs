@@ -1421,7 +1421,7 @@ namespace AdminTools
                 cGroup.Network.Objects[ObjIdx].Caption = cGroup.Network.Objects[SimpleObjIdx].Caption;
                 cGroup.Network.Objects[ObjIdx].Address = cGroup.Network.Objects[SimpleObjIdx].Address;
                 cGroup.Network.Objects[ObjIdx].Identifier = cGroup.Network.Objects[SimpleObjIdx].Identifier;
-                cGroup.Network.Objects[ObjIdx].ComputerAddress = cGroup.Network.Objects[SimpleObjIdx].Address;
+                cGroup.Network.Objects[ObjIdx].ComputerAddress = cGroup.Network.Objects[SimpleObjIdx].ComputerAddress;
                 cGroup.Network.Objects[ObjIdx].CommChanID = -1;
                 cGroup.Network.Objects[ObjIdx].StorageID = -1;
 
@@ -1459,7 +1459,7 @@ namespace AdminTools
                 if (ObjIdx >= 0) cGroup.DeleteObject(ObjIdx);
                 ObjIdx = -1;
             }
-            return true;
+            return ItsOk;
         }
 
         /// <summary>

@@ -1,16 +1,13 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
+// Stand-in for DevExpress XtraEditors repository items: a memo editor makes a grid column wrap its text.
 using System.ComponentModel;
-using System.Data;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public partial class RepositoryItem : Component
+    public class RepositoryItem : Component
     {
     }
-    public partial class RepositoryItemMemoEdit : RepositoryItem
+
+    public class RepositoryItemMemoEdit : RepositoryItem
     {
     }
 }

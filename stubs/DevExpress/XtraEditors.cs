@@ -1,13 +1,10 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
+// Stand-in for DevExpress XtraEditors' PanelControl: a plain container control.
 using System.ComponentModel;
-using System.Data;
+using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {
-    public partial class PanelControl : Control, ISupportInitialize
+    public class PanelControl : Control, ISupportInitialize
     {
         public void BeginInit() { }
         public void EndInit() { }

@@ -1,9 +1,8 @@
-using System;
+// Stand-in for DevExpress XtraGrid (GridControl): a WinForms DataGridView that shows the rows of the
+// DataTable given as DataSource through its main GridView. Only the members fDeviceTable uses.
 using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
 using System.ComponentModel;
-using System.Data;
+using System.Windows.Forms;
 
 namespace DevExpress.XtraGrid
 {
@@ -11,16 +10,46 @@ namespace DevExpress.XtraGrid
     {
         Default, Value, DisplayText, Custom
     }
-    public partial class GridControl : Control, ISupportInitialize
+
+    public class GridControl : Control, ISupportInitialize
     {
-        public object DataSource { get; set; }
-        public Views.Base.BaseView MainView { get; set; }
-        public ViewRepositoryCollection ViewCollection { get; }
+        internal readonly DataGridView Grid = new DataGridView
+        {
+            Dock = DockStyle.Fill,
+            AllowUserToAddRows = false,
+            AllowUserToDeleteRows = false,
+            RowHeadersVisible = false,
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect
+        };
+        private object dataSource;
+        private Views.Base.BaseView mainView;
+
+        public GridControl()
+        {
+            Controls.Add(Grid);
+        }
+
+        /// <summary>Setting it (re)loads the rows into the main view.</summary>
+        public object DataSource
+        {
+            get { return dataSource; }
+            set { dataSource = value; mainView?.DataChanged(); }
+        }
+
+        public Views.Base.BaseView MainView
+        {
+            get { return mainView; }
+            set { mainView = value; mainView.GridControl = this; mainView.Attach(Grid); }
+        }
+
+        public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
         public void BeginInit() { }
         public void EndInit() { }
     }
-    public partial class ViewRepositoryCollection
+
+    public class ViewRepositoryCollection
     {
-        public void AddRange(Views.Base.BaseView[] views) { }
+        private readonly List<Views.Base.BaseView> views = new List<Views.Base.BaseView>();
+        public void AddRange(Views.Base.BaseView[] views) { this.views.AddRange(views); }
     }
 }
