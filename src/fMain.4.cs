@@ -657,7 +657,7 @@ namespace AdminTools
                 // The Tag holds the language ID as a string, and the click handler reads it back
                 // from there.
                 MenuItem.Tag = cLanguage.LanguageList[i].ID.ToString();
-                MenuItem.Click += itmLanguage_Click_;
+                MenuItem.Click += itmLanguage_Click;
                 MenuItem.Checked = cLanguage.LanguageID == cLanguage.LanguageList[i].ID;
                 itmLanguage.DropDownItems.Add(MenuItem);
                 //
@@ -665,7 +665,7 @@ namespace AdminTools
                 MenuItem.Text = cLanguage.LanguageList[i].Description;
                 MenuItem.ToolTipText = MenuItem.Text;
                 MenuItem.Tag = cLanguage.LanguageList[i].ID.ToString();
-                MenuItem.Click += itmLanguage_Click_;
+                MenuItem.Click += itmLanguage_Click;
                 MenuItem.Checked = cLanguage.LanguageID == cLanguage.LanguageList[i].ID;
                 tsbLanguage.DropDown.Items.Add(MenuItem);
             }
