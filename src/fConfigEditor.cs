@@ -118,9 +118,10 @@ namespace AdminTools
       // Cuts one character at a time until the caption fits the group box width less 20 pixels.
       // After the first cut it keeps cutting until the text ends in a space, so a shortened
       // caption ends on a word boundary.
-      while (g.MeasureString(gbEditor.Text, gbEditor.Font).Width > gbEditor.Width - 20 ||
+      // A caption without a space can be cut down to nothing, so the loop stops at an empty text.
+      while (gbEditor.Text.Length > 0 && (g.MeasureString(gbEditor.Text, gbEditor.Font).Width > gbEditor.Width - 20 ||
               ((temp_f && gbEditor.Text[gbEditor.Text.Length - 1] != ' ') ||
-               (temp_f && gbEditor.Text[gbEditor.Text.Length - 1] == ',')))
+               (temp_f && gbEditor.Text[gbEditor.Text.Length - 1] == ','))))
       {
         gbEditor.Text = gbEditor.Text.Substring(0, gbEditor.Text.Length - 1);
         temp_f = true;

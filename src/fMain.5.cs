@@ -1161,12 +1161,12 @@ namespace AdminTools
                 // Enter opens the properties of the object or device selected.
                 if (((TreeView)sender).SelectedNode.ImageIndex == cConst.OBJECT_NETWORK_ID)
                 {
-                    itmNewObject_Click(this.itmObjectProperty, null);
+                    itmNetworkProperty_Click(this.itmObjectProperty, null);
                 }
 
                 if (((TreeView)sender).SelectedNode.ImageIndex > cConst.OBJECT_NETWORK_ID)
                 {
-                    itmNewObject_Click(this.itmDeviceProperty, null);
+                    itmNetworkProperty_Click(this.itmDeviceProperty, null);
                 }
             }
         }

@@ -256,7 +256,7 @@ namespace AdminTools
                 // проверка, чтобы не было одинаковых наименований
                 for (int i = 0; i < cGroup.Network.Protocol.Length; i++)
                 {
-                    if ((e.Label == cGroup.Network.Protocol[i].Caption) && (i != e.Item))
+                    if ((e.Label == cGroup.Network.Protocol[i].Caption) && (i != index))
                     {
                         MessageBox.Show(cConst.NETWORK_PROTOCOL_CAPTION_ERR_CAP, cConst.ERROR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
                         e.CancelEdit = true;
@@ -273,7 +273,7 @@ namespace AdminTools
                 // проверка, чтобы не было одинаковых наименований
                 for (int i = 0; i < cGroup.Network.CommChan.Length; i++)
                 {
-                    if ((e.Label == cGroup.Network.CommChan[i].Caption) && (i != e.Item))
+                    if ((e.Label == cGroup.Network.CommChan[i].Caption) && (i != index))
                     {
                         MessageBox.Show(cConst.NETWORK_COMMCHAN_CAPTION_ERR_CAP, cConst.ERROR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
                         e.CancelEdit = true;
@@ -290,7 +290,7 @@ namespace AdminTools
                 // проверка, чтобы не было одинаковых наименований
                 for (int i = 0; i < cGroup.Network.Storage.Length; i++)
                 {
-                    if ((e.Label == cGroup.Network.Storage[i].Caption) && (i != e.Item))
+                    if ((e.Label == cGroup.Network.Storage[i].Caption) && (i != index))
                     {
                         MessageBox.Show(cConst.NETWORK_STORAGE_CAPTION_ERR_CAP, cConst.ERROR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
                         e.CancelEdit = true;
