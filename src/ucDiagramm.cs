@@ -2127,7 +2127,7 @@ namespace AdminTools
                 // threw.
                 if ((FilePath != null) && (FilePath != ""))
                 {
-                    pbDiagramm.Image.Save(FilePath);
+                    pbDiagramm.Image.Save(FilePath, System.Drawing.Imaging.ImageFormat.Bmp);
                 }
             }
             catch
