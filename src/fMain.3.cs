@@ -735,9 +735,9 @@ namespace AdminTools
                 scDevice.Panel2Collapsed = false;
 
                 // A saved task height that does not fit is reset to a third of scDevice. The
-                // splitter distance is then measured from scMain's height, not scDevice's.
+                // splitter distance is measured from scDevice's own height.
                 if (TaskHeight + 3 >= scDevice.Height) TaskHeight = scDevice.Height / 3;
-                scDevice.SplitterDistance = scMain.Height - TaskHeight;
+                scDevice.SplitterDistance = scDevice.Height - TaskHeight;
             }
             else
                 scDevice.Panel2Collapsed = true;
