@@ -402,11 +402,11 @@ namespace AdminTools
             if (!int.TryParse(cMain.DataPage.ValueFormat.Substring(Ind + 1), out Prec)) return "";
 
             // Number Format (#,##0.000 for example)
-            string FracPart = "0.";
+            string FracPart = (Prec > 0) ? "0." : "0";
             // For a precision of 3 this yields "0.000".
             for (int j = 0; j < Prec; j++) FracPart += "0";
             // For a precision of 3 this yields "#,###", and the result is "#,###0.000". Precision
-            // 0 gives "#,0.".
+            // 0 gives "#,0".
             string IntPart = "#,";
             for (int j = 0; j < Prec; j++) IntPart += "#";
 

@@ -183,7 +183,7 @@ namespace AdminTools
                             {
                                 // FillFields tests only for "+", so any other stored text loads as
                                 // unchecked.
-                                cMain.Config.Group[GroupID].Parameter[i].Value[ValueID].Value = "–";
+                                cMain.Config.Group[GroupID].Parameter[i].Value[ValueID].Value = "-";
                             }
                         }
                         else
