@@ -177,7 +177,7 @@ namespace AdminTools
         private void fAddAction_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter and Escape reach this handler because KeyPreview is on.
-            if (e.KeyChar == (char)Keys.Enter)
+            if (e.KeyChar == (char)Keys.Enter && btnAdd.Enabled)
             {
                 btnAdd_Click(sender, null);
             }
