@@ -9,6 +9,24 @@ namespace AdminTools
 {
     public static partial class cMain
     {
+        /// <summary>Packages passed to the exchange monitor and not yet shown by its timer.</summary>
+        private static readonly List<MONITOR_PACKAGE> MonitorQueue = new List<MONITOR_PACKAGE>();
+
+        public static void AddMonitorPackage(MONITOR_PACKAGE package)
+        {
+            lock (MonitorQueue) MonitorQueue.Add(package);
+        }
+
+        /// <summary>Takes the packages that wait for the exchange monitor.</summary>
+        public static MONITOR_PACKAGE[] GetMonitorPackages()
+        {
+            lock (MonitorQueue)
+            {
+                MONITOR_PACKAGE[] packages = MonitorQueue.ToArray();
+                MonitorQueue.Clear();
+                return packages;
+            }
+        }
         public static DLL_SETTING AddCommSetting;
         public static DLL_SETTING AddProtocolSetting;
         public static DLL_SETTING AddStorageSetting;
@@ -21,6 +39,7 @@ namespace AdminTools
         public static void ClearDeviceParameters() => throw new NotImplementedException();
         public static void CommChan_SetSpecSettings() => throw new NotImplementedException();
         public static void CommandStructInit() => throw new NotImplementedException();
+        public static COMMAND Command;
         public static CONFIG Config;
         public static bool ConfigManagerAbort;
         public static CONFIG_PAGE ConfigPage;
@@ -196,6 +215,27 @@ namespace AdminTools
             public int MCCount;
             public cMain.TARIFF_DESC[] Tariff;
             public int TariffCount;
+            // Request: interval (ExecuteType 0) or depth (ExecuteType 1), the values' type and period.
+            // The *Type fields index the caption arrays below.
+            public DateTime StartDT;
+            public DateTime EndDT;
+            public int DeepPeriodType;
+            public int DeepPeriodCount;
+            public int ValueType;
+            public int PeriodType;
+            public int PeriodCount;
+            public int[] PeriodCaptionID;
+            public int[] ValueCaptionID;
+            public int[] StateCaptionID;
+            public cMain.DATA_RECORD[] Record;
+        }
+        public partial struct DATA_RECORD
+        {
+            public DateTime DT;
+            public DateTime FixDT;
+            // One value per measuring channel and tariff: index MC * TariffCount + tariff; NaN = no value.
+            public double[] Value;
+            public int State;
         }
         public partial struct DATA_PAGE
         {
@@ -230,6 +270,28 @@ namespace AdminTools
         {
             public int ExecuteType;
             public int ID;
+            public DateTime StartDT;
+            public DateTime EndDT;
+            public int DeepPeriodType;
+            public int DeepPeriodCount;
+            public int[] PeriodCaptionID;
+            public cMain.JOURNAL_RECORD[] Record;
+        }
+        public partial struct JOURNAL_RECORD
+        {
+            public DateTime DT;
+            public string Description;
+        }
+        public partial struct COMMAND
+        {
+            public int ID;
+            public cMain.COMMAND_PARAMETER[] Parameter;
+        }
+        public partial struct COMMAND_PARAMETER
+        {
+            public int CaptionID;
+            public int EditorID;
+            public string Value;
         }
         public partial struct JOURNAL_PAGE
         {
@@ -282,6 +344,7 @@ namespace AdminTools
         public partial struct MC_DESC
         {
             public int CaptionID;
+            public bool Checked;
         }
         public partial struct TARIFF_DESC
         {
