@@ -28,9 +28,10 @@ namespace AdminTools
         private const int DATA_SECTION = 3;
 
         /// <summary>
-        /// Request codes of cMain.ExecuteRequest: open and close a session (section 0), read the
-        /// date and time (section 1) and read a state page (section 5).
+        /// Request codes of cMain.ExecuteRequest: identify a device, open and close a session
+        /// (section 0), read the date and time (section 1) and read a state page (section 5).
         /// </summary>
+        private const int REQUEST_IDENTIFY = 1;
         private const int REQUEST_SESSION_OPEN = 2;
         private const int REQUEST_SESSION_CLOSE = 3;
         private const int REQUEST_DATETIME_READ = 4;
@@ -158,15 +159,21 @@ namespace AdminTools
         }
 
         /// <summary>
-        /// Reads every listed device. For devices of the network (Checked and ConnectSetting null)
-        /// each is read as it is set up. For the candidates of a temporary object (a search over an
-        /// address range) each checked device type is tried over each connection until a meter
-        /// answers at that address; the device then keeps that type, protocol and channel. A device
-        /// read in full gets RequestDone. The active device is restored afterwards.
+        /// Reads every listed device. Devices of the network (Checked and ConnectSetting null) are
+        /// read as they are set up. The candidates of a temporary object (one per address of a
+        /// search range) are first searched: each checked device type is tried over each
+        /// connection until a meter answers at that address, and the device keeps that type,
+        /// protocol and channel. A device read in full gets RequestDone. The device active before
+        /// and the structures of the main window's pages are restored afterwards.
         /// </summary>
         public void ExecuteReport(int ObjectIndex, bool[] Checked, CONNECT_SETTING[] ConnectSetting, int ReportType)
         {
             cGroup.MODULE_SETTING Active = cGroup.ActiveModule;
+            cMain.DEVICE_DESC DeviceDesc = cMain.DeviceDesc;
+            cMain.SESSION_PARAM SessionParam = cMain.SessionParam;
+            cMain.DATETIME DT = cMain.DT;
+            cMain.STATE State = cMain.State;
+            cMain.DATA Data = cMain.Data;
 
             this.ReportDT = DateTime.Now;
             if (ReportType == NET_REPORT && cMain.fnNetReportInitProgres != null)
@@ -174,12 +181,11 @@ namespace AdminTools
 
             for (int i = 0; i < this.Devices.Length; i++)
             {
-                if (this.Devices[i].ObjectIdx == ObjectIndex || ObjectIndex < 0)
-                {
-                    if (ConnectSetting == null || this.SearchDevice(i, Checked, ConnectSetting))
-                        this.Devices[i].RequestDone = this.ReadDevice(i, ReportType);
-                    this.FillDeviceDesc(ref this.Devices[i]);
-                }
+                if (ConnectSetting == null)
+                    this.Devices[i].RequestDone = this.ReadDevice(i, ReportType);
+                else
+                    this.Devices[i].RequestDone = this.SearchDevice(i, Checked, ConnectSetting) && (ReportType == SEARCH_REPORT || this.ReadDevice(i, ReportType));
+                this.FillDeviceDesc(ref this.Devices[i]);
 
                 if (ReportType == NET_REPORT && cMain.fnNetReportProgresAddValue != null)
                     cMain.fnNetReportProgresAddValue(1);
@@ -187,13 +193,17 @@ namespace AdminTools
                     break;
             }
 
-            // The device, protocol and channel active before the report are made active again.
-            if (cGroup.ActiveModule.ModuleIdx != Active.ModuleIdx && Active.ModuleIdx >= 0)
+            if (Active.ModuleIdx >= 0 && cGroup.ActiveModule.ModuleIdx != Active.ModuleIdx)
                 cMain.ChangeActiveDevice(Active.ModuleIdx, cGroup.ActiveModule.ModuleIdx);
-            this.SetConnection(Active.ProtocolID, Active.CommChanID);
             cGroup.ActiveModule.ObjectIndex = Active.ObjectIndex;
             cGroup.ActiveModule.DeviceIndex = Active.DeviceIndex;
             cGroup.ActiveModule.VersionIdx = Active.VersionIdx;
+            cMain.DeviceDesc = DeviceDesc;
+            cMain.SessionParam = SessionParam;
+            cMain.DT = DT;
+            cMain.State = State;
+            cMain.Data = Data;
+            cMain.RequestType = cConst.REQUEST_NONE_TYPE;
         }
 
         /// <summary>
@@ -339,39 +349,26 @@ namespace AdminTools
                     if ((ModuleIdx < 0 || ModuleIdx == m) && Checked != null && m < Checked.Length && Checked[m])
                     {
                         cGroup.Network.Objects[o].Devices[d].ModuleDesc = cSetting.DeviceDllList[m].ModuleName;
-                        cGroup.Network.Objects[o].Devices[d].VersionDesc = "";
                         cGroup.Network.Objects[o].Devices[d].ProtocolID = ConnectSetting[c].ProtocolID;
                         cGroup.Network.Objects[o].Devices[d].CommChanID = ConnectSetting[c].CommChanID;
-                        if (this.OpenSession(o, d))
-                        {
-                            cMain.ExecuteRequest(REQUEST_SESSION_CLOSE, false);
-                            return true;
-                        }
-                        // Stopped by the user: no more tries.
-                        if (this.SetProgress != null && !this.SetProgress(ReportIdx * 100 / this.Devices.Length))
-                            break;
+                        if (this.Request(o, d, REQUEST_IDENTIFY)) return true;
                     }
             cGroup.Network.Objects[o].Devices[d].ModuleDesc = ModuleDesc;
             return false;
         }
 
         /// <summary>
-        /// Makes the device active, as selecting it in the network tree does, over its own protocol
-        /// and channel, and opens a session with it, which identifies its version and serial
-        /// number. True when the meter answered.
+        /// Makes the device the active one, as selecting it in the network tree does, and sends it
+        /// a request; true when the meter answered. Its own user and password open a session.
         /// </summary>
-        private bool OpenSession(int o, int d)
+        private bool Request(int o, int d, int RequestCode)
         {
             int ModuleIdx = cGroup.GetDeviceModuleIdx(o, d);
             if (ModuleIdx < 0) return false;
-            int VersionIdx = cGroup.GetDeviceVersionIdx(ModuleIdx, o, d);
-            if (cGroup.ActiveModule.ModuleIdx != ModuleIdx || cGroup.ActiveModule.VersionIdx != VersionIdx)
-                if (!cMain.ChangeActiveDevice(ModuleIdx, cGroup.ActiveModule.ModuleIdx)) return false;
+            if (!cMain.ChangeActiveDevice(ModuleIdx, cGroup.ActiveModule.ModuleIdx)) return false;
             cGroup.ActiveModule.ObjectIndex = o;
             cGroup.ActiveModule.DeviceIndex = d;
-            cGroup.ActiveModule.VersionIdx = VersionIdx;
-            if (!this.SetConnection(cGroup.Network.Objects[o].Devices[d].ProtocolID, cGroup.Network.Objects[o].Devices[d].CommChanID))
-                return false;
+            cGroup.ActiveModule.VersionIdx = cGroup.GetDeviceVersionIdx(ModuleIdx, o, d);
 
             cMain.DeviceDesc.UniqueKey = cGroup.Network.Objects[o].Devices[d].UniqueKey;
             cMain.DeviceDesc.ObjectName = cGroup.Network.Objects[o].Caption;
@@ -387,53 +384,32 @@ namespace AdminTools
             cMain.SessionParam.UserPass = cGroup.Network.Objects[o].Devices[d].UserPass;
             cMain.SessionParam.TimeOut = cGroup.Network.Objects[o].Devices[d].SessionTimeOut;
 
-            cMain.ExecuteRequest(REQUEST_SESSION_OPEN, false);
-            return cGroup.Network.Objects[o].Devices[d].SessionState == (int)cConst.SessionState.OPEN;
+            cMain.ExecuteRequest(RequestCode, false);
+            // Identifying a device tells its version.
+            cGroup.ActiveModule.VersionIdx = cGroup.GetDeviceVersionIdx(ModuleIdx, o, d);
+            return cGroup.Network.Objects[o].Devices[d].ExchangeState != (int)cConst.ExchangeState.ERROR;
         }
 
         /// <summary>
-        /// Makes a protocol and a channel of the network's directories the active ones; an ID
-        /// below 0 leaves the active one. False when the channel can't be made active.
-        /// </summary>
-        private bool SetConnection(int ProtocolID, int CommChanID)
-        {
-            if (ProtocolID >= 0 && cGroup.ActiveModule.ProtocolID != ProtocolID)
-            {
-                cMain.ChangeActiveProtocol(ProtocolID, cGroup.ActiveModule.ProtocolID);
-                cGroup.ActiveModule.ProtocolID = ProtocolID;
-            }
-            if (CommChanID >= 0 && cGroup.ActiveModule.CommChanID != CommChanID)
-            {
-                if (cMain.ChangeActiveCommChan(CommChanID, cGroup.ActiveModule.CommChanID).Code != 0)
-                {
-                    cGroup.ActiveModule.CommChanID = -1;
-                    return false;
-                }
-                cGroup.ActiveModule.CommChanID = CommChanID;
-            }
-            return true;
-        }
-
-        /// <summary>
-        /// Reads what the report type needs from one device in one session: its identity for a
-        /// search, its clock, energy totals and tariff schedules for the state report, its
+        /// Reads what the report type needs from one device: who it is for a search; in one
+        /// session its clock, energy totals and tariff schedules for the state report, its
         /// measuring channels for the network report.
         /// </summary>
         private bool ReadDevice(int ReportIdx, int ReportType)
         {
             int o = this.Devices[ReportIdx].ObjectIdx, d = this.Devices[ReportIdx].DeviceIdx;
-            bool ItsOk;
 
-            if (!this.OpenSession(o, d)) return false;
+            if (ReportType == SEARCH_REPORT) return this.Request(o, d, REQUEST_IDENTIFY);
+            if (!this.Request(o, d, REQUEST_SESSION_OPEN)) return false;
             int ModuleIdx = cGroup.GetDeviceModuleIdx(o, d);
-            int VersionIdx = ModuleIdx >= 0 ? cGroup.GetDeviceVersionIdx(ModuleIdx, o, d) : -1;
-            ItsOk = VersionIdx >= 0;
+            int VersionIdx = cGroup.GetDeviceVersionIdx(ModuleIdx, o, d);
+            bool ItsOk = VersionIdx >= 0;
             if (ItsOk)
             {
                 cSetting.DEVICE_VERSION_DESC Version = cSetting.DeviceDllList[ModuleIdx].Device[VersionIdx];
                 if (ReportType == STATE_REPORT)
                     ItsOk = VersionSupportsReport(Version, STATE_REPORT) && this.ReadState(ReportIdx, Version.ID);
-                else if (ReportType == NET_REPORT)
+                else
                     ItsOk = this.ReadNetData(ReportIdx, Version);
             }
             cMain.ExecuteRequest(REQUEST_SESSION_CLOSE, false);
@@ -441,28 +417,32 @@ namespace AdminTools
         }
 
         /// <summary>
-        /// The device's clock, then the energy state page: its parameters in order are the five
-        /// totals (sum, T1 to T4) and the four tariff schedules.
+        /// The device's clock, then its energy state page: the first parameter with five values
+        /// gives the energy of tariffs T1 to T4 and the total, and a last group of four parameters
+        /// gives the schedules of T1 to T4.
         /// </summary>
         private bool ReadState(int ReportIdx, int VersionID)
         {
-            int n = 0;
+            int o = this.Devices[ReportIdx].ObjectIdx, d = this.Devices[ReportIdx].DeviceIdx;
 
-            cMain.ExecuteRequest(REQUEST_DATETIME_READ, false);
+            if (!this.Request(o, d, REQUEST_DATETIME_READ)) return false;
             this.Devices[ReportIdx].DT = cMain.DT.stDevDT;
+            if (cMain.LoadStateStruct(VersionID, CE_STATE_PAGE_ID) != 0 || !this.Request(o, d, REQUEST_STATE_READ)) return false;
 
-            if (cMain.LoadStateStruct(VersionID, CE_STATE_PAGE_ID) != 0) return false;
-            cMain.ExecuteRequest(REQUEST_STATE_READ, false);
+            bool Found = false;
             for (int g = 0; g < cMain.State.Group.Length; g++)
-                for (int p = 0; p < cMain.State.Group[g].Parameter.Length; p++, n++)
+                for (int p = 0; p < cMain.State.Group[g].Parameter.Length; p++)
                 {
-                    string Value = cMain.State.Group[g].Parameter[p].Value.Length > 0 ? cMain.State.Group[g].Parameter[p].Value[0].Value : "";
-                    if (n < this.Devices[ReportIdx].CE.Length)
-                        this.Devices[ReportIdx].CE[n] = Value;
-                    else if (n - this.Devices[ReportIdx].CE.Length < this.Devices[ReportIdx].TariffDesc.Length)
-                        this.Devices[ReportIdx].TariffDesc[n - this.Devices[ReportIdx].CE.Length] = Value;
+                    cMain.STATE_VALUE[] v = cMain.State.Group[g].Parameter[p].Value;
+                    if (!Found && v.Length == 5)
+                    {
+                        this.Devices[ReportIdx].CE = new string[] { v[4].Value, v[0].Value, v[1].Value, v[2].Value, v[3].Value };
+                        Found = true;
+                    }
+                    if (g == cMain.State.Group.Length - 1 && cMain.State.Group[g].Parameter.Length == 4 && v.Length > 0)
+                        this.Devices[ReportIdx].TariffDesc[p] = v[0].Value;
                 }
-            return n > 0;
+            return Found;
         }
 
         /// <summary>
