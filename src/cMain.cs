@@ -39,8 +39,52 @@ namespace AdminTools
         public static void ExecuteRequest(int p0, bool p1) => throw new NotImplementedException();
         public static void FreeDeviceDll() => throw new NotImplementedException();
         public static string GetCaptionText(int CaptionID) => throw new NotImplementedException();
-        public static string GetDllNameFromPath(string p0) => throw new NotImplementedException();
-        public static string GetDllPathByName(byte p0, string p1) => throw new NotImplementedException();
+        /// <summary>A module's name from its path ("...\CommChan\SimChannel.dll" gives "SimChannel").</summary>
+        public static string GetDllNameFromPath(string p0)
+        {
+            string name = p0.Substring(Math.Max(p0.LastIndexOf('\\'), p0.LastIndexOf('/')) + 1);
+            return name.EndsWith(".dll", StringComparison.OrdinalIgnoreCase) ? name.Substring(0, name.Length - 4) : name;
+        }
+
+        /// <summary>The path of a module of a kind (2..5) by its name, "" when there is none.</summary>
+        public static string GetDllPathByName(byte p0, string p1)
+        {
+            if (p0 == 2 || p1 == null)
+            {
+                foreach (cSetting.DEVICE_DLL_DESC d in cSetting.DeviceDllList)
+                    if (d.ModuleName == p1) return d.ModulePath;
+                return "";
+            }
+            cSetting.DLL_DESC[] list = (p0 == cConst.DLL_TYPE_PROTOCOL || p0 == 3) ? cSetting.ProtocolDllList :
+                (p0 == cConst.DLL_TYPE_STORAGE || p0 == 5) ? cSetting.StorageDllList : cSetting.CommDllList;
+            foreach (cSetting.DLL_DESC d in list)
+                if (GetDllNameFromPath(d.DllPath) == p1) return d.DllPath;
+            return "";
+        }
+
+        /// <summary>
+        /// A module's settings blob for a new directory item: Setting holds the bytes, SettingStruct
+        /// a copy in unmanaged memory (32-bit length, then the bytes) that SettingFromStruct reads.
+        /// </summary>
+        public static DLL_SETTING MakeDllSetting(DLL_SETTING old, byte[] blob)
+        {
+            if (old.SettingStruct != IntPtr.Zero) System.Runtime.InteropServices.Marshal.FreeHGlobal(old.SettingStruct);
+            DLL_SETTING s = new DLL_SETTING();
+            s.Setting = blob ?? new byte[0];
+            s.SettingStruct = System.Runtime.InteropServices.Marshal.AllocHGlobal(s.Setting.Length + 4);
+            System.Runtime.InteropServices.Marshal.WriteInt32(s.SettingStruct, s.Setting.Length);
+            System.Runtime.InteropServices.Marshal.Copy(s.Setting, 0, s.SettingStruct + 4, s.Setting.Length);
+            return s;
+        }
+
+        /// <summary>The settings blob behind a DLL_SETTING.SettingStruct pointer.</summary>
+        public static byte[] SettingFromStruct(IntPtr p)
+        {
+            if (p == IntPtr.Zero) return new byte[0];
+            byte[] blob = new byte[System.Runtime.InteropServices.Marshal.ReadInt32(p)];
+            System.Runtime.InteropServices.Marshal.Copy(p + 4, blob, 0, blob.Length);
+            return blob;
+        }
         public static INFO Info;
         public static void InfoStructInit() => throw new NotImplementedException();
         public static JOURNAL Journal;
@@ -80,7 +124,7 @@ namespace AdminTools
         public static Action<int, int> fnNetReportInitProgres;
         public static Action<int> fnNetReportProgresAddValue;
         public delegate string GetCaptionTextDelegate(int CaptionID);
-        public delegate void MonitorCallBackDelegate(IntPtr Package, int Length);
+        public delegate void MonitorCallBackDelegate(MONITOR_PACKAGE Package);
         public enum CAPTION
         {
             VALUE
@@ -125,6 +169,7 @@ namespace AdminTools
         public partial struct DLL_SETTING
         {
             public IntPtr SettingStruct;
+            public byte[] Setting;
         }
         public partial struct CONFIG
         {

@@ -1,50 +1,734 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
 using System.Windows.Forms;
-using System.ComponentModel;
-using System.Data;
+using System.Xml.Linq;
 
 namespace AdminTools
 {
+    /// <summary>
+    /// Мост к подключаемым модулям: типы устройств (2), протоколы (3), каналы связи (4) и
+    /// хранилища (5). Модули лежат файлами в папках Modules\Device, Protocol, CommChan, Storage
+    /// рядом с программой; каждый объявляет открытый класс AdminToolsModule. Только этот класс
+    /// вызывает модули, и только через простые типы: Caption(lcid), GetSetting()/SetSetting(byte[]),
+    /// ShowSetting(owner, lcid), SettingText(), Error(code, lcid), SetMonitor(action, bytes, text);
+    /// канал и хранилище - Connect/Disconnect/Connected, канал - Exchange(frame), SetLine, SetBaud,
+    /// хранилище - Put(key, text); протокол - Pack/Unpack/Retries; тип устройства - Describe()
+    /// (XML-описание версий, страниц и надписей), Serve(obj, dev, request), SetDataFolder.
+    /// </summary>
     public static unsafe partial class cSetting
     {
-        public static int AccessDialogBox(IntPtr p0, string p1, cSetting.ACCOUNT* p2) => throw new NotImplementedException();
-        public static byte CheckConnection(byte p0) => throw new NotImplementedException();
-        public static bool CheckModuleIdxVersionIdx(int p0, int p1) => throw new NotImplementedException();
-        public static bool CheckObjectIndexDeviceIndex(int p0, int p1) => throw new NotImplementedException();
-        public static bool CheckProtocolDll(string p0) => throw new NotImplementedException();
-        public static DLL_DESC[] CommDllList;
-        public static void DestroySplashDialog() => throw new NotImplementedException();
-        public static DEVICE_DLL_DESC[] DeviceDllList;
-        public static int DeviceGetDataDesc(int p0, byte p1, cSetting.DATA_DESC* p2) => throw new NotImplementedException();
-        public static void FillDeviceTree(fMain.TreeViewX p0, bool p1) => throw new NotImplementedException();
-        public static void FillDllDesc(int p0) => throw new NotImplementedException();
-        public static void FillDllList(byte p0) => throw new NotImplementedException();
-        public static void FillVersionTree(int p0, int p1, TreeNode p2, bool p3, string p4) => throw new NotImplementedException();
-        public static TreeNode FindTreeNodeByHandle(int p0, TreeNode p1) => throw new NotImplementedException();
-        public static TreeNode FindTreeNodeByPath(string p0, TreeNode p1) => throw new NotImplementedException();
-        public static void FreeDll(byte p0, byte p1) => throw new NotImplementedException();
-        public static string GetCaption(int p0, int p1, int p2) => throw new NotImplementedException();
-        public static string GetCommChanSettings(int p0) => throw new NotImplementedException();
-        public static string GetDeviceLibHash(string p0) => throw new NotImplementedException();
-        public static bool GetDllSetting(byte p0, byte p1, out int p2) => throw new NotImplementedException();
-        public static string GetError(int p0) => throw new NotImplementedException();
-        public static string GetRootNodeCaption(int p0, int p1, string p2) => throw new NotImplementedException();
-        public static bool LoadActiveDll(byte p0, string p1, bool p2) => throw new NotImplementedException();
-        public static bool LoadAllStaticModuleLanguage() => throw new NotImplementedException();
-        public static int LoadDll(byte p0, byte p1, IntPtr p2) => throw new NotImplementedException();
-        public static bool LoadModuleLanguage(byte p0, string p1) => throw new NotImplementedException();
-        public static DLL_DESC[] ProtocolDllList;
-        public static int SetConnection(byte p0, byte p1, bool p2, bool p3, IntPtr p4) => throw new NotImplementedException();
-        public static void SetDllSetting(byte p0, byte p1) => throw new NotImplementedException();
-        public static void SetExchangeMonitorCallBack(int p0, cMain.MonitorCallBackDelegate p1) => throw new NotImplementedException();
-        public static void SetSettingLanguage(cMain.GetCaptionTextDelegate p0) => throw new NotImplementedException();
-        public static void SetUserLanguage(cMain.GetCaptionTextDelegate p0) => throw new NotImplementedException();
-        public static void SetUserType(int p0, string p1, string p2) => throw new NotImplementedException();
-        public static int ShowSetting(byte p0, byte p1, IntPtr p2, IntPtr p3) => throw new NotImplementedException();
-        public static int ShowUserSetting(IntPtr p0, IntPtr p1) => throw new NotImplementedException();
-        public static DLL_DESC[] StorageDllList;
+        /// <summary>Module kind of the device types; cConst names only the other three.</summary>
+        const byte DLL_TYPE_DEVICE = 2;
+        const string MODULE_CLASS = "AdminToolsModule";
+        static readonly string[] ModuleFolders = { "Device", "Protocol", "CommChan", "Storage" };
+        /// <summary>A method each kind of module has and the others lack.</summary>
+        static readonly string[] KindMethod = { "Describe", "Pack", "Exchange", "Put" };
+        /// <summary>Slots a kind of module can be loaded in: the active one, its backup, one for a settings dialog.</summary>
+        const int SLOT_MAIN = 0, SLOT_BACKUP = 1, SLOT_SETTING = 2;
+
+        public static DEVICE_DLL_DESC[] DeviceDllList = new DEVICE_DLL_DESC[0];
+        public static DLL_DESC[] ProtocolDllList = new DLL_DESC[0];
+        public static DLL_DESC[] CommDllList = new DLL_DESC[0];
+        public static DLL_DESC[] StorageDllList = new DLL_DESC[0];
+
+        /// <summary>Folder of the simulated meters' state files; empty - SETTING folder\Meters.</summary>
+        public static string MeterFolder = "";
+
+        sealed class Slot
+        {
+            public object Module;
+            public string Path;
+        }
+
+        static readonly Dictionary<int, Slot> Slots = new Dictionary<int, Slot>();
+        static readonly Dictionary<int, byte[]> Buffers = new Dictionary<int, byte[]>();
+        static readonly Dictionary<int, cMain.MonitorCallBackDelegate> Monitors = new Dictionary<int, cMain.MonitorCallBackDelegate>();
+        static readonly Dictionary<string, object> Describers = new Dictionary<string, object>();
+        static XElement[] DeviceXml = new XElement[0];
+        static Dictionary<int, string>[] DeviceCaptions = new Dictionary<int, string>[0];
+        static cMain.GetCaptionTextDelegate UserLanguage, SettingLanguage;
+        static cMain.USER SignedUser;
+
+        #region Modules
+
+        static int Lcid { get { return (int)cLanguage.LanguageID; } }
+
+        static string Pick(string text) { string[] p = (text ?? "").Split('|'); return Lcid == 1049 && p.Length > 1 ? p[1] : p[0]; }
+
+        /// <summary>Kind 2..5 from the literals and cConst names the callers use.</summary>
+        static int Kind(byte type)
+        {
+            if (type == cConst.DLL_TYPE_PROTOCOL) return 3;
+            if (type == cConst.DLL_TYPE_COMMCHANN || type == cConst.DLL_TYPE_COMM_CHANNEL) return 4;
+            if (type == cConst.DLL_TYPE_STORAGE) return 5;
+            return type >= 2 && type <= 5 ? type : -1;
+        }
+
+        static int SlotOf(byte kind)
+        {
+            if (kind == cConst.DLL_KIND_SETTING) return SLOT_SETTING;
+            if (kind == cConst.DLL_ACTIVE_INDEX_BACKUP) return SLOT_BACKUP;
+            return SLOT_MAIN;
+        }
+
+        static int Key(int kind, int slot) { return kind * 10 + slot; }
+
+        static object Loaded(int kind, int slot = SLOT_MAIN)
+        {
+            Slot s;
+            return Slots.TryGetValue(Key(kind, slot), out s) ? s.Module : null;
+        }
+
+        /// <summary>A path as this system writes it (the callers join folders with '\').</summary>
+        public static string OsPath(string path)
+        {
+            return Path.DirectorySeparatorChar == '\\' || path == null ? path : path.Replace('\\', Path.DirectorySeparatorChar);
+        }
+
+        static string ProgFolder { get { return OsPath(string.IsNullOrEmpty(cMain.PROG_FOLDER) ? AppDomain.CurrentDomain.BaseDirectory : cMain.PROG_FOLDER); } }
+
+        static string SettingFolder { get { return OsPath(string.IsNullOrEmpty(cMain.SETTING_FOLDER) ? Path.Combine(ProgFolder, "SETTING") : cMain.SETTING_FOLDER); } }
+
+        /// <summary>Folder of a kind of module files.</summary>
+        public static string ModuleFolder(byte type) { return Path.Combine(ProgFolder, "Modules", ModuleFolders[Kind(type) - 2]); }
+
+        static object CreateModule(string path)
+        {
+            if (!File.Exists(OsPath(path))) return null;
+            Type t = Assembly.LoadFrom(OsPath(path)).GetExportedTypes().FirstOrDefault(x => x.Name == MODULE_CLASS);
+            return t == null ? null : Activator.CreateInstance(t);
+        }
+
+        static object Call(object module, string name, params object[] args)
+        {
+            try
+            {
+                return module.GetType().GetMethod(name).Invoke(module, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
+        }
+
+        static bool Has(object module, string name) { return module.GetType().GetMethod(name) != null; }
+
+        static object Describer(string path)
+        {
+            object m;
+            if (!Describers.TryGetValue(path, out m))
+            {
+                m = CreateModule(path);
+                if (m != null) Describers[path] = m;
+            }
+            return m;
+        }
+
+        /// <summary>Fills the list of a kind of modules (2 devices, 3 protocols, 4 channels, 5 storages) from its folder.</summary>
+        public static void FillDllList(byte p0)
+        {
+            int kind = Kind(p0);
+            string folder = ModuleFolder(p0);
+            string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.dll").OrderBy(f => f, StringComparer.OrdinalIgnoreCase).ToArray() : new string[0];
+            List<string> found = new List<string>();
+            foreach (string f in files)
+            {
+                try
+                {
+                    object m = Describer(f);
+                    if (m != null && Has(m, KindMethod[kind - 2])) found.Add(f);
+                }
+                catch (BadImageFormatException)
+                {
+                }
+            }
+            if (kind == DLL_TYPE_DEVICE)
+            {
+                DeviceDllList = new DEVICE_DLL_DESC[found.Count];
+                DeviceXml = new XElement[found.Count];
+                DeviceCaptions = new Dictionary<int, string>[found.Count];
+                for (int i = 0; i < found.Count; i++)
+                {
+                    DeviceXml[i] = XElement.Parse((string)Call(Describer(found[i]), "Describe"));
+                    DeviceDllList[i].ModuleName = Path.GetFileNameWithoutExtension(found[i]);
+                    DeviceDllList[i].ModulePath = found[i];
+                    DeviceDllList[i].Visible = true;
+                }
+            }
+            else
+            {
+                DLL_DESC[] list = new DLL_DESC[found.Count];
+                for (int i = 0; i < found.Count; i++)
+                {
+                    // The directory code finds a module by "\" + name + ".dll" in its path.
+                    list[i].DllPath = folder + "\\" + Path.GetFileName(found[i]);
+                    list[i].Visible = true;
+                }
+                if (kind == 3) ProtocolDllList = list;
+                if (kind == 4) CommDllList = list;
+                if (kind == 5) StorageDllList = list;
+            }
+            FillDllDesc(p0);
+        }
+
+        /// <summary>Captions of a kind of modules in the current language.</summary>
+        public static void FillDllDesc(int p0)
+        {
+            int kind = Kind((byte)p0);
+            if (kind == DLL_TYPE_DEVICE)
+            {
+                for (int i = 0; i < DeviceDllList.Length; i++)
+                {
+                    XElement x = DeviceXml[i];
+                    DeviceDllList[i].DevCaption = Pick((string)x.Attribute("caption"));
+                    DeviceDllList[i].ScopDescription = Pick((string)x.Attribute("scope"));
+                    DeviceCaptions[i] = x.Elements("c").ToDictionary(c => (int)c.Attribute("id"), c => Pick(c.Value));
+                    DeviceDllList[i].Device = x.Elements("version").Select(v => new DEVICE_VERSION_DESC
+                    {
+                        Caption = Pick((string)v.Attribute("caption")),
+                        Desc = (string)v.Attribute("desc"),
+                        ID = (int)v.Attribute("id"),
+                        Visible = true,
+                        // Sections in the order of the folders: commands, configuration, state, data, journals.
+                        Section = new[] { "command", "config", "state", "data", "journal" }.Select(s => new SECTION_DESC
+                        {
+                            Item = (v.Element(s) == null ? new XElement[0] : v.Element(s).Descendants("page"))
+                                .Select(pg => new SECTION_ITEM_DESC { ID = (int)pg.Attribute("id") }).ToArray()
+                        }).ToArray()
+                    }).ToArray();
+                }
+                return;
+            }
+            DLL_DESC[] list = kind == 3 ? ProtocolDllList : kind == 4 ? CommDllList : kind == 5 ? StorageDllList : new DLL_DESC[0];
+            for (int i = 0; i < list.Length; i++)
+            {
+                object m = Describer(OsPath(list[i].DllPath));
+                list[i].DllCaption = m == null ? Path.GetFileNameWithoutExtension(OsPath(list[i].DllPath)) : (string)Call(m, "Caption", Lcid);
+            }
+        }
+
+        /// <summary>Loads a module (path as a BSTR) into a slot; 0 or an error code for GetError.</summary>
+        public static int LoadDll(byte p0, byte p1, IntPtr p2)
+        {
+            return Load(Kind(p0), SlotOf(p1), Marshal.PtrToStringBSTR(p2));
+        }
+
+        static int Load(int kind, int slot, string path)
+        {
+            if (kind < 0) return 2;
+            Unload(kind, slot);
+            if (!File.Exists(OsPath(path))) return 1;
+            object m = CreateModule(path);
+            if (m == null || !Has(m, KindMethod[kind - 2])) return 2;
+            Slots[Key(kind, slot)] = new Slot { Module = m, Path = path };
+            if (kind == DLL_TYPE_DEVICE)
+                Call(m, "SetDataFolder", MeterFolder != "" ? MeterFolder : Path.Combine(SettingFolder, "Meters"));
+            if (kind == 4) Call(m, "SetLine", new Func<byte[], byte[]>(Line));
+            cMain.MonitorCallBackDelegate cb;
+            if (Monitors.TryGetValue(kind, out cb) && cb != null) SetMonitor(kind, Slots[Key(kind, slot)], cb);
+            return 0;
+        }
+
+        static void Unload(int kind, int slot)
+        {
+            Slot s;
+            if (!Slots.TryGetValue(Key(kind, slot), out s)) return;
+            if ((kind == 4 || kind == 5) && (bool)Call(s.Module, "Connected")) Call(s.Module, "Disconnect");
+            Slots.Remove(Key(kind, slot));
+        }
+
+        /// <summary>Loads the active module of a kind; on failure p2 shows why.</summary>
+        public static bool LoadActiveDll(byte p0, string p1, bool p2)
+        {
+            int code = Load(Kind(p0), SLOT_MAIN, p1);
+            if (code != 0 && p2)
+                MessageBox.Show(GetError(code), cConst.ERROR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return code == 0;
+        }
+
+        public static void FreeDll(byte p0, byte p1)
+        {
+            Unload(Kind(p0), SlotOf(p1));
+        }
+
+        /// <summary>A file is a protocol module when it can pack and unpack frames.</summary>
+        public static bool CheckProtocolDll(string p0)
+        {
+            try
+            {
+                object m = Describer(OsPath(p0));
+                return m != null && Has(m, KindMethod[1]);
+            }
+            catch (BadImageFormatException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>Module language: the stand-ins carry both languages, so the module file must only be there.</summary>
+        public static bool LoadModuleLanguage(byte p0, string p1)
+        {
+            return p1 == "" || File.Exists(OsPath(cMain.GetDllPathByName(p0, p1)));
+        }
+
+        /// <summary>The static modules (sign-in and user accounts) come with the program.</summary>
+        public static bool LoadAllStaticModuleLanguage()
+        {
+            return File.Exists(typeof(AccessDialog.Access).Assembly.Location);
+        }
+
+        #endregion
+
+        #region Settings
+
+        /// <summary>Reads a loaded module's settings into the slot's buffer (and into cMain.Add*Setting for a new item).</summary>
+        public static bool GetDllSetting(byte p0, byte p1, out int p2)
+        {
+            int kind = Kind(p0), slot = SlotOf(p1);
+            object m = Loaded(kind, slot);
+            p2 = m == null ? 3 : 0;
+            if (m == null) return false;
+            byte[] blob = (byte[])Call(m, "GetSetting");
+            Buffers[Key(kind, slot)] = blob;
+            if (slot == SLOT_SETTING)
+            {
+                if (kind == 3) cMain.AddProtocolSetting = cMain.MakeDllSetting(cMain.AddProtocolSetting, blob);
+                if (kind == 4) cMain.AddCommSetting = cMain.MakeDllSetting(cMain.AddCommSetting, blob);
+                if (kind == 5) cMain.AddStorageSetting = cMain.MakeDllSetting(cMain.AddStorageSetting, blob);
+            }
+            return true;
+        }
+
+        /// <summary>Gives a loaded module the settings held in the slot's buffer.</summary>
+        public static void SetDllSetting(byte p0, byte p1)
+        {
+            int kind = Kind(p0), slot = SlotOf(p1);
+            object m = Loaded(kind, slot);
+            byte[] blob;
+            if (m != null && Buffers.TryGetValue(Key(kind, slot), out blob) && blob != null) Call(m, "SetSetting", blob);
+        }
+
+        /// <summary>The settings buffer of a slot, as cMain moves it to and from the network's directory.</summary>
+        public static byte[] GetSettingBuffer(byte type, byte kind)
+        {
+            byte[] blob;
+            return Buffers.TryGetValue(Key(Kind(type), SlotOf(kind)), out blob) ? blob : null;
+        }
+
+        public static void SetSettingBuffer(byte type, byte kind, byte[] blob)
+        {
+            Buffers[Key(Kind(type), SlotOf(kind))] = blob;
+        }
+
+        /// <summary>
+        /// A module's settings dialog. For a protocol, channel or storage the module in slot p1;
+        /// any other p0 (the device-mode command AdvancedCommand.START_SETTING) opens the active
+        /// device module's own settings.
+        /// </summary>
+        public static int ShowSetting(byte p0, byte p1, IntPtr p2, IntPtr p3)
+        {
+            int kind = Kind(p0);
+            if (kind < 3)
+            {
+                object d = Loaded(DLL_TYPE_DEVICE);
+                if (d == null) return 4;
+                Call(d, "ShowSetting", p3, Lcid);
+                return cConst.RES_SUCCESS;
+            }
+            object m = Loaded(kind, SlotOf(p1));
+            if (m == null) return 3;
+            return (int)Call(m, "ShowSetting", p3, Lcid);
+        }
+
+        /// <summary>The active communication channel's settings as text (p0 - slot).</summary>
+        public static string GetCommChanSettings(int p0)
+        {
+            object m = Loaded(4, p0 == SLOT_MAIN ? SLOT_MAIN : SlotOf((byte)p0));
+            return m == null ? "" : (string)Call(m, "SettingText");
+        }
+
+        /// <summary>The active device module's settings, kept by cMain between runs.</summary>
+        public static byte[] GetDeviceSetting()
+        {
+            object m = Loaded(DLL_TYPE_DEVICE);
+            return m == null ? null : (byte[])Call(m, "GetSetting");
+        }
+
+        public static void SetDeviceSetting(byte[] blob)
+        {
+            object m = Loaded(DLL_TYPE_DEVICE);
+            if (m != null && blob != null) Call(m, "SetSetting", blob);
+        }
+
+        #endregion
+
+        #region Connection and exchange
+
+        /// <summary>Connects (CONNECTION_SET_ACTION_CONNECT) or disconnects the active channel or storage; RES_OK or an error code.</summary>
+        public static int SetConnection(byte p0, byte p1, bool p2, bool p3, IntPtr p4)
+        {
+            int kind = Kind(p1);
+            object m = (kind == 4 || kind == 5) ? Loaded(kind) : null;
+            int code = m == null ? 3 : (int)Call(m, p0 == cConst.CONNECTION_SET_ACTION_CONNECT ? "Connect" : "Disconnect");
+            if (code != 0 && m != null) code = kind * 100 + code;
+            if (code == 0) return cConst.RES_OK;
+            if (p2)
+                MessageBox.Show(p4 == IntPtr.Zero ? null : Control.FromHandle(p4), GetError(code), cConst.ERROR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return code;
+        }
+
+        public static byte CheckConnection(byte p0)
+        {
+            int kind = Kind(p0);
+            object m = (kind == 4 || kind == 5) ? Loaded(kind) : null;
+            return m != null && (bool)Call(m, "Connected") ? cConst.CONNECTION_CHECK_CONNECTED : (byte)cConst.SessionState.CLOSE;
+        }
+
+        /// <summary>The far end of the channel: the meters of the active device type, reached through the active protocol.</summary>
+        static byte[] Line(byte[] frame)
+        {
+            object protocol = Loaded(3), device = Loaded(DLL_TYPE_DEVICE);
+            if (protocol == null || device == null) return null;
+            uint[] addr = new uint[3];
+            byte[] request = (byte[])Call(protocol, "Unpack", frame, addr);
+            if (request == null) return null;
+            byte[] answer = (byte[])Call(device, "Serve", addr[0], addr[1], request);
+            return answer == null ? null : (byte[])Call(protocol, "Pack", addr[0], addr[1], addr[2], answer);
+        }
+
+        /// <summary>
+        /// One request to the meter at objAddr/devAddr through the active protocol and channel.
+        /// 0 and the meter's data in answer, or an error code for GetError (1xx-5xx by module kind).
+        /// </summary>
+        public static int Exchange(uint objAddr, uint devAddr, uint srcAddr, string request, out string answer)
+        {
+            answer = "";
+            object device = Loaded(DLL_TYPE_DEVICE), protocol = Loaded(3), channel = Loaded(4);
+            if (device == null) return 4;
+            if (protocol == null || channel == null) return protocol == null ? 5 : 6;
+            Report(DLL_TYPE_DEVICE, 0, System.Text.Encoding.UTF8.GetBytes(request), request);
+            int code = 0, retries = (int)Call(protocol, "Retries");
+            for (int attempt = 0; attempt <= retries; attempt++)
+            {
+                byte[] frame = (byte[])Call(channel, "Exchange", Call(protocol, "Pack", objAddr, devAddr, srcAddr, System.Text.Encoding.UTF8.GetBytes(request)));
+                if (frame == null)
+                {
+                    code = 400 + (int)Call(channel, "LastError");
+                    if (code == 401) break;
+                    continue;
+                }
+                uint[] addr = new uint[3];
+                byte[] payload = (byte[])Call(protocol, "Unpack", frame, addr);
+                if (payload == null || addr[0] != objAddr || addr[1] != devAddr)
+                {
+                    code = 300 + Math.Max(1, (int)Call(protocol, "LastError"));
+                    continue;
+                }
+                string text = System.Text.Encoding.UTF8.GetString(payload);
+                if (text.StartsWith("ER "))
+                {
+                    code = 200 + int.Parse(text.Substring(3));
+                    Report(DLL_TYPE_DEVICE, 2, payload, GetError(code));
+                    return code;
+                }
+                answer = text.Length > 3 ? text.Substring(3) : "";
+                return 0;
+            }
+            return code;
+        }
+
+        /// <summary>Keeps a record in the active storage when it is connected; false otherwise.</summary>
+        public static bool StoragePut(string key, string text)
+        {
+            object m = Loaded(5);
+            return m != null && (bool)Call(m, "Connected") && (int)Call(m, "Put", key, text) == 0;
+        }
+
+        /// <summary>Gives the active channel the line speed a device type needs.</summary>
+        public static void SetChannelBaud(int baud)
+        {
+            object m = Loaded(4);
+            if (m != null) Call(m, "SetBaud", baud);
+        }
+
+        /// <summary>How many times the active protocol repeats a request (-1 without a protocol).</summary>
+        public static int ProtocolRetries()
+        {
+            object m = Loaded(3);
+            return m == null ? -1 : (int)Call(m, "Retries");
+        }
+
+        public static string GetError(int p0)
+        {
+            if (p0 >= 200)
+            {
+                int kind = p0 / 100;
+                object m = Loaded(kind) ?? Loaded(kind, SLOT_SETTING);
+                if (m == null && kind == DLL_TYPE_DEVICE && DeviceDllList.Length > 0) m = Describer(DeviceDllList[0].ModulePath);
+                if (m != null) return (string)Call(m, "Error", p0 % 100, Lcid);
+            }
+            switch (p0)
+            {
+                case 1: return Pick("The module file is not found|Файл модуля не найден");
+                case 2: return Pick("The file is not a module of this kind|Файл не является модулем этого вида");
+                case 3: return Pick("The module is not loaded|Модуль не загружен");
+                case 4: return Pick("No device type is active|Не выбран тип устройства");
+                case 5: return Pick("No exchange protocol is in use|Не выбран протокол обмена");
+                case 6: return Pick("No communication channel is in use|Не выбран канал связи");
+                default: return Pick("Module error|Ошибка модуля") + " " + p0;
+            }
+        }
+
+        #endregion
+
+        #region Exchange monitor
+
+        static void SetMonitor(int kind, Slot s, cMain.MonitorCallBackDelegate cb)
+        {
+            string name = Path.GetFileNameWithoutExtension(OsPath(s.Path));
+            Action<int, byte[], string> report = null;
+            if (cb != null)
+                report = (action, data, text) => cb(new cMain.MONITOR_PACKAGE { ModuleType = (byte)kind, ModuleName = name, Action = action, DT = DateTime.Now, Value = data ?? new byte[0], Description = text });
+            Call(s.Module, "SetMonitor", report);
+        }
+
+        /// <summary>Hands the exchange monitor to the modules of a kind (2..5); null takes it away.</summary>
+        public static void SetExchangeMonitorCallBack(int p0, cMain.MonitorCallBackDelegate p1)
+        {
+            int kind = Kind((byte)p0);
+            Monitors[kind] = p1;
+            foreach (KeyValuePair<int, Slot> s in Slots.Where(x => x.Key / 10 == kind).ToArray()) SetMonitor(kind, s.Value, p1);
+        }
+
+        static void Report(int kind, int action, byte[] data, string text)
+        {
+            cMain.MonitorCallBackDelegate cb;
+            Slot s;
+            if (Monitors.TryGetValue(kind, out cb) && cb != null && Slots.TryGetValue(Key(kind, SLOT_MAIN), out s))
+                cb(new cMain.MONITOR_PACKAGE { ModuleType = (byte)kind, ModuleName = Path.GetFileNameWithoutExtension(OsPath(s.Path)), Action = action, DT = DateTime.Now, Value = data, Description = text });
+        }
+
+        #endregion
+
+        #region Device descriptions
+
+        /// <summary>The description of a device type (XML from its module).</summary>
+        public static XElement DeviceDescription(int moduleIdx)
+        {
+            return moduleIdx >= 0 && moduleIdx < DeviceXml.Length ? DeviceXml[moduleIdx] : null;
+        }
+
+        /// <summary>The description of a device version by its ID, or null.</summary>
+        public static XElement VersionDescription(int versionId)
+        {
+            return DeviceXml.SelectMany(x => x.Elements("version")).FirstOrDefault(v => (int)v.Attribute("id") == versionId);
+        }
+
+        /// <summary>A caption of the active device type (p0 - caption table, 2 for all of them; p1 - language, 0 the current one).</summary>
+        public static string GetCaption(int p0, int p1, int p2)
+        {
+            int m = cGroup.ActiveModule.ModuleIdx;
+            string s;
+            if (m < 0 || m >= DeviceCaptions.Length || DeviceCaptions[m] == null) return "";
+            if (p1 != 0 && p1 != Lcid)
+            {
+                XElement c = DeviceXml[m].Elements("c").FirstOrDefault(x => (int)x.Attribute("id") == p2);
+                string[] parts = c == null ? new[] { "" } : c.Value.Split('|');
+                return p1 == 1049 && parts.Length > 1 ? parts[1] : parts[0];
+            }
+            return DeviceCaptions[m].TryGetValue(p2, out s) ? s : "";
+        }
+
+        /// <summary>Count of measuring channels of a version's data page p1.</summary>
+        public static int DeviceGetDataDesc(int p0, byte p1, cSetting.DATA_DESC* p2)
+        {
+            XElement v = VersionDescription(p0);
+            XElement page = v == null || v.Element("data") == null ? null : v.Element("data").Descendants("page").ElementAtOrDefault(p1);
+            if (page == null) return 1;
+            p2->MCCount = page.Elements("mc").Count();
+            return 0;
+        }
+
+        public static string GetDeviceLibHash(string p0)
+        {
+            using (SHA256 sha = SHA256.Create())
+            using (FileStream f = File.OpenRead(OsPath(p0)))
+                return BitConverter.ToString(sha.ComputeHash(f)).Replace("-", "");
+        }
+
+        public static bool CheckModuleIdxVersionIdx(int p0, int p1)
+        {
+            return p0 >= 0 && p0 < DeviceDllList.Length && p1 >= 0 && DeviceDllList[p0].Device != null && p1 < DeviceDllList[p0].Device.Length;
+        }
+
+        public static bool CheckObjectIndexDeviceIndex(int p0, int p1)
+        {
+            return cGroup.Network.Objects != null && p0 >= 0 && p0 < cGroup.Network.Objects.Length &&
+                   cGroup.Network.Objects[p0].Devices != null && p1 >= 0 && p1 < cGroup.Network.Objects[p0].Devices.Length;
+        }
+
+        #endregion
+
+        #region Trees
+
+        public static string GetRootNodeCaption(int p0, int p1, string p2)
+        {
+            if (!CheckModuleIdxVersionIdx(p0, p1)) return p2;
+            string type = DeviceDllList[p0].DevCaption + " " + DeviceDllList[p0].Device[p1].Caption;
+            return p2 == "" ? type : p2 + " (" + type + ")";
+        }
+
+        /// <summary>Device mode tree: device types (Tag - module index), their versions (Tag - version index) and their pages.</summary>
+        public static void FillDeviceTree(fMain.TreeViewX p0, bool p1)
+        {
+            TreeNode root = p0.Nodes[0];
+            root.Nodes.Clear();
+            root.Text = cConst.DEVICE_TYPE_CAP;
+            root.ImageIndex = root.SelectedImageIndex = cConst.IDI_GROUP;
+            for (int i = 0; i < DeviceDllList.Length; i++)
+            {
+                if (!DeviceDllList[i].Visible) continue;
+                TreeNode type = Node(root, DeviceDllList[i].DevCaption, cConst.IDI_OBJECT, i.ToString());
+                for (int j = 0; j < DeviceDllList[i].Device.Length; j++)
+                    if (DeviceDllList[i].Device[j].Visible)
+                        AddPages(Node(type, DeviceDllList[i].Device[j].Caption, cConst.IDI_DEVICE, j.ToString()), i, j, p1);
+            }
+            root.Expand();
+        }
+
+        /// <summary>The pages of a version under root (the bookmark tree); p3 adds the session page.</summary>
+        public static void FillVersionTree(int p0, int p1, TreeNode p2, bool p3, string p4)
+        {
+            p2.Nodes.Clear();
+            p2.Text = GetRootNodeCaption(p0, p1, p4);
+            p2.Tag = new DeviceTreeMainNodeTag { ModuleIndex = p0, VersionIndex = p1 };
+            if (CheckModuleIdxVersionIdx(p0, p1)) AddPages(p2, p0, p1, p3);
+        }
+
+        static TreeNode Node(TreeNode parent, string text, int image, string tag)
+        {
+            TreeNode n = new TreeNode(text) { ImageIndex = image, SelectedImageIndex = image, Tag = tag };
+            parent.Nodes.Add(n);
+            return n;
+        }
+
+        /// <summary>
+        /// Pages of a version: session 13, date/time 14, information 15; then per section a folder
+        /// (16..20) with group folders (21..25, Tag "folder,section") and pages (26..30, Tag "section,page").
+        /// </summary>
+        static void AddPages(TreeNode parent, int module, int version, bool session)
+        {
+            XElement v = DeviceXml[module].Elements("version").ElementAt(version);
+            if (session) Node(parent, cConst.ITEM_SESS_CAP, 13, "0");
+            Node(parent, cConst.ITEM_DT_CAP, 14, "1");
+            if (v.Element("info") != null) Node(parent, cConst.ITEM_INFO_CAP, 15, "2");
+            string[] sections = { "command", "config", "state", "data", "journal" };
+            string[] captions = { cConst.ITEM_COMMAND_CAP, cConst.ITEM_CONFIG_CAP, cConst.ITEM_STATE_CAP, cConst.ITEM_DATA_CAP, cConst.ITEM_JOURNAL_CAP };
+            for (int s = 0; s < sections.Length; s++)
+            {
+                XElement sec = v.Element(sections[s]);
+                if (sec == null || !sec.Descendants("page").Any()) continue;
+                TreeNode folder = Node(parent, captions[s], 16 + s, (s + 3).ToString());
+                foreach (XElement e in sec.Elements())
+                {
+                    if (e.Name == "page")
+                        Node(folder, Pick(DeviceCaption(module, (int)e.Attribute("c"))), 26 + s, (s + 3) + "," + (int)e.Attribute("id"));
+                    else
+                    {
+                        TreeNode group = Node(folder, Pick(DeviceCaption(module, (int)e.Attribute("c"))), 21 + s, (int)e.Attribute("id") + "," + (s + 3));
+                        foreach (XElement pg in e.Elements("page"))
+                            Node(group, Pick(DeviceCaption(module, (int)pg.Attribute("c"))), 26 + s, (s + 3) + "," + (int)pg.Attribute("id"));
+                    }
+                }
+            }
+        }
+
+        static string DeviceCaption(int module, int id)
+        {
+            XElement c = DeviceXml[module].Elements("c").FirstOrDefault(x => (int)x.Attribute("id") == id);
+            return c == null ? "" : c.Value;
+        }
+
+        public static TreeNode FindTreeNodeByHandle(int p0, TreeNode p1)
+        {
+            if (p1.Handle.ToInt32() == p0) return p1;
+            foreach (TreeNode n in p1.Nodes)
+            {
+                TreeNode r = FindTreeNodeByHandle(p0, n);
+                if (r != null) return r;
+            }
+            return null;
+        }
+
+        public static TreeNode FindTreeNodeByPath(string p0, TreeNode p1)
+        {
+            if (p1.FullPath == p0) return p1;
+            foreach (TreeNode n in p1.Nodes)
+            {
+                TreeNode r = FindTreeNodeByPath(p0, n);
+                if (r != null) return r;
+            }
+            return null;
+        }
+
+        #endregion
+
+        #region Users
+
+        static readonly int[] UserTypes = { cConst.USER_TYPE, cConst.OPERATOR_TYPE, cConst.ADMIN_TYPE, cConst.SADMIN_TYPE };
+
+        static string UsersFile { get { return Path.Combine(SettingFolder, "Users.xml"); } }
+
+        /// <summary>Sign-in: user, password and user type into p2; 1 on OK, 0 on Cancel.</summary>
+        public static int AccessDialogBox(IntPtr p0, string p1, cSetting.ACCOUNT* p2)
+        {
+            int type;
+            string name, pass;
+            if (AccessDialog.Access.SignIn(p0 == IntPtr.Zero ? null : Control.FromHandle(p0), p1, Lcid, UsersFile, UserTypes, out type, out name, out pass) != 1) return 0;
+            p2->UserType = type;
+            for (int i = 0; i < 64; i++)
+            {
+                p2->UserName[i] = i < Math.Min(name.Length, 63) ? name[i] : (char)0;
+                p2->UserPass[i] = i < Math.Min(pass.Length, 63) ? pass[i] : (char)0;
+            }
+            return 1;
+        }
+
+        /// <summary>The user accounts; administrators may change them.</summary>
+        public static int ShowUserSetting(IntPtr p0, IntPtr p1)
+        {
+            bool admin = SignedUser.Type == cConst.ADMIN_TYPE || SignedUser.Type == cConst.SADMIN_TYPE;
+            AccessDialog.Access.ShowUsers(p1 == IntPtr.Zero ? null : Control.FromHandle(p1), Lcid, UsersFile, UserTypes, admin);
+            return cConst.RES_SUCCESS;
+        }
+
+        public static void SetUserType(int p0, string p1, string p2)
+        {
+            SignedUser.Type = p0;
+            SignedUser.Name = p1;
+            SignedUser.Pass = p2;
+        }
+
+        /// <summary>Caption source for the sign-in dialogs (the stand-ins carry their own texts).</summary>
+        public static void SetUserLanguage(cMain.GetCaptionTextDelegate p0) { UserLanguage = p0; }
+
+        /// <summary>Caption source for the modules' settings dialogs (the stand-ins carry their own texts).</summary>
+        public static void SetSettingLanguage(cMain.GetCaptionTextDelegate p0) { SettingLanguage = p0; }
+
+        /// <summary>The sign-in stand-in shows no splash window, so there is none to close.</summary>
+        public static void DestroySplashDialog()
+        {
+        }
+
+        #endregion
+
         public unsafe partial struct ACCOUNT
         {
             public int UserType;
