@@ -23,8 +23,6 @@ namespace AdminTools
     /// </summary>
     public static unsafe partial class cSetting
     {
-        /// <summary>Module kind of the device types; cConst names only the other three.</summary>
-        const byte DLL_TYPE_DEVICE = 2;
         const string MODULE_CLASS = "AdminToolsModule";
         static readonly string[] ModuleFolders = { "Device", "Protocol", "CommChan", "Storage" };
         /// <summary>A method each kind of module has and the others lack.</summary>
@@ -61,9 +59,13 @@ namespace AdminTools
 
         static string Pick(string text) { string[] p = (text ?? "").Split('|'); return Lcid == 1049 && p.Length > 1 ? p[1] : p[0]; }
 
+        /// <summary>Kind 2..5 of a module type as the callers give it (-1 for none).</summary>
+        public static int ModuleKind(byte type) { return Kind(type); }
+
         /// <summary>Kind 2..5 from the literals and cConst names the callers use.</summary>
         static int Kind(byte type)
         {
+            if (type == cConst.DLL_TYPE_DEVICE) return 2;
             if (type == cConst.DLL_TYPE_PROTOCOL) return 3;
             if (type == cConst.DLL_TYPE_COMMCHANN || type == cConst.DLL_TYPE_COMM_CHANNEL) return 4;
             if (type == cConst.DLL_TYPE_STORAGE) return 5;
@@ -149,7 +151,7 @@ namespace AdminTools
                 {
                 }
             }
-            if (kind == DLL_TYPE_DEVICE)
+            if (kind == cConst.DLL_TYPE_DEVICE)
             {
                 DeviceDllList = new DEVICE_DLL_DESC[found.Count];
                 DeviceXml = new XElement[found.Count];
@@ -182,7 +184,7 @@ namespace AdminTools
         public static void FillDllDesc(int p0)
         {
             int kind = Kind((byte)p0);
-            if (kind == DLL_TYPE_DEVICE)
+            if (kind == cConst.DLL_TYPE_DEVICE)
             {
                 for (int i = 0; i < DeviceDllList.Length; i++)
                 {
@@ -228,11 +230,13 @@ namespace AdminTools
             object m = CreateModule(path);
             if (m == null || !Has(m, KindMethod[kind - 2])) return 2;
             Slots[Key(kind, slot)] = new Slot { Module = m, Path = path };
-            if (kind == DLL_TYPE_DEVICE)
+            if (kind == cConst.DLL_TYPE_DEVICE)
                 Call(m, "SetDataFolder", MeterFolder != "" ? MeterFolder : Path.Combine(SettingFolder, "Meters"));
             if (kind == 4) Call(m, "SetLine", new Func<byte[], byte[]>(Line));
+            // A module loaded while the exchange monitor is shown reports to it too.
             cMain.MonitorCallBackDelegate cb;
-            if (Monitors.TryGetValue(kind, out cb) && cb != null) SetMonitor(kind, Slots[Key(kind, slot)], cb);
+            if (!Monitors.TryGetValue(kind, out cb) || cb == null) cb = cMain.ExchangeMonitorActive ? cMain.fMonitorCallBack : null;
+            if (cb != null) SetMonitor(kind, Slots[Key(kind, slot)], cb);
             return 0;
         }
 
@@ -337,7 +341,7 @@ namespace AdminTools
             int kind = Kind(p0);
             if (kind < 3)
             {
-                object d = Loaded(DLL_TYPE_DEVICE);
+                object d = Loaded(cConst.DLL_TYPE_DEVICE);
                 if (d == null) return 4;
                 Call(d, "ShowSetting", p3, Lcid);
                 return cConst.RES_SUCCESS;
@@ -357,13 +361,13 @@ namespace AdminTools
         /// <summary>The active device module's settings, kept by cMain between runs.</summary>
         public static byte[] GetDeviceSetting()
         {
-            object m = Loaded(DLL_TYPE_DEVICE);
+            object m = Loaded(cConst.DLL_TYPE_DEVICE);
             return m == null ? null : (byte[])Call(m, "GetSetting");
         }
 
         public static void SetDeviceSetting(byte[] blob)
         {
-            object m = Loaded(DLL_TYPE_DEVICE);
+            object m = Loaded(cConst.DLL_TYPE_DEVICE);
             if (m != null && blob != null) Call(m, "SetSetting", blob);
         }
 
@@ -394,7 +398,7 @@ namespace AdminTools
         /// <summary>The far end of the channel: the meters of the active device type, reached through the active protocol.</summary>
         static byte[] Line(byte[] frame)
         {
-            object protocol = Loaded(3), device = Loaded(DLL_TYPE_DEVICE);
+            object protocol = Loaded(3), device = Loaded(cConst.DLL_TYPE_DEVICE);
             if (protocol == null || device == null) return null;
             uint[] addr = new uint[3];
             byte[] request = (byte[])Call(protocol, "Unpack", frame, addr);
@@ -410,10 +414,10 @@ namespace AdminTools
         public static int Exchange(uint objAddr, uint devAddr, uint srcAddr, string request, out string answer)
         {
             answer = "";
-            object device = Loaded(DLL_TYPE_DEVICE), protocol = Loaded(3), channel = Loaded(4);
+            object device = Loaded(cConst.DLL_TYPE_DEVICE), protocol = Loaded(3), channel = Loaded(4);
             if (device == null) return 4;
             if (protocol == null || channel == null) return protocol == null ? 5 : 6;
-            Report(DLL_TYPE_DEVICE, 0, System.Text.Encoding.UTF8.GetBytes(request), request);
+            Report(cConst.DLL_TYPE_DEVICE, 0, System.Text.Encoding.UTF8.GetBytes(request), request);
             int code = 0, retries = (int)Call(protocol, "Retries");
             for (int attempt = 0; attempt <= retries; attempt++)
             {
@@ -435,7 +439,7 @@ namespace AdminTools
                 if (text.StartsWith("ER "))
                 {
                     code = 200 + int.Parse(text.Substring(3));
-                    Report(DLL_TYPE_DEVICE, 2, payload, GetError(code));
+                    Report(cConst.DLL_TYPE_DEVICE, 2, payload, GetError(code));
                     return code;
                 }
                 answer = text.Length > 3 ? text.Substring(3) : "";
@@ -458,12 +462,15 @@ namespace AdminTools
             if (m != null) Call(m, "SetBaud", baud);
         }
 
-        /// <summary>How many times the active protocol repeats a request (-1 without a protocol).</summary>
-        public static int ProtocolRetries()
+        /// <summary>The active protocol's settings as text.</summary>
+        public static string GetProtocolSettings()
         {
             object m = Loaded(3);
-            return m == null ? -1 : (int)Call(m, "Retries");
+            return m == null ? "" : (string)Call(m, "SettingText");
         }
+
+        /// <summary>True while a device module is the active one.</summary>
+        public static bool DeviceLoaded { get { return Loaded(cConst.DLL_TYPE_DEVICE) != null; } }
 
         public static string GetError(int p0)
         {
@@ -471,7 +478,7 @@ namespace AdminTools
             {
                 int kind = p0 / 100;
                 object m = Loaded(kind) ?? Loaded(kind, SLOT_SETTING);
-                if (m == null && kind == DLL_TYPE_DEVICE && DeviceDllList.Length > 0) m = Describer(DeviceDllList[0].ModulePath);
+                if (m == null && kind == cConst.DLL_TYPE_DEVICE && DeviceDllList.Length > 0) m = Describer(DeviceDllList[0].ModulePath);
                 if (m != null) return (string)Call(m, "Error", p0 % 100, Lcid);
             }
             switch (p0)
@@ -511,7 +518,8 @@ namespace AdminTools
         {
             cMain.MonitorCallBackDelegate cb;
             Slot s;
-            if (Monitors.TryGetValue(kind, out cb) && cb != null && Slots.TryGetValue(Key(kind, SLOT_MAIN), out s))
+            if (!Monitors.TryGetValue(kind, out cb) || cb == null) cb = cMain.ExchangeMonitorActive ? cMain.fMonitorCallBack : null;
+            if (cb != null && Slots.TryGetValue(Key(kind, SLOT_MAIN), out s))
                 cb(new cMain.MONITOR_PACKAGE { ModuleType = (byte)kind, ModuleName = Path.GetFileNameWithoutExtension(OsPath(s.Path)), Action = action, DT = DateTime.Now, Value = data, Description = text });
         }
 

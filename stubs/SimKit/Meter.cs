@@ -36,6 +36,13 @@ namespace SimKit
             Version = desc.Elements("version").Last();
         }
 
+        /// <summary>The address that answers a broadcast (address 0): the first one on the line.</summary>
+        public uint First()
+        {
+            for (uint a = 1; a < 65535; a++) if (Present(a)) return a;
+            return 0;
+        }
+
         public bool Present(uint address)
         {
             foreach (string part in Addresses.Split(','))
@@ -53,6 +60,8 @@ namespace SimKit
         /// <summary>Serves one request to the meter at obj/dev; null when no meter answers there.</summary>
         public byte[] Serve(uint obj, uint dev, byte[] request)
         {
+            // Address 0 is a broadcast: the first meter on the line answers it.
+            if (dev == 0) dev = First();
             if (!Present(dev)) return null;
             Directory.CreateDirectory(Folder);
             Meter m = new Meter(this, obj, dev, DateTime.UtcNow);
@@ -399,9 +408,14 @@ namespace SimKit
                     Event(4);
                     return "OK";
                 case "CMD":
-                    p = line.Version.Element("command").Descendants("i").FirstOrDefault(x => (int)x.Attribute("id") == int.Parse(a[1]));
+                    p = line.Version.Element("command").Elements("page").FirstOrDefault(x => (int)x.Attribute("id") == int.Parse(a[1]));
                     if (p == null) return "ER 2";
-                    return Command((string)p.Attribute("src"));
+                    string[] args = a.Length > 2 ? a[2].Split('|').Select(MeterLine.Unesc).ToArray() : new string[0];
+                    XElement[] ps = p.Elements("p").ToArray();
+                    if (args.Length != ps.Length) return "ER 4";
+                    for (int i = 0; i < ps.Length; i++) if (!Valid((int)ps[i].Element("v").Attribute("e"), args[i])) return "ER 4";
+                    for (int i = 0; i < ps.Length; i++) Command((string)ps[i].Attribute("src"), args[i]);
+                    return "OK";
             }
             return "ER 1";
         }
@@ -421,26 +435,25 @@ namespace SimKit
             }
         }
 
-        string Command(string src)
+        /// <summary>A command argument: RELAY 0 off / 1 on; RESET 0 energy / 1 the event journal.</summary>
+        void Command(string src, string value)
         {
-            switch (src)
+            if (src == "RELAY")
             {
-                case "RESET_E":
-                    for (int mc = 0; mc < 2; mc++) for (int t = 0; t < 5; t++) energy[mc, t] = 0;
-                    reset = now;
-                    Event(5);
-                    break;
-                case "CLR_J":
-                    events.Clear();
-                    Event(6);
-                    break;
-                case "RELAY_ON":
-                case "RELAY_OFF":
-                    relay = src == "RELAY_ON";
-                    Event(relay ? 10 : 9);
-                    break;
+                relay = value == "1";
+                Event(relay ? 10 : 9);
             }
-            return "OK";
+            else if (src == "RESET" && value == "0")
+            {
+                for (int mc = 0; mc < 2; mc++) for (int t = 0; t < 5; t++) energy[mc, t] = 0;
+                reset = now;
+                Event(5);
+            }
+            else if (src == "RESET")
+            {
+                events.Clear();
+                Event(6);
+            }
         }
 
         /// <summary>Present values of a state parameter, one per column.</summary>

@@ -63,7 +63,7 @@ namespace AdminTools.Tests
             Assert.Equal(0, LoadForSetting(cConst.DLL_TYPE_COMM_CHANNEL, cSetting.CommDllList[0].DllPath));
             int err;
             Assert.True(cSetting.GetDllSetting(cConst.DLL_TYPE_COMM_CHANNEL, cConst.DLL_KIND_SETTING, out err));
-            byte[] blob = cMain.SettingFromStruct(cMain.AddCommSetting.SettingStruct);
+            byte[] blob = cGroup.GetSettingFromPtr(cMain.AddCommSetting.SettingStruct);
             Assert.Equal(cMain.AddCommSetting.Setting, blob);
 
             // What the directory keeps goes back into a freshly loaded module.
