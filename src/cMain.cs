@@ -628,8 +628,7 @@ namespace AdminTools
 
         /// <summary>
         /// One request to the active device. A meter that answers "session not open" gets the
-        /// session opened with the device's user and password and the request once more. The
-        /// exchanges of a connected storage are kept in it.
+        /// session opened with the device's user and password and the request once more.
         /// </summary>
         static int Ask(string Request, out string Answer)
         {
@@ -641,7 +640,6 @@ namespace AdminTools
                 code = OpenSession();
                 if (code == 0) code = cSetting.Exchange(o.Address, d.Address, o.ComputerAddress, Request, out Answer);
             }
-            if (code == 0) cSetting.StoragePut(d.SerialNumber != "" ? d.SerialNumber : DeviceDesc.UniqueKey, Request + "\t" + Answer);
             return code;
         }
 
@@ -686,16 +684,16 @@ namespace AdminTools
 
         /// <summary>
         /// Sends request p0 to the active device and fills the page structures from the answers;
-        /// p1 shows the progress and the error messages. Requests: 1 identify the device, 2 open
-        /// a session (identifying it first), 3 close the session; 4 read the date and time, 5 set
-        /// the meter's clock to the computer's, 6 correct it by at most 30 s; 7 read the marked
-        /// information items, 8 all of them, 9 those that failed; 10 run the command with its
-        /// parameters; 11 read the marked configuration parameters, 12 write them, 13 read all,
-        /// 14 write all that can be read and written, 15 restore the meter's factory settings
-        /// and read all; 16 read the checked state parameters, 17 all; 19 read the measured data
-        /// of the interval or depth, 20 read them into the records already read, 21 read the
-        /// records after the last one, 22 drop the records; 23 read the journal of the interval
-        /// or depth, 24 read all of it, 25 read the events after the last one.
+        /// p1 shows the progress and the error messages. Requests: 1 check the link (identify the
+        /// device), 2 open a session (identifying it first), 3 close the session; 4 read the date
+        /// and time, 5 write the computer's time into the meter, 6 synchronize (correct the meter's
+        /// clock by at most 30 s); 7 read the marked information items, 8 all of them, 9 export
+        /// them to the data storage; 10 run the command with its parameters; 11 read the marked
+        /// configuration parameters, 12 write them, 13 read all, 14 write all that can be read and
+        /// written, 15 export them to the storage; 16 read the checked state parameters, 17 all;
+        /// 19 read the measured data of the checked channels and tariffs over the interval or
+        /// depth, 20 of all of them, 21 read their present readings, 22 export the records to the
+        /// storage; 23 read the journal of the interval or depth, 24 read all of it, 25 export it.
         /// </summary>
         public static void ExecuteRequest(int p0, bool p1)
         {
@@ -754,8 +752,9 @@ namespace AdminTools
                     return code != 0 ? code : ReadDateTime();
                 case 7:
                 case 8:
+                    return ReadInfo(Code == 8, Show);
                 case 9:
-                    return ReadInfo(Code, Show);
+                    return Export(Info.Items.Select(i => "INFO\t" + GetCaptionText(i.CaptionID) + "\t" + i.Description));
                 case 10:
                     return Ask("CMD " + Command.ID + " " + string.Join("|", Command.Parameter.Select(p => Esc(p.Value))), out a);
                 case 11:
@@ -765,8 +764,8 @@ namespace AdminTools
                 case 14:
                     return WriteConfig(Code == 14, Show);
                 case 15:
-                    code = Ask("DEFCFG", out a);
-                    return code != 0 ? code : ReadConfig(true, Show);
+                    return Export(Config.Group.SelectMany(g => g.Parameter.Select(p => "CONFIG\t" + Config.ID + "\t" + GetCaptionText(g.CaptionID) + "\t" +
+                        GetCaptionText(p.CaptionID) + "\t" + string.Join("\t", p.Value.Select(v => v.Value)))));
                 case 16:
                 case 17:
                     return ReadState(Code == 17, Show);
@@ -775,14 +774,27 @@ namespace AdminTools
                 case 21:
                     return ReadData(Code, Show);
                 case 22:
-                    Data.Record = new DATA_RECORD[0];
-                    return 0;
+                    return Export((Data.Record ?? new DATA_RECORD[0]).Select(r => "DATA\t" + Data.ID + "\t" + r.DT.ToString(DT_FORMAT) + "\t" +
+                        string.Join("\t", r.Value.Select(v => double.IsNaN(v) ? "" : v.ToString(Inv))) + "\t" + r.State));
                 case 23:
                 case 24:
+                    return ReadJournal(Code == 24);
                 case 25:
-                    return ReadJournal(Code, Show);
+                    return Export((Journal.Record ?? new JOURNAL_RECORD[0]).Select(r => "JOURNAL\t" + Journal.ID + "\t" + r.DT.ToString(DT_FORMAT) + "\t" + r.Description));
             }
             return 1;
+        }
+
+        /// <summary>The page's values to the active data storage, a record each, under the device's serial number.</summary>
+        static int Export(IEnumerable<string> Records)
+        {
+            string key = DeviceDesc.SerialNumber != "" ? DeviceDesc.SerialNumber : ActiveDevice.SerialNumber != "" ? ActiveDevice.SerialNumber : DeviceDesc.UniqueKey;
+            foreach (string r in Records)
+            {
+                int code = cSetting.StoragePut(key, r);
+                if (code != 0) return code;
+            }
+            return 0;
         }
 
         static string Signed(TimeSpan t)
@@ -819,11 +831,11 @@ namespace AdminTools
             return 0;
         }
 
-        /// <summary>7 marked, 8 all, 9 failed items; a read item is unmarked, a failed one gets state 2.</summary>
-        static int ReadInfo(int Code, bool Show)
+        /// <summary>The marked (or all) items; a read item is unmarked, a failed one gets state 2.</summary>
+        static int ReadInfo(bool All, bool Show)
         {
             int first = 0;
-            int[] todo = Enumerable.Range(0, Info.Items.Length).Where(i => Code == 8 || Info.Items[i].State == (Code == 7 ? 1 : 2)).ToArray();
+            int[] todo = Enumerable.Range(0, Info.Items.Length).Where(i => All || Info.Items[i].State == 1).ToArray();
             Steps steps = new Steps(Show, todo.Length);
             foreach (int i in todo)
             {
@@ -962,9 +974,9 @@ namespace AdminTools
         }
 
         /// <summary>
-        /// Measured data of the checked channels and tariffs, one record per period with a value
-        /// per channel and tariff (NaN - not read) and the states of the meter's records joined.
-        /// 19 replaces the records, 20 adds to them, 21 reads from the last record up to now.
+        /// Measured data, one record per period with a value per channel and tariff (NaN - not
+        /// read) and the states of the meter's records joined: 19 of the checked channels and
+        /// tariffs, 20 of all; 21 one record of the checked ones' present readings.
         /// </summary>
         static int ReadData(int Code, bool Show)
         {
@@ -974,16 +986,25 @@ namespace AdminTools
             int minutes = PeriodMinutes("data", Data.ID, Data.PeriodType), count = Math.Max(1, Data.PeriodCount);
             int period = minutes < 0 ? -1 : minutes * count;
             SortedDictionary<DateTime, DATA_RECORD> records = new SortedDictionary<DateTime, DATA_RECORD>();
-            if (Code != 19)
-                foreach (DATA_RECORD r in Data.Record ?? new DATA_RECORD[0]) records[r.DT] = r;
-            DateTime from = Code == 21 && records.Count > 0 ? records.Keys.Last().AddMinutes(period < 0 ? 1 : period)
-                : From(Data.ExecuteType, Data.StartDT, "data", Data.ID, Data.DeepPeriodType, Data.DeepPeriodCount);
-            DateTime to = Code == 21 || Data.ExecuteType == 1 ? DateTime.Now : Data.EndDT;
+            DateTime from = From(Data.ExecuteType, Data.StartDT, "data", Data.ID, Data.DeepPeriodType, Data.DeepPeriodCount);
+            DateTime to = Data.ExecuteType == 1 ? DateTime.Now : Data.EndDT;
             string type = (string)types[Math.Max(0, Math.Min(Data.ValueType, types.Length - 1))].Attribute("src");
+            if (Code == 21)
+            {
+                // The readings now, by the meter's clock: a one-minute period of the last whole minute.
+                string a;
+                int code = Ask("TIME", out a);
+                if (code != 0) return code;
+                string[] v = Values(a);
+                DateTime now = new DateTime(long.Parse(v[0])).AddHours((int.Parse(v[1]) & 0x7F) - 12 + (v[2] == "2" ? 1 : 0));
+                to = from = now.AddSeconds(-now.Second).AddMinutes(-1);
+                type = "R";
+                period = 1;
+            }
             List<int[]> channels = new List<int[]>();
             for (int m = 0; m < Data.MCCount; m++)
                 for (int t = 0; t < Data.TariffCount; t++)
-                    if (Data.MC[m].Checked && Data.Tariff[t].Checked) channels.Add(new[] { m, t });
+                    if (Code == 20 || (Data.MC[m].Checked && Data.Tariff[t].Checked)) channels.Add(new[] { m, t });
             Steps steps = new Steps(Show, channels.Count);
             int first = 0;
             foreach (int[] ch in channels)
@@ -1025,19 +1046,18 @@ namespace AdminTools
             return first;
         }
 
-        /// <summary>Events of the journal page: 23 of the interval or depth, 24 all, 25 after the last one read.</summary>
-        static int ReadJournal(int Code, bool Show)
+        /// <summary>Events of the journal page over the interval or depth, or (All) every one the meter keeps.</summary>
+        static int ReadJournal(bool All)
         {
             XElement page = PageOf(ActiveVersionID, "journal", Journal.ID);
             if (page == null) return 1;
             XElement device = page.Ancestors("device").First();
-            List<JOURNAL_RECORD> records = Code == 25 ? new List<JOURNAL_RECORD>(Journal.Record ?? new JOURNAL_RECORD[0]) : new List<JOURNAL_RECORD>();
-            DateTime from = Code == 24 ? DateTime.MinValue : Code == 25 ? (records.Count > 0 ? records.Max(r => r.DT).AddTicks(1) : DateTime.MinValue)
-                : From(Journal.ExecuteType, Journal.StartDT, "journal", Journal.ID, Journal.DeepPeriodType, Journal.DeepPeriodCount);
-            DateTime to = Code != 23 || Journal.ExecuteType == 1 ? DateTime.MaxValue : Journal.EndDT;
+            DateTime from = All ? DateTime.MinValue : From(Journal.ExecuteType, Journal.StartDT, "journal", Journal.ID, Journal.DeepPeriodType, Journal.DeepPeriodCount);
+            DateTime to = All || Journal.ExecuteType == 1 ? DateTime.MaxValue : Journal.EndDT;
             string a;
             int code = Ask("JOURNAL " + Journal.ID + " " + from.Ticks + " " + to.Ticks, out a);
             if (code != 0) return code;
+            List<JOURNAL_RECORD> records = new List<JOURNAL_RECORD>();
             foreach (string rec in a.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] f = rec.Split(',');
@@ -1050,7 +1070,7 @@ namespace AdminTools
 
         #endregion
 
-                public delegate string GetCaptionTextDelegate(int CaptionID);
+        public delegate string GetCaptionTextDelegate(int CaptionID);
         /// <summary>How a module passes an exchange-monitor package (cSetting wraps the modules' reports).</summary>
         public delegate void MonitorCallBackDelegate(MONITOR_PACKAGE Package);
         /// <summary>Caption tables of cSetting.GetCaption: 2 holds every caption of a device type.</summary>

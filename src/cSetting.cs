@@ -448,11 +448,13 @@ namespace AdminTools
             return code;
         }
 
-        /// <summary>Keeps a record in the active storage when it is connected; false otherwise.</summary>
-        public static bool StoragePut(string key, string text)
+        /// <summary>Keeps a record in the active storage: 0, or an error code for GetError.</summary>
+        public static int StoragePut(string key, string text)
         {
             object m = Loaded(5);
-            return m != null && (bool)Call(m, "Connected") && (int)Call(m, "Put", key, text) == 0;
+            if (m == null) return 7;
+            int code = (int)Call(m, "Put", key, text);
+            return code == 0 ? 0 : 500 + code;
         }
 
         /// <summary>Gives the active channel the line speed a device type needs.</summary>
@@ -489,6 +491,7 @@ namespace AdminTools
                 case 4: return Pick("No device type is active|Не выбран тип устройства");
                 case 5: return Pick("No exchange protocol is in use|Не выбран протокол обмена");
                 case 6: return Pick("No communication channel is in use|Не выбран канал связи");
+                case 7: return Pick("No data storage is in use|Не выбрано хранилище данных");
                 default: return Pick("Module error|Ошибка модуля") + " " + p0;
             }
         }

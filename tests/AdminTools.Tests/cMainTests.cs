@@ -186,6 +186,20 @@ namespace AdminTools.Tests
                 Assert.Equal(readings[i].Value[total], readings[i].Value.Take(total).Sum(), 1);
                 Assert.True(readings[i].Value[reactive] < readings[i].Value[0]);
             }
+
+            // Export goes to the data storage in use, a record a line.
+            cMain.ExecuteRequest(22, false);
+            Assert.Equal(cSetting.GetError(7), cMain.DeviceDesc.ErrorDescription);
+            cSetting.FillDllList(cConst.DLL_TYPE_STORAGE);
+            cGroup.Network.Storage = new[] { new cGroup.MODULE_SETTING { ID = 3, TypeDescription = "SimStorage", Caption = "S",
+                Setting = Encoding.UTF8.GetBytes("Folder=" + Path.Combine(dir, "Archive") + "\n") } };
+            cMain.ChangeActiveStorage(3, -1);
+            cGroup.ActiveModule.StorageID = 3;
+            Assert.Equal(cConst.RES_OK, cSetting.SetConnection(cConst.CONNECTION_SET_ACTION_CONNECT, cConst.DLL_TYPE_STORAGE, false, true, IntPtr.Zero));
+            cMain.ExecuteRequest(22, false);
+            Assert.Equal("", cMain.DeviceDesc.ErrorDescription);
+            Assert.Equal(consumption.Length, File.ReadAllLines(Directory.GetFiles(Path.Combine(dir, "Archive")).Single()).Length);
+            cSetting.FreeDll(cConst.DLL_TYPE_STORAGE, cConst.DLL_ACTIVE_INDEX_MAIN);
         }
     }
 }

@@ -100,7 +100,7 @@ namespace AdminTools.Tests
                 Assert.NotEqual(cConst.RES_OK, code);
                 Assert.Contains("archive folder", cSetting.GetError(code));
                 Assert.NotEqual(cConst.CONNECTION_CHECK_CONNECTED, cSetting.CheckConnection(cConst.DLL_TYPE_STORAGE));
-                Assert.False(cSetting.StoragePut("x", "y"));
+                Assert.Equal(502, cSetting.StoragePut("x", "y"));
             }
             finally
             {
