@@ -242,6 +242,7 @@ namespace AdminTools
                 cGroup.ActiveModule.VersionIdx = -1;
                 cGroup.ActiveModule.SettingSet = false;
                 if (File.Exists(ModuleSettingFile)) cSetting.SetDeviceSetting(File.ReadAllBytes(ModuleSettingFile));
+                CommChan_SetSpecSettings();
             }
             if (cGroup.ExchangeMode == 0)
             {
@@ -698,23 +699,25 @@ namespace AdminTools
         public static void ExecuteRequest(int p0, bool p1)
         {
             RequestType = p0;
-            int code;
-            if (!cGroup.CheckActiveObjectAndDeviceIndex() || !cSetting.DeviceLoaded) code = 4;
-            else
+            int code = 4;
+            if (cGroup.CheckActiveObjectAndDeviceIndex() && cSetting.DeviceLoaded)
             {
                 UseDeviceModules();
                 code = Request(p0, p1);
             }
-            if (!cGroup.CheckActiveObjectAndDeviceIndex()) return;
-            int o = cGroup.ActiveModule.ObjectIndex, d = cGroup.ActiveModule.DeviceIndex;
             string error = code == 0 ? "" : cSetting.GetError(code);
-            cGroup.Network.Objects[o].Devices[d].ErrorDescription = error;
             DeviceDesc.ErrorDescription = error;
-            // The exchange state: 1 - the device answered who it is, 2 - an exchange went well, 3 - it failed.
-            byte state = (byte)(code != 0 ? 3 : p0 <= 3 ? 1 : 2);
-            cGroup.SetExchangeState(o, d, state);
-            DeviceDesc.State = state;
-            DeviceDesc.SessionState = cGroup.Network.Objects[o].Devices[d].SessionState;
+            if (cGroup.CheckActiveObjectAndDeviceIndex())
+            {
+                int o = cGroup.ActiveModule.ObjectIndex, d = cGroup.ActiveModule.DeviceIndex;
+                cGroup.Network.Objects[o].Devices[d].ErrorDescription = error;
+                // The exchange state: 1 - the device answered who it is, 2 - an exchange went well, 3 - it failed.
+                byte state = (byte)(code != 0 ? 3 : p0 <= 3 ? 1 : 2);
+                cGroup.SetExchangeState(o, d, state);
+                DeviceDesc.State = state;
+                DeviceDesc.SessionState = cGroup.Network.Objects[o].Devices[d].SessionState;
+            }
+            // The configuration master reports its own errors.
             if (code != 0 && p1 && !MasterWork)
                 MessageBox.Show(ParentControl, error, cConst.ERROR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
