@@ -135,7 +135,7 @@ namespace AdminTools.Utils
         {
             foreach (var item in items)
             {
-                if (item is DmDirectoryElem elem && !SelectedItems.Contains(item))
+                if (item is DmDirectoryElem elem && !SelectedItems.Contains(elem))
                 {
                     SelectedItems.Add(elem);
                 }

@@ -12,7 +12,6 @@ using AdminTools.Language;
 using Oblatia.AdminTools.DataModel.Events;
 using Oblatia.AdminTools.Utils;
 using AdminTools.Common;
-using AdminTools.Common.Store;
 
 namespace AdminTools.ViewModels;
 

@@ -6,7 +6,7 @@ using Avalonia.Markup.Xaml;
 
 namespace AdminTools.Views;
 
-public class DialogView : UserControl
+public partial class DialogView : UserControl
 {
     public DialogView()
     {
@@ -21,21 +21,4 @@ public class DialogView : UserControl
         // here rather than in the constructor.
         SubmitBtn.Focus();
     }
-
-    [ExcludeFromCodeCoverage]
-    public void InitializeComponent(bool loadXaml = true)
-    {
-        if (loadXaml)
-        {
-            AvaloniaXamlLoader.Load(this);
-        }
-
-        var nameScope = this.FindNameScope();
-        SubmitBtn = nameScope?.Find<Button>("SubmitBtn");
-    }
-
-#pragma warning disable CS8618, CS0169, CS0649
-    // Named controls (do not modify!)
-    internal Button SubmitBtn;
-#pragma warning restore CS8618, CS0169, CS0649
 }

@@ -26,10 +26,8 @@ using AdminTools.ViewModels;
 
 namespace AdminTools.Views;
 
-public class DirectoryShowTypeTile : UserControl
+public partial class DirectoryShowTypeTile : UserControl
 {
-    [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.3.12.0")]
-    internal UserControl DirectoryViewName;
     public DirectoryShowTypeTile()
 	{
         this.InitializeComponent(true);
@@ -49,18 +47,5 @@ public class DirectoryShowTypeTile : UserControl
     public void ListboxRefreshAll()
     {
         Common.Controls.DirectorySelectionBehavior.ListboxesRefreshAll(this);
-    }
-
-
-    [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.3.12.0")]
-    [ExcludeFromCodeCoverage]
-    public void InitializeComponent(bool loadXaml = true)
-    {
-        if (loadXaml)
-        {
-            AvaloniaXamlLoader.Load(this);
-        }
-        var scope = this.FindNameScope();
-        DirectoryViewName = (scope?.Find<UserControl>("DirectoryViewName"));
     }
 }

@@ -3,19 +3,11 @@ using Avalonia.Markup.Xaml;
 
 namespace AdminTools.Views
 {
-    public class ExchangeMonitorPreferencesView : UserControl
+    public partial class ExchangeMonitorPreferencesView : UserControl
     {
         public ExchangeMonitorPreferencesView()
         {
             InitializeComponent();
-        }
-
-        [System.CodeDom.Compiler.GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.3.12.0")]
-        [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
-        public void InitializeComponent(bool loadXaml = true)
-        {
-            if (loadXaml)
-                AvaloniaXamlLoader.Load(this);
         }
     }
 }

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
-using TextMateSharp.Grammars;
 
 namespace AdminTools.Views
 {

@@ -5,7 +5,6 @@ using Avalonia.Interactivity;
 using Avalonia.Threading;
 using AdminTools.Common.Selection;
 using AdminTools.ViewModels;
-using DataModel;
 
 namespace AdminTools.Views;
 

@@ -1,6 +1,5 @@
 using AdminTools.Common.i18n;
 using AdminTools.ViewModels;
-using AdminTools.Views.Shared;
 using Avalonia.Controls;
 using Avalonia.Input;
 using Avalonia.Interactivity;

@@ -9,11 +9,8 @@ using AdminTools.ViewModels;
 
 namespace AdminTools.Views
 {
-    public class DevicesPanelModeTable : UserControl
+    public partial class DevicesPanelModeTable : UserControl
     {
-        [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.3.12.0")]
-        internal Avalonia.Controls.TreeDataGrid DevicesGrid;
-
         public DevicesPanelModeTable()
         {
             InitializeComponent();
@@ -38,17 +35,6 @@ namespace AdminTools.Views
             }
 
             vm.DataGridObjSet(DevicesGrid);
-        }
-
-        [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.3.12.0")]
-        [ExcludeFromCodeCoverage]
-        public void InitializeComponent(bool loadXaml = true)
-        {
-            if (loadXaml)
-            {
-                AvaloniaXamlLoader.Load(this);
-            }
-            DevicesGrid = this.FindNameScope()?.Find<Avalonia.Controls.TreeDataGrid>("DevicesGrid")!;
         }
     }
 }

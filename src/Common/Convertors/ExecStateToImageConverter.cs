@@ -9,7 +9,6 @@ using static AdminTools.Common.Main;
 
 namespace AdminTools.Common.Convertors
 {
-    public enum ExecStateToImageConverterTypes { Small }
     public class ExecStateToImageConverter : Avalonia.Data.Converters.IValueConverter
     {
         /// <summary>

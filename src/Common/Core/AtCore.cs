@@ -1,6 +1,5 @@
 using Oblatia.AdminTools.Core;
 using Oblatia.AdminTools.DataModel;
-using Oblatia.AdminTools.DataModel.Log;
 using Oblatia.AdminTools.Core.Abstractions;
 
 namespace AdminTools.Common.Core

@@ -28,7 +28,7 @@ public partial class InfoLineComponent : UserControl
     /// two is visible, in the same cell.
     /// </summary>
     public static readonly StyledProperty<bool> IsFailbackProperty =
-        AvaloniaProperty.Register<InfoLineComponent, bool>(nameof(IsFailbackProperty));
+        AvaloniaProperty.Register<InfoLineComponent, bool>(nameof(IsFailback));
 
     public InfoLineComponent()
     {

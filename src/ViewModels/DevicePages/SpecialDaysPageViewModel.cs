@@ -14,7 +14,6 @@ using Microsoft.Extensions.Logging;
 using Oblatia.AdminTools.DataModel;
 using AdminTools.DataModels;
 using AdminTools.Language;
-using AdminTools.Common.Store;
 
 namespace AdminTools.ViewModels.DevicePages;
 

@@ -127,7 +127,7 @@ namespace AdminTools.Views.DevicePages {
             }
             var dataCell = e.Cell;
             var point = eventArgs.GetPosition(dataCell);
-            DataGridHelper.CopyCellConentToClipboard(dataCell, point, 500);
+            DataGridHelper.CopyCellContentToClipboard(dataCell, point, 500);
         }
     }
 }

@@ -3,7 +3,6 @@ using Avalonia.Layout;
 using Avalonia.Media;
 using Oblatia.AdminTools.DataModel;
 using Oblatia.AdminTools.DataModel.AbstractUI;
-using Oblatia.AdminTools.DataModel.ResultEntities;
 
 namespace AdminTools.Common.Controls.WidgetsControl
 {

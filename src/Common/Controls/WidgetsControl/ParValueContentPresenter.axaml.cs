@@ -4,7 +4,6 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Data;
 using AdminTools.Common.Factories;
-using AdminTools.Common.Views;
 using Avalonia.LogicalTree;
 using Oblatia.AdminTools.DataModel;
 using Oblatia.AdminTools.Shared.RX;
