@@ -167,16 +167,17 @@ namespace AdminTools.Tests
         {
             Connect();
             Assert.Equal(0, cMain.LoadDataStruct(302, 1));
-            // Daily readings and consumption of the last ten days, every channel and tariff.
-            cMain.Data.ExecuteType = 1;
-            cMain.Data.DeepPeriodCount = 10;
+            // Daily readings and consumption of ten past days, every channel and tariff.
+            cMain.Data.ExecuteType = 0;
+            cMain.Data.StartDT = DateTime.Today.AddDays(-11);
+            cMain.Data.EndDT = DateTime.Today.AddDays(-2);
             cMain.Data.PeriodType = 2;
             cMain.ExecuteRequest(19, false);
             cMain.DATA_RECORD[] readings = cMain.Data.Record;
             cMain.Data.ValueType = 1;
             cMain.ExecuteRequest(19, false);
             cMain.DATA_RECORD[] consumption = cMain.Data.Record;
-            Assert.InRange(readings.Length, 10, 11);
+            Assert.Equal(10, readings.Length);
             int total = cMain.Data.TariffCount - 1, reactive = cMain.Data.TariffCount;
             for (int i = 0; i + 1 < readings.Length; i++)
             {
