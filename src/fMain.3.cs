@@ -69,8 +69,8 @@ namespace AdminTools
             //--  определение режимов нажатой папки --
 
             while (lvDevice.Columns.Count > 2)
-                lvDevice.Columns[lvDevice.Columns.Count - 1].Dispose();
-            // Extra columns beyond name and description are disposed first, so only these two
+                lvDevice.Columns.RemoveAt(lvDevice.Columns.Count - 1);
+            // Extra columns beyond name and description are removed first, so only these two
             // captions and alignments need resetting on each fill.
             lvDevice.Columns[0].Text = cConst.CAPTION_NO_NAME;
             lvDevice.Columns[1].Text = cConst.DESC_CAP;

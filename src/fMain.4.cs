@@ -42,7 +42,7 @@ namespace AdminTools
             //
             ActiveNode = ParentNode;
             //
-            while (lvDevice.Columns.Count > 2) lvDevice.Columns[lvDevice.Columns.Count - 1].Dispose();
+            while (lvDevice.Columns.Count > 2) lvDevice.Columns.RemoveAt(lvDevice.Columns.Count - 1);
             //
             lvDevice.Columns[0].Text = cConst.CAPTION_NO_NAME;
             lvDevice.Columns[1].Text = cConst.DESC_CAP;
@@ -93,10 +93,10 @@ namespace AdminTools
                 if (ActiveNode.ImageIndex == 0)
                 {
                     lvDevice.Columns[0].Text = cConst.NETWORK_OBJECT_NAME_CAP;
-                    // Disposing column 1 removes it from the collection, so the added columns
+                    // Removing column 1 from the collection makes the added columns
                     // follow column 0 directly. That is why the address column is index 1 for
                     // objects and index 2 for devices.
-                    lvDevice.Columns[1].Dispose();
+                    lvDevice.Columns.RemoveAt(1);
                     lvDevice.Columns.Add(cConst.ADDRESS_CAP);
                     lvDevice.Columns.Add(cConst.IDENTIFIER_CAP);
                     lvDevice.Columns[1].TextAlign = HorizontalAlignment.Right;
@@ -104,7 +104,7 @@ namespace AdminTools
                 if (ActiveNode.ImageIndex == 1)
                 {
                     lvDevice.Columns[0].Text = cConst.NETWORK_DEVICE_NAME_CAP;
-                    lvDevice.Columns[1].Dispose();
+                    lvDevice.Columns.RemoveAt(1);
                     lvDevice.Columns.Add(cConst.DEVICE_TYPE_CAP);
                     lvDevice.Columns.Add(cConst.ADDRESS_CAP);
                     lvDevice.Columns.Add(cConst.IDENTIFIER_CAP);
