@@ -61,7 +61,7 @@ namespace AdminTools
             try
             {
                 new XDocument(new XProcessingInstruction("mso-application", "progid=\"Excel.Sheet\""),
-                    new XElement(ss + "Workbook", new XAttribute(XNamespace.Xmlns + "ss", ss),
+                    new XElement(ss + "Workbook", new XAttribute(XNamespace.Xmlns + "ss", ss), new XAttribute("xmlns", ss),
                         new XElement(ss + "Worksheet", new XAttribute(ss + "Name", "Report"), table))).Save(FilePath);
             }
             catch (Exception)

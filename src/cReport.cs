@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using System.Xml.Serialization;
 
 namespace AdminTools
@@ -28,12 +30,10 @@ namespace AdminTools
         private const int DATA_SECTION = 3;
 
         /// <summary>
-        /// Request codes of cMain.ExecuteRequest: identify a device, open and close a session
-        /// (section 0), read the date and time (section 1) and read a state page (section 5).
+        /// Request codes of cMain.ExecuteRequest: identify a device (section 0), read the date and
+        /// time (section 1) and read a state page (section 5).
         /// </summary>
         private const int REQUEST_IDENTIFY = 1;
-        private const int REQUEST_SESSION_OPEN = 2;
-        private const int REQUEST_SESSION_CLOSE = 3;
         private const int REQUEST_DATETIME_READ = 4;
         private const int REQUEST_STATE_READ = 16;
 
@@ -359,7 +359,8 @@ namespace AdminTools
 
         /// <summary>
         /// Makes the device the active one, as selecting it in the network tree does, and sends it
-        /// a request; true when the meter answered. Its own user and password open a session.
+        /// a request; true when the meter answered. Its own user and password open a session
+        /// when the meter asks for one.
         /// </summary>
         private bool Request(int o, int d, int RequestCode)
         {
@@ -391,29 +392,23 @@ namespace AdminTools
         }
 
         /// <summary>
-        /// Reads what the report type needs from one device: who it is for a search; in one
-        /// session its clock, energy totals and tariff schedules for the state report, its
-        /// measuring channels for the network report.
+        /// Reads what the report type needs from one device: who it is, then its clock, energy
+        /// totals and tariff schedules for the state report, its measuring channels for the
+        /// network report. A session opens by itself where the meter asks for one.
         /// </summary>
         private bool ReadDevice(int ReportIdx, int ReportType)
         {
             int o = this.Devices[ReportIdx].ObjectIdx, d = this.Devices[ReportIdx].DeviceIdx;
 
-            if (ReportType == SEARCH_REPORT) return this.Request(o, d, REQUEST_IDENTIFY);
-            if (!this.Request(o, d, REQUEST_SESSION_OPEN)) return false;
+            if (!this.Request(o, d, REQUEST_IDENTIFY)) return false;
+            if (ReportType == SEARCH_REPORT) return true;
             int ModuleIdx = cGroup.GetDeviceModuleIdx(o, d);
             int VersionIdx = cGroup.GetDeviceVersionIdx(ModuleIdx, o, d);
-            bool ItsOk = VersionIdx >= 0;
-            if (ItsOk)
-            {
-                cSetting.DEVICE_VERSION_DESC Version = cSetting.DeviceDllList[ModuleIdx].Device[VersionIdx];
-                if (ReportType == STATE_REPORT)
-                    ItsOk = VersionSupportsReport(Version, STATE_REPORT) && this.ReadState(ReportIdx, Version.ID);
-                else
-                    ItsOk = this.ReadNetData(ReportIdx, Version);
-            }
-            cMain.ExecuteRequest(REQUEST_SESSION_CLOSE, false);
-            return ItsOk;
+            if (VersionIdx < 0) return false;
+            cSetting.DEVICE_VERSION_DESC Version = cSetting.DeviceDllList[ModuleIdx].Device[VersionIdx];
+            if (ReportType == STATE_REPORT)
+                return VersionSupportsReport(Version, STATE_REPORT) && this.ReadState(ReportIdx, Version.ID);
+            return this.ReadNetData(ReportIdx, Version);
         }
 
         /// <summary>
@@ -457,7 +452,8 @@ namespace AdminTools
                 if (cMain.LoadDataStruct(Version.ID, Version.Section[DATA_SECTION].Item[i].ID) == 0)
                 {
                     REPORT_DATA rd = new REPORT_DATA();
-                    rd.Caption = cSetting.GetCaption(2, 0, cMain.Data.ID);
+                    XElement page = cSetting.VersionDescription(Version.ID).Element("data").Descendants("page").First(x => (int)x.Attribute("id") == cMain.Data.ID);
+                    rd.Caption = cSetting.GetCaption(2, 0, (int)page.Attribute("c"));
                     rd.MC = new REPORT_MC[cMain.Data.MCCount];
                     for (int j = 0; j < rd.MC.Length; j++)
                     {

@@ -53,7 +53,7 @@ namespace Microsoft.Office.Interop.Excel
         public void SaveAs(object Filename, object FileFormat, object Password, object WriteResPassword, object ReadOnlyRecommended, object CreateBackup, XlSaveAsAccessMode AccessMode, object ConflictResolution, object AddToMru, object TextCodepage, object TextVisualLayout, object Local)
         {
             XNamespace ss = "urn:schemas-microsoft-com:office:spreadsheet";
-            XElement book = new XElement(ss + "Workbook", new XAttribute(XNamespace.Xmlns + "ss", ss));
+            XElement book = new XElement(ss + "Workbook", new XAttribute(XNamespace.Xmlns + "ss", ss), new XAttribute("xmlns", ss));
             foreach (Worksheet sheet in Worksheets)
                 book.Add(sheet.ToXml(ss));
             new XDocument(new XProcessingInstruction("mso-application", "progid=\"Excel.Sheet\""), book).Save(Filename.ToString());
