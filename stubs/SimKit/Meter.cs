@@ -286,6 +286,22 @@ namespace SimKit
             return best > 0 ? best : (last > 0 ? last : 1);
         }
 
+        /// <summary>The hours of a day in tariff t from the zones, e.g. "23:00-07:00"; "" when none.</summary>
+        string Schedule(int t)
+        {
+            bool[] on = Enumerable.Range(0, 24).Select(h => TariffAt(new DateTime(2000, 1, 1, h, 0, 0)) == t).ToArray();
+            if (on.All(x => x)) return "00:00-24:00";
+            List<string> r = new List<string>();
+            int off = Array.IndexOf(on, false), start = 0;
+            for (int i = 1; i <= 24; i++)
+            {
+                int h = (off + i) % 24, prev = (off + i - 1) % 24;
+                if (on[h] && !on[prev]) start = h;
+                if (!on[h] && on[prev]) r.Add(start.ToString("00") + ":00-" + h.ToString("00") + ":00");
+            }
+            return string.Join(", ", r);
+        }
+
         static DateTime SlotOf(DateTime t) { return new DateTime(t.Ticks - t.Ticks % (TimeSpan.TicksPerMinute * SlotMinutes), DateTimeKind.Utc); }
 
         /// <summary>Brings the accumulated energy and the outages up to now.</summary>
@@ -500,6 +516,10 @@ namespace SimKit
                     return Enumerable.Range(0, count).Select(i => MeterLine.Num(EnergyAt(mc, i < 4 ? i + 1 : 0, now))).ToArray();
                 case "DT": return one(dt);
                 case "TARIFF": return one("T" + TariffAt(Local(now)));
+                case "SCHED1":
+                case "SCHED2":
+                case "SCHED3":
+                case "SCHED4": return one(Schedule(src[5] - '0'));
                 case "RELAY": return one((relay ? "+" : "-") + (pw.Sum() > plimit ? "+" : "-"));
                 case "VECTOR":
                     List<string> r = new List<string> { Info("TYPE") + " " + version, serial, CfgValue("IDENT", ""), dt,
