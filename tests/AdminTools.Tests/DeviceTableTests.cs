@@ -22,6 +22,7 @@ namespace AdminTools.Tests
             File.SetLastWriteTime(files[0], new DateTime(2020, 1, 1));
             File.SetLastWriteTime(files[1], new DateTime(2019, 12, 31));
             fMain main = fMain.ThisObj;
+            System.Drawing.Graphics graphics = fMain.GraphicsObj;
             fMain.ThisObj = new fMain();
             try
             {
@@ -45,7 +46,11 @@ namespace AdminTools.Tests
             }
             finally
             {
+                // The main window's finalizer would dispose the shared Graphics again.
+                GC.SuppressFinalize(fMain.ThisObj);
                 fMain.ThisObj.Dispose();
+                fMain.GraphicsObj.Dispose();
+                fMain.GraphicsObj = graphics;
                 fMain.ThisObj = main;
                 for (int i = 0; i < files.Length; i++) File.SetLastWriteTime(files[i], times[i]);
             }

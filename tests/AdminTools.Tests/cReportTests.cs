@@ -20,6 +20,7 @@ namespace AdminTools.Tests
         readonly string dir = Path.Combine(Path.GetTempPath(), "cReportTests_" + Guid.NewGuid().ToString("N"));
         readonly cGroup.MODULE_SETTING active = cGroup.ActiveModule;
         readonly string settingFolder = cMain.SETTING_FOLDER;
+        readonly int exchangeMode = cGroup.ExchangeMode;
         readonly fReport form = new fReport();
 
         public cReportTests()
@@ -55,7 +56,7 @@ namespace AdminTools.Tests
             cMain.ClearDeviceParameters();
             cGroup.ResetNetwork();
             cGroup.ActiveModule = active;
-            cGroup.ExchangeMode = 0;
+            cGroup.ExchangeMode = exchangeMode;
             cMain.SETTING_FOLDER = settingFolder;
             cSetting.MeterFolder = "";
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
