@@ -285,8 +285,7 @@ namespace AdminTools
         //----------------------
 
         /// <summary>
-        /// The type name, serial number and state icon data of a device as the network now holds
-        /// them.
+        /// The type name and serial number of a device as the network now holds them.
         /// </summary>
         private void FillDeviceDesc(ref REPORT_DEVICE rd)
         {
