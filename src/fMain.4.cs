@@ -42,7 +42,7 @@ namespace AdminTools
             //
             ActiveNode = ParentNode;
             //
-            while (lvDevice.Columns.Count > 2) lvDevice.Columns[lvDevice.Columns.Count - 1].Dispose();
+            while (lvDevice.Columns.Count > 2) lvDevice.Columns.RemoveAt(lvDevice.Columns.Count - 1);
             //
             lvDevice.Columns[0].Text = cConst.CAPTION_NO_NAME;
             lvDevice.Columns[1].Text = cConst.DESC_CAP;
@@ -93,10 +93,10 @@ namespace AdminTools
                 if (ActiveNode.ImageIndex == 0)
                 {
                     lvDevice.Columns[0].Text = cConst.NETWORK_OBJECT_NAME_CAP;
-                    // Disposing column 1 removes it from the collection, so the added columns
+                    // Removing column 1 from the collection makes the added columns
                     // follow column 0 directly. That is why the address column is index 1 for
                     // objects and index 2 for devices.
-                    lvDevice.Columns[1].Dispose();
+                    lvDevice.Columns.RemoveAt(1);
                     lvDevice.Columns.Add(cConst.ADDRESS_CAP);
                     lvDevice.Columns.Add(cConst.IDENTIFIER_CAP);
                     lvDevice.Columns[1].TextAlign = HorizontalAlignment.Right;
@@ -104,7 +104,7 @@ namespace AdminTools
                 if (ActiveNode.ImageIndex == 1)
                 {
                     lvDevice.Columns[0].Text = cConst.NETWORK_DEVICE_NAME_CAP;
-                    lvDevice.Columns[1].Dispose();
+                    lvDevice.Columns.RemoveAt(1);
                     lvDevice.Columns.Add(cConst.DEVICE_TYPE_CAP);
                     lvDevice.Columns.Add(cConst.ADDRESS_CAP);
                     lvDevice.Columns.Add(cConst.IDENTIFIER_CAP);
@@ -657,7 +657,7 @@ namespace AdminTools
                 // The Tag holds the language ID as a string, and the click handler reads it back
                 // from there.
                 MenuItem.Tag = cLanguage.LanguageList[i].ID.ToString();
-                MenuItem.Click += itmLanguage_Click_;
+                MenuItem.Click += itmLanguage_Click;
                 MenuItem.Checked = cLanguage.LanguageID == cLanguage.LanguageList[i].ID;
                 itmLanguage.DropDownItems.Add(MenuItem);
                 //
@@ -665,7 +665,7 @@ namespace AdminTools
                 MenuItem.Text = cLanguage.LanguageList[i].Description;
                 MenuItem.ToolTipText = MenuItem.Text;
                 MenuItem.Tag = cLanguage.LanguageList[i].ID.ToString();
-                MenuItem.Click += itmLanguage_Click_;
+                MenuItem.Click += itmLanguage_Click;
                 MenuItem.Checked = cLanguage.LanguageID == cLanguage.LanguageList[i].ID;
                 tsbLanguage.DropDown.Items.Add(MenuItem);
             }
