@@ -23,6 +23,19 @@ namespace AdminTools.Tests
             return result;
         }
 
+        // Captions come from the active device module, as the pages show them.
+        static string Cap(int id)
+        {
+            return cSetting.GetCaption(2, 0, id);
+        }
+
+        static string[] Headers(ListView lv)
+        {
+            string[] result = new string[lv.Columns.Count];
+            for (int i = 0; i < result.Length; i++) result[i] = lv.Columns[i].Text;
+            return result;
+        }
+
         // The table as ExcelOp writes it, read back from the saved file: caption row, header, rows.
         static IXLWorksheet WriteAndReadBack(DtTable dt, string file)
         {
@@ -36,7 +49,7 @@ namespace AdminTools.Tests
         }
 
         [Fact]
-        public void DevicePageShowsTypeIdentificationVersionsAndPhotoAndRebuildsTheVersionTree()
+        public void DevicePageShowsTypeIdentificationVersionsAndPhotoAndFollowsTheIdentifiedVersion()
         {
             cSetting.DEVICE_DLL_DESC[] oldDll = cSetting.DeviceDllList;
             cGroup.NETWORK oldNet = cGroup.Network;
@@ -49,9 +62,9 @@ namespace AdminTools.Tests
                 using (Bitmap photo = new Bitmap(8, 8)) photo.Save(folder + "mx" + cConst.DEVICE_PHOTO_FILE_EXT, ImageFormat.Jpeg);
                 cMain.DEVICE_PHOTO_FOLDER = folder;
                 cSetting.DeviceDllList = new[] { new cSetting.DEVICE_DLL_DESC { DevCaption = "Meter X", ScopDescription = "Flats", ModuleName = "mx",
-                    Device = new[] { new cSetting.DEVICE_VERSION_DESC { Caption = "v1" }, new cSetting.DEVICE_VERSION_DESC { Caption = "v2" } } } };
+                    Device = new[] { new cSetting.DEVICE_VERSION_DESC { Caption = "v1", Desc = "V1" }, new cSetting.DEVICE_VERSION_DESC { Caption = "v2", Desc = "V2" } } } };
                 cGroup.Network.Objects = new[] { new cGroup.OBJECT { Devices = new[] { new cGroup.DEVICE {
-                    SerialNumber = "0042", VersionDesc = "v2 rev 3", Address = 7, Identifier = "", ErrorDescription = "" } } } };
+                    SerialNumber = "0042", VersionDesc = "V2", Address = 7, Identifier = "", ErrorDescription = "" } } } };
                 cGroup.ActiveModule.ModuleIdx = 0;
                 cGroup.ActiveModule.VersionIdx = 1;
 
@@ -64,11 +77,20 @@ namespace AdminTools.Tests
                     Assert.Equal(1, treeFills);
                     string[] values = new string[6];
                     for (int i = 0; i < values.Length; i++) values[i] = c.lvDevice.Items[i].SubItems[1].Text;
-                    Assert.Equal(new[] { "Meter X", "Flats", "v2 rev 3", "0042", "7", "" }, values);
-                    Assert.Equal(2, c.lvVersion.Items.Count);
-                    Assert.True(c.lvVersion.Items[1].Font.Bold);
-                    Assert.False(c.lvVersion.Items[0].Font.Bold);
+                    Assert.Equal(new[] { "Meter X", "Flats", "V2", "0042", "7", "" }, values);
+                    // The versions close the list, the active one bold.
+                    ListViewItem v1 = c.lvDevice.Items[c.lvDevice.Items.Count - 2], v2 = c.lvDevice.Items[c.lvDevice.Items.Count - 1];
+                    Assert.Equal(new[] { "v1 (V1)", "v2 (V2)" }, new[] { v1.SubItems[1].Text, v2.SubItems[1].Text });
+                    Assert.True(v2.Font.Bold);
+                    Assert.False(v1.Font.Bold);
                     Assert.NotNull(c.pbPhoto.Image);
+
+                    // An exchange identified the other version: it becomes active with its tree.
+                    cGroup.Network.Objects[0].Devices[0].VersionDesc = "V1";
+                    c.FillInfoFromDevice(0, 1);
+                    Assert.Equal(0, cGroup.ActiveModule.VersionIdx);
+                    Assert.Equal(2, treeFills);
+                    Assert.True(c.lvDevice.Items[c.lvDevice.Items.Count - 2].Font.Bold);
                 }
             }
             finally
@@ -122,5 +144,111 @@ namespace AdminTools.Tests
                 File.Delete(file);
             }
         }
-    }
+    
+        [Fact]
+        public void DataPageShowsTheCheckedChannelsAndItsExportWritesTheRowsShown()
+        {
+            cMain.DATA oldData = cMain.Data;
+            cMain.DATA_PAGE oldPage = cMain.DataPage;
+            string[] oldCaps = { cConst.DT_CAP, cConst.STATE_CAP, cConst.FIX_DT_CAP };
+            Graphics oldGraphics = fMain.GraphicsObj;
+            string file = Path.GetTempFileName() + ".xlsx";
+            Bitmap bitmap = new Bitmap(10, 10);
+            try
+            {
+                cConst.DT_CAP = "DT";
+                cConst.STATE_CAP = "State";
+                cConst.FIX_DT_CAP = "Fixed";
+                fMain.GraphicsObj = Graphics.FromImage(bitmap);
+                cMain.Data = new cMain.DATA { ExecuteType = 1, DeepPeriodType = 1, DeepPeriodCount = 3, PeriodCaptionID = new[] { 30, 31 }, ValueCaptionID = new[] { 40 },
+                    MCCount = 2, MC = new[] { new cMain.MC_DESC { CaptionID = 10, Checked = true }, new cMain.MC_DESC { CaptionID = 11 } },
+                    TariffCount = 2, Tariff = new[] { new cMain.TARIFF_DESC { CaptionID = 20, Checked = true }, new cMain.TARIFF_DESC { CaptionID = 21, Checked = true } },
+                    Record = new[] { new cMain.DATA_RECORD { DT = new DateTime(2024, 3, 1, 0, 30, 0), Value = new[] { 1.5, 2.25, 9, 9 }, State = 5 },
+                                     new cMain.DATA_RECORD { DT = new DateTime(2024, 3, 1, 1, 0, 0), Value = new[] { double.NaN, 3, 9, 9 }, State = 0 } } };
+                cMain.DataPage = new cMain.DATA_PAGE { FillType = 0, ValueFormat = "F2", ShowState = true, GraphicColor = new int[4] };
+
+                fMain.ctrlData = new ucData();
+                fMain.ctrlData.FillFields(1);
+                ListView lv = fMain.ctrlData.cDataView.lvData;
+                Assert.Equal(new[] { "DT", Cap(10) + " (" + Cap(20) + ")", Cap(10) + " (" + Cap(21) + ")", "State" }, Headers(lv));
+                Assert.Equal(new[] { "01.03.2024 00:30:00", 1.5.ToString("F2"), 2.25.ToString("F2"), "5" }, Row(lv.Items[0]));
+                Assert.Equal(new[] { "01.03.2024 01:00:00", "----------", 3.0.ToString("F2"), "0" }, Row(lv.Items[1]));
+                Assert.True(fMain.ctrlData.rbDeepAction.Checked);
+                Assert.Equal(1, fMain.ctrlData.cbDeepPeriodType.SelectedIndex);
+                Assert.Equal(1, fMain.ctrlData.DtMeasChannels.Dt.Rows.Count);
+
+                // Unchecking a tariff edits the request and drops its column.
+                fMain.ctrlData.lvTariff.Items[1].Checked = false;
+                Assert.False(cMain.Data.Tariff[1].Checked);
+                Assert.Equal(new[] { "DT", Cap(10) + " (" + Cap(20) + ")", "State" }, Headers(lv));
+
+                using (XLWorkbook wb = new XLWorkbook())
+                {
+                    IXLWorksheet ws = wb.Worksheets.Add("Data");
+                    int row = 1, col = 1;
+                    ExcelData.AddMeasDataTable(ws, ref row, ref col);
+                    wb.SaveAs(file);
+                }
+                IXLWorksheet back = new XLWorkbook(file).Worksheet(1);
+                Assert.Equal(Cap(10) + " (" + Cap(20) + ")", back.Cell(1, 2).GetString());
+                Assert.Equal("01.03.2024 00:30:00", back.Cell(2, 1).GetString());
+                Assert.Equal(1.5, back.Cell(2, 2).GetDouble());
+                Assert.Equal("----------", back.Cell(3, 2).GetString());
+                // State 5: bits 0 and 2 coloured, bit 1 white.
+                Assert.Equal(ucDataViewer.GetStatusColor(5, 0).ToArgb(), back.Cell(2, 3).Style.Fill.BackgroundColor.Color.ToArgb());
+                Assert.Equal(Color.White.ToArgb(), back.Cell(2, 4).Style.Fill.BackgroundColor.Color.ToArgb());
+                Assert.NotEqual(Color.White.ToArgb(), back.Cell(2, 5).Style.Fill.BackgroundColor.Color.ToArgb());
+            }
+            finally
+            {
+                fMain.ctrlData.Dispose();
+                fMain.ctrlData = null;
+                cMain.Data = oldData;
+                cMain.DataPage = oldPage;
+                cConst.DT_CAP = oldCaps[0];
+                cConst.STATE_CAP = oldCaps[1];
+                cConst.FIX_DT_CAP = oldCaps[2];
+                fMain.GraphicsObj.Dispose();
+                fMain.GraphicsObj = oldGraphics;
+                bitmap.Dispose();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void CommandPageShowsItsParametersAndEditsThem()
+        {
+            cMain.COMMAND oldCommand = cMain.Command;
+            cMain.EDITOR[] oldEditor = cMain.Editor;
+            try
+            {
+                cMain.Editor = new[] { new cMain.EDITOR { Item = new[] { new cMain.EDITOR_ITEM_DESC { CaptionID = 60, Value = "0" }, new cMain.EDITOR_ITEM_DESC { CaptionID = 61, Value = "1" } } },
+                                       new cMain.EDITOR() };
+                cMain.Command = new cMain.COMMAND { Parameter = new[] { new cMain.COMMAND_PARAMETER { CaptionID = 70, EditorID = 0, Value = "1" },
+                                                                        new cMain.COMMAND_PARAMETER { CaptionID = 71, EditorID = 1, Value = "15" } } };
+                using (ucCommand c = new ucCommand())
+                {
+                    c.FillFields(1);
+                    Assert.Equal(new[] { Cap(70), Cap(61) }, Row(c.lvCommand.Items[0]));
+                    Assert.Equal(new[] { Cap(71), "15" }, Row(c.lvCommand.Items[1]));
+                    Assert.Equal(1, c.cbValue.SelectedIndex);
+
+                    c.cbValue.SelectedIndex = 0;
+                    Assert.Equal("0", cMain.Command.Parameter[0].Value);
+                    Assert.Equal(Cap(60), c.lvCommand.Items[0].SubItems[1].Text);
+
+                    IntPtr handle = c.lvCommand.Handle;
+                    c.lvCommand.Items[1].Selected = true;
+                    Assert.Equal("15", c.tbValue.Text);
+                    c.tbValue.Text = "20";
+                    Assert.Equal("20", cMain.Command.Parameter[1].Value);
+                }
+            }
+            finally
+            {
+                cMain.Command = oldCommand;
+                cMain.Editor = oldEditor;
+            }
+        }
+}
 }
