@@ -54,7 +54,7 @@ namespace AdminTools
 			return Result;
 		}
 
-		//Заполнить таблицу
+		//Заполнить таблицу в раскладке страницы (DataPage.FillType)
 		public void FillFields(byte FillType)
 		{
 			int i, j;
@@ -80,8 +80,8 @@ namespace AdminTools
 			bool FixDT = false;
 			for (i = 0; i < Records.Length; i++)
 				if (Records[i].FixDT != DateTime.MinValue) FixDT = true;
-			// 0 - DT in rows, 1 - DT in columns, 2 - whichever gives fewer columns.
-			bool DTInRows = cMain.DataPage.FillType == 0 || (cMain.DataPage.FillType == 2 && Records.Length >= Channels.Count);
+			// The page's layout: 0 - DT in rows, 1 - DT in columns, 2 - whichever gives fewer columns.
+			bool DTInRows = FillType == 0 || (FillType == 2 && Records.Length >= Channels.Count);
 
 			lvData.BeginUpdate();
 			lvData.Items.Clear();
@@ -139,8 +139,8 @@ namespace AdminTools
 		}
 
 		/// <summary>
-		/// Sizes each column to its widest text, as ucInformation does. The list is hidden while it
-		/// fills and shown here, after the owner has a handle, so that Mono lays out its header.
+		/// Sizes each column to its widest text, as ucInformation does. A list hidden while it fills
+		/// is shown here, after the owner has a handle, so that Mono lays out its header.
 		/// </summary>
 		public static void ResizeColumnHeaders(Control Owner, ListView List, int FixedColumn = -1)
 		{

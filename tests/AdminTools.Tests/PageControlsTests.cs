@@ -144,7 +144,7 @@ namespace AdminTools.Tests
                 File.Delete(file);
             }
         }
-    
+
         [Fact]
         public void DataPageShowsTheCheckedChannelsAndItsExportWritesTheRowsShown()
         {
@@ -176,6 +176,13 @@ namespace AdminTools.Tests
                 Assert.True(fMain.ctrlData.rbDeepAction.Checked);
                 Assert.Equal(1, fMain.ctrlData.cbDeepPeriodType.SelectedIndex);
                 Assert.Equal(1, fMain.ctrlData.DtMeasChannels.Dt.Rows.Count);
+
+                // Date and time in columns: one row per channel, the states last.
+                fMain.ctrlData.cDataView.FillFields(1);
+                Assert.Equal(new[] { "DT", "01.03.2024 00:30:00", "01.03.2024 01:00:00" }, Headers(lv));
+                Assert.Equal(new[] { Cap(10) + " (" + Cap(21) + ")", 2.25.ToString("F2"), 3.0.ToString("F2") }, Row(lv.Items[1]));
+                Assert.Equal(new[] { "State", "5", "0" }, Row(lv.Items[2]));
+                fMain.ctrlData.cDataView.FillFields(0);
 
                 // Unchecking a tariff edits the request and drops its column.
                 fMain.ctrlData.lvTariff.Items[1].Checked = false;
@@ -250,5 +257,5 @@ namespace AdminTools.Tests
                 cMain.Editor = oldEditor;
             }
         }
-}
+    }
 }
