@@ -1,24 +1,37 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
-using System.ComponentModel;
-using System.Data;
+using System.Xml.Linq;
 
 namespace AdminTools
 {
+    /// <summary>
+    /// Tasks of a device version: each task is a *.tks file (XML) in the version's task folder and
+    /// holds lists of actions per page section. A task runs its actions, section by section, on
+    /// the ticked devices of that version through the program's own requests.
+    /// </summary>
     public static partial class cTask
     {
+        /// <summary>
+        /// The task loaded last by LoadTaskSettingFromFile or AddNewTask; fTask, fTaskAction and
+        /// ucTaskAction edit it and SaveTaskSettingToFile writes it.
+        /// </summary>
         public static TASK ActiveTask;
-        public static bool AddNewTask(string p0, string p1) => throw new NotImplementedException();
-        public static bool AddNewTaskAction(string p0, byte p1, int p2, int p3, string p4) => throw new NotImplementedException();
-        public static void DeleteTask(string p0) => throw new NotImplementedException();
-        public static int ExecuteTask(string p0, int p1, bool p2) => throw new NotImplementedException();
-        public static bool FindCaptionInTaskActionList(string p0) => throw new NotImplementedException();
-        public static void LoadTaskListFromFiles(string p0) => throw new NotImplementedException();
-        public static bool LoadTaskSettingFromFile(string p0, int p1, bool p2, string p3) => throw new NotImplementedException();
-        public static bool SaveTaskSettingToFile(string p0, string p1) => throw new NotImplementedException();
-        public static TASK_DESC[] Tasks;
+        /// <summary>
+        /// The tasks of the version listed last by LoadTaskListFromFiles.
+        /// </summary>
+        public static TASK_DESC[] Tasks = new TASK_DESC[0];
+
+        /// <summary>
+        /// Request codes that ExecuteInterfaceAction sends for the actions of each section
+        /// (cTaskActionType.Session .. Journal); an action's ExecuteType indexes its row.
+        /// </summary>
+        private static readonly int[][] RequestCode = { new[] { 2, 3, 1 }, new[] { 4, 6, 5 }, new[] { 7, 8, 9 }, new[] { 10 },
+                                                        new[] { 11, 12, 13, 14, 15 }, new[] { 16, 17 }, new[] { 19, 20, 21, 22 }, new[] { 23, 24, 25 } };
+        private static TASK_ACTION[] NoActions;
+
         public partial struct TASK
         {
             public cTask.TASK_ACTIONS Actions;
@@ -29,6 +42,9 @@ namespace AdminTools
             public string Caption;
             public string Description;
             public string FileName;
+            /// <summary>
+            /// State image of the task in ucTask (0 = stopped).
+            /// </summary>
             public int RequestType;
         }
         public partial struct TASK_ACTIONS
@@ -45,12 +61,213 @@ namespace AdminTools
         public partial struct TASK_ACTION
         {
             public cTask.TASK_ACTION_DESC ActionDesc;
+            /// <summary>
+            /// Version ID and page ID of the bookmark the action runs, and its path in the version
+            /// tree below the root.
+            /// </summary>
+            public int DeviceID;
+            public int ID;
+            public string Path;
+            /// <summary>
+            /// Counter view: only the first Count parameters of each group (Config) or measuring
+            /// channels (Data) are taken; 0 takes all.
+            /// </summary>
+            public uint Count;
         }
         public partial struct TASK_ACTION_DESC
         {
             public string Caption;
             public byte ExecuteType;
+            /// <summary>
+            /// Seconds to wait after the action.
+            /// </summary>
             public uint WaitTimer;
         }
+
+        /// <summary>
+        /// The action list of a kind (cTaskActionType) in ActiveTask; kinds past Journal get an
+        /// always empty list.
+        /// </summary>
+        public static ref TASK_ACTION[] Actions(byte ActionType)
+        {
+            switch (ActionType)
+            {
+                case cTaskActionType.Session: return ref ActiveTask.Actions.Session;
+                case cTaskActionType.DT: return ref ActiveTask.Actions.DT;
+                case cTaskActionType.Info: return ref ActiveTask.Actions.Info;
+                case cTaskActionType.Command: return ref ActiveTask.Actions.Command;
+                case cTaskActionType.Config: return ref ActiveTask.Actions.Config;
+                case cTaskActionType.State: return ref ActiveTask.Actions.State;
+                case cTaskActionType.Data: return ref ActiveTask.Actions.Data;
+                case cTaskActionType.Journal: return ref ActiveTask.Actions.Journal;
+            }
+            NoActions = new TASK_ACTION[0];
+            return ref NoActions;
+        }
+
+        /// <summary>
+        /// Folder of the task files of a device version.
+        /// </summary>
+        public static string TaskFolder(string VersionDesc)
+        {
+            return Path.Combine(Path.Combine(cMain.SETTING_FOLDER, "TASK"), string.Join("_", VersionDesc.Split(Path.GetInvalidFileNameChars())));
+        }
+
+        private static void NewActiveTask(string Caption, string FileName)
+        {
+            ActiveTask = new TASK();
+            ActiveTask.Desc.Caption = Caption;
+            ActiveTask.Desc.Description = "";
+            ActiveTask.Desc.FileName = FileName;
+            for (byte t = cTaskActionType.Session; t <= cTaskActionType.Journal; t++) Actions(t) = new TASK_ACTION[0];
+        }
+
+        /// <summary>
+        /// A file name in the version's task folder that no file has yet.
+        /// </summary>
+        private static string NewTaskFileName(string VersionDesc)
+        {
+            string Folder = TaskFolder(VersionDesc);
+            Directory.CreateDirectory(Folder);
+            string Name = Path.Combine(Folder, DateTime.Now.ToString("yyyyMMddHHmmssfff"));
+            for (int n = 1; File.Exists(Name + ".tks"); n++) Name = Path.Combine(Folder, DateTime.Now.ToString("yyyyMMddHHmmssfff") + "_" + n);
+            return Name + ".tks";
+        }
+
+        /// <summary>
+        /// Lists the task files of the version in Tasks, ordered by file name.
+        /// </summary>
+        public static void LoadTaskListFromFiles(string VersionDesc)
+        {
+            List<TASK_DESC> List = new List<TASK_DESC>();
+            string Folder = TaskFolder(VersionDesc);
+            if (Directory.Exists(Folder))
+                foreach (string FileName in Directory.GetFiles(Folder, "*.tks").OrderBy(f => f))
+                {
+                    try
+                    {
+                        XElement Root = XDocument.Load(FileName).Root;
+                        List.Add(new TASK_DESC { Caption = (string)Root.Attribute("Caption"), Description = (string)Root.Attribute("Description"),
+                                                 FileName = FileName, RequestType = (int?)Root.Attribute("RequestType") ?? 0 });
+                    }
+                    catch (Exception)
+                    {
+                        // A file that is not a task is left out of the list.
+                    }
+                }
+            Tasks = List.ToArray();
+        }
+
+        /// <summary>
+        /// Creates an empty task with the caption, numbered when the caption is taken, saves it and
+        /// appends it to Tasks.
+        /// </summary>
+        public static bool AddNewTask(string VersionDesc, string Caption)
+        {
+            string NewCaption = Caption;
+            for (int n = 2; Tasks.Any(t => t.Caption == NewCaption); n++) NewCaption = Caption + " " + n;
+            NewActiveTask(NewCaption, NewTaskFileName(VersionDesc));
+            if (!SaveTaskSettingToFile(VersionDesc, ActiveTask.Desc.FileName)) return false;
+            Tasks = Tasks.Concat(new[] { ActiveTask.Desc }).ToArray();
+            return true;
+        }
+
+        public static void DeleteTask(string FileName)
+        {
+            File.Delete(FileName);
+        }
+
+        /// <summary>
+        /// Appends an action for a bookmark of the version tree to ActiveTask. NodeKind is the kind
+        /// fAddTaskAction gives the bookmark, 1 (session) to 8 (journal); the action's caption is
+        /// numbered until it is unique in the task.
+        /// </summary>
+        public static bool AddNewTaskAction(string Caption, byte NodeKind, int DeviceID, int ID, string ActionPath)
+        {
+            // fAddTaskAction counts its kinds from 1 (0 adds nothing), the sections count from 0.
+            byte ActionType = (byte)(NodeKind - 1);
+            if (NodeKind == 0 || ActionType > cTaskActionType.Journal) return false;
+            string NewCaption = Caption;
+            for (int n = 2; FindCaptionInTaskActionList(NewCaption); n++) NewCaption = Caption + " " + n;
+            ref TASK_ACTION[] List = ref Actions(ActionType);
+            TASK_ACTION Action = new TASK_ACTION { DeviceID = DeviceID, ID = ID, Path = ActionPath };
+            Action.ActionDesc.Caption = NewCaption;
+            List = List.Concat(new[] { Action }).ToArray();
+            return true;
+        }
+
+        /// <summary>
+        /// True when an action of ActiveTask has this caption.
+        /// </summary>
+        public static bool FindCaptionInTaskActionList(string Caption)
+        {
+            for (byte t = cTaskActionType.Session; t <= cTaskActionType.Journal; t++)
+                if (Actions(t).Any(a => a.ActionDesc.Caption == Caption)) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// Loads task TaskIdx of Tasks into ActiveTask or, with External set, the task file
+        /// FileName, which gets a new file name in the version's task folder. A file of another
+        /// device version is refused.
+        /// </summary>
+        public static bool LoadTaskSettingFromFile(string VersionDesc, int TaskIdx, bool External, string FileName)
+        {
+            if (!External)
+            {
+                if (TaskIdx < 0 || TaskIdx >= Tasks.Length) return false;
+                FileName = Tasks[TaskIdx].FileName;
+            }
+            try
+            {
+                XElement Root = XDocument.Load(FileName).Root;
+                if ((string)Root.Attribute("Version") != VersionDesc) return false;
+                NewActiveTask((string)Root.Attribute("Caption"), External ? NewTaskFileName(VersionDesc) : FileName);
+                ActiveTask.Desc.Description = (string)Root.Attribute("Description") ?? "";
+                ActiveTask.Desc.RequestType = (int?)Root.Attribute("RequestType") ?? 0;
+                foreach (XElement Item in Root.Elements("Action"))
+                {
+                    TASK_ACTION Action = new TASK_ACTION { DeviceID = (int)Item.Attribute("DeviceID"), ID = (int)Item.Attribute("ID"),
+                                                           Path = (string)Item.Attribute("Path"), Count = (uint)Item.Attribute("Count") };
+                    Action.ActionDesc.Caption = (string)Item.Attribute("Caption");
+                    Action.ActionDesc.ExecuteType = (byte)(int)Item.Attribute("ExecuteType");
+                    Action.ActionDesc.WaitTimer = (uint)Item.Attribute("WaitTimer");
+                    ref TASK_ACTION[] List = ref Actions((byte)(int)Item.Attribute("Type"));
+                    List = List.Concat(new[] { Action }).ToArray();
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Writes ActiveTask to FileName as a task of the version.
+        /// </summary>
+        public static bool SaveTaskSettingToFile(string VersionDesc, string FileName)
+        {
+            XElement Root = new XElement("Task", new XAttribute("Version", VersionDesc), new XAttribute("Caption", ActiveTask.Desc.Caption ?? ""),
+                                         new XAttribute("Description", ActiveTask.Desc.Description ?? ""), new XAttribute("RequestType", ActiveTask.Desc.RequestType));
+            for (byte t = cTaskActionType.Session; t <= cTaskActionType.Journal; t++)
+                foreach (TASK_ACTION a in Actions(t))
+                    Root.Add(new XElement("Action", new XAttribute("Type", t), new XAttribute("Caption", a.ActionDesc.Caption ?? ""),
+                                          new XAttribute("ExecuteType", a.ActionDesc.ExecuteType), new XAttribute("WaitTimer", a.ActionDesc.WaitTimer),
+                                          new XAttribute("DeviceID", a.DeviceID), new XAttribute("ID", a.ID), new XAttribute("Path", a.Path ?? ""),
+                                          new XAttribute("Count", a.Count)));
+            try
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(FileName)));
+                new XDocument(Root).Save(FileName);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public static int ExecuteTask(string VersionDesc, int TaskIdx, bool Ask) => throw new NotImplementedException();
     }
 }

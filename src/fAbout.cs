@@ -1,13 +1,20 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
-using System.ComponentModel;
-using System.Data;
 
 namespace AdminTools
 {
+    /// <summary>
+    /// About box: program name and version.
+    /// </summary>
     public partial class fAbout : Form
     {
+        public fAbout()
+        {
+            InitializeComponent();
+            this.Text = cConst.ITM_ABOUT_CAP;
+            lbProduct.Text = Application.ProductName;
+            lbVersion.Text = cConst.VERSION_CAP + " " + Application.ProductVersion;
+            btnOk.Text = cConst.BTN_OK_CAP;
+        }
     }
 }

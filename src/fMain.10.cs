@@ -85,7 +85,7 @@ namespace AdminTools
                 templateStructure.Save(fileDialog.FileName);
                 #endregion
                 fConfigurationMaster fcfgMaster = new fConfigurationMaster(tvFunction.SelectedNode, null);//форма со списком узлов
-                if (fcfgMaster.ShowDialog() == DialogResult.Cancel) return;
+                if (fcfgMaster.ShowDialog() == DialogResult.Cancel) { cMain.MasterWork = false; return; }
 
                 Dictionary<string, int> selectedNodes = fcfgMaster.SelectedNodes; //узлы, которые нужно сохранить
                 rSession = fcfgMaster.ResumeLastSession; //признак необходимости возобновит прошлую сессию при начале новой
@@ -94,7 +94,7 @@ namespace AdminTools
                 treeview_Node_Walk(tvFunction.SelectedNode, ref logThingsFlag, ref resLog, rSession, fileDialog.FileName, true, false, true, selectedNodes);
                 
                 //вывод лога, если были ошибки в процессе чтения параметров из устройства
-                string[] errors = resLog.Where(line => selectedNodes.Keys.ToList().Contains(line.Split(',')[0].Substring(9))).Distinct().ToArray();
+                string[] errors = resLog.Where(line => selectedNodes.Keys.ToList().Contains(line.Split(',')[0].Substring(cConst.CONFIG_MASTER_NODE.Length).Trim())).Distinct().ToArray();
                 if (errors.Length > 0)
                 {
                     exportConfigResultsBox(resLog, selectedNodes.Keys.ToList()).ShowDialog();
@@ -121,7 +121,7 @@ namespace AdminTools
             bool logThingsFlag = false;
             bool rSession = false;
             fConfigurationMaster fcfgMaster = new fConfigurationMaster(tvFunction.SelectedNode, null);//форма со списком узлов
-            if (fcfgMaster.ShowDialog() == DialogResult.Cancel) return;
+            if (fcfgMaster.ShowDialog() == DialogResult.Cancel) { cMain.MasterWork = false; return; }
             
             Dictionary<string, int> selectedNodes = fcfgMaster.SelectedNodes; //узлы, которые нужно сохранить
             rSession = fcfgMaster.ResumeLastSession; //признак необходимости возобновит прошлую сессию при начале новой
@@ -130,7 +130,7 @@ namespace AdminTools
 
             tv_node_walk(tvFunction.SelectedNode, null, ref logThingsFlag, ref resLog, rSession, true, false, false, selectedNodes);
 
-            string[] errors = resLog.Where(line => selectedNodes.Keys.ToList().Contains(line.Split(',')[0])).Distinct().ToArray();
+            string[] errors = resLog.Where(line => selectedNodes.Keys.ToList().Contains(line.Split(',')[0].Substring(cConst.CONFIG_MASTER_NODE.Length).Trim())).Distinct().ToArray();
             if (resLog.Contains(cConst.CONFIG_MASTER_ABORT_ERRORS) && !errors.Contains(cConst.CONFIG_MASTER_ABORT_ERRORS) && errors.Length == 0)
             {
                 errors = new string[] { cConst.CONFIG_MASTER_ABORT_USER };
@@ -262,7 +262,7 @@ namespace AdminTools
 
 
                 fConfigurationMaster fcfgMaster = new fConfigurationMaster(tvFunction.SelectedNode, configXmlFile);//форма со списком узлов
-                if (fcfgMaster.ShowDialog() == DialogResult.Cancel) return;
+                if (fcfgMaster.ShowDialog() == DialogResult.Cancel) { cMain.MasterWork = false; return; }
 
                 Dictionary<string, int> selectedNodes = fcfgMaster.SelectedNodes; //узлы, которые нужно сохранить
                 rSession = fcfgMaster.ResumeLastSession; //признак необходимости возобновит прошлую сессию при начале новой
@@ -273,7 +273,7 @@ namespace AdminTools
                 {
                     tv_node_walk(tvFunction.SelectedNode, configXmlFile, ref logThingsFlag, ref resLog, rSession, true, true, false, selectedNodes);
 
-                    string[] errors = resLog.Where(line => selectedNodes.Keys.ToList().Contains(line.Split(',')[0].Substring(9))).Distinct().ToArray();
+                    string[] errors = resLog.Where(line => selectedNodes.Keys.ToList().Contains(line.Split(',')[0].Substring(cConst.CONFIG_MASTER_NODE.Length).Trim())).Distinct().ToArray();
                     if (errors.Length > 0)
                     {
                         exportConfigResultsBox(resLog, selectedNodes.Keys.ToList()).ShowDialog();
@@ -301,6 +301,7 @@ namespace AdminTools
                     }
                     else if (dr == DialogResult.No)
                     {
+                        cMain.MasterWork = false;
                         return;
                     }
                 }
@@ -329,7 +330,7 @@ namespace AdminTools
             cMain.MasterWorkShowErrors = true;
 
             fConfigurationMaster fcfgMaster = new fConfigurationMaster(tvFunction.SelectedNode, null);//форма со списком узлов
-            if (fcfgMaster.ShowDialog() == DialogResult.Cancel) return;
+            if (fcfgMaster.ShowDialog() == DialogResult.Cancel) { cMain.MasterWork = false; return; }
 
             Dictionary<string, int> selectedNodes = fcfgMaster.SelectedNodes; //узлы, которые нужно сохранить
             rSession = fcfgMaster.ResumeLastSession; //признак необходимости возобновит прошлую сессию при начале новой
@@ -338,7 +339,7 @@ namespace AdminTools
 
             treeview_Node_Walk(tvFunction.SelectedNode, ref logThingsFlag, ref resLog, rSession, "", false, false, true, selectedNodes);
 
-            string[] errors = resLog.Where(line => selectedNodes.Keys.ToList().Contains(line.Split(',')[0].Substring(9))).Distinct().ToArray();
+            string[] errors = resLog.Where(line => selectedNodes.Keys.ToList().Contains(line.Split(',')[0].Substring(cConst.CONFIG_MASTER_NODE.Length).Trim())).Distinct().ToArray();
             if (errors.Length > 0)
             {
                 exportConfigResultsBox(resLog, selectedNodes.Keys.ToList()).ShowDialog();

@@ -652,6 +652,7 @@ namespace AdminTools
                         continue;
 
                     cMain.MasterErrorsCount = 10;
+                    exceptionParamNames = false;
 
                     // выделить текущий лист
                     tvFunction.SelectedNode = tn;
@@ -665,12 +666,11 @@ namespace AdminTools
                             if (node == null) // нет dataset - ошибка
                             {
                                 exceptionParamNames = true;
-                                return;
                             }
                         
                         
                             // обновить параметы running... 
-                        for (int j = 0; j < cMain.Config.Group.Length; j++) // группы в поддереве: running, flash
+                        else for (int j = 0; j < cMain.Config.Group.Length; j++) // группы в поддереве: running, flash
                         {
                             if(cMain.Config.Group.Length != node.ChildNodes.Count)
                             {
