@@ -25,11 +25,14 @@ namespace AdminTools
         public static TASK_DESC[] Tasks = new TASK_DESC[0];
 
         /// <summary>
-        /// Request codes that ExecuteInterfaceAction sends for the actions of each section
-        /// (cTaskActionType.Session .. Journal); an action's ExecuteType indexes its row.
+        /// The request (cMain.ExecuteRequest) of each execute kind of each action kind, rows as
+        /// cConst.TASK_ACTION_EXECUTE_CAP: session open, close; date and time read, synchronize
+        /// (correct), write the computer's; information read all; command execute; configuration
+        /// read all, write all, write the marked (cConst.TASK_ACTION_PART_EXECUTE_CONFIG); state read
+        /// all; data read, read and export; journal read.
         /// </summary>
-        private static readonly int[][] RequestCode = { new[] { 2, 3, 1 }, new[] { 4, 6, 5 }, new[] { 7, 8, 9 }, new[] { 10 },
-                                                        new[] { 11, 12, 13, 14, 15 }, new[] { 16, 17 }, new[] { 19, 20, 21, 22 }, new[] { 23, 24, 25 } };
+        private static readonly int[][] RequestCode = { new[] { 2, 3 }, new[] { 4, 6, 5 }, new[] { 8 }, new[] { 10 },
+                                                        new[] { 13, 14, 12 }, new[] { 17 }, new[] { 19, 19 }, new[] { 23 } };
         private static TASK_ACTION[] NoActions;
 
         public partial struct TASK
@@ -69,8 +72,8 @@ namespace AdminTools
             public int ID;
             public string Path;
             /// <summary>
-            /// Counter view: only the first Count parameters of each group (Config) or measuring
-            /// channels (Data) are taken; 0 takes all.
+            /// Counter view: the first Count parameters of each group (Config) or measuring channels
+            /// (Data) are taken; 0 takes those marked on the device's page.
             /// </summary>
             public uint Count;
         }
@@ -268,6 +271,125 @@ namespace AdminTools
             }
         }
 
-        public static int ExecuteTask(string VersionDesc, int TaskIdx, bool Ask) => throw new NotImplementedException();
+        /// <summary>
+        /// Runs task TaskIdx on the ticked devices of the active type and version (in device mode,
+        /// or with none ticked, on the active device): its actions section by section, each with
+        /// the page loaded and kept as the device's page files hold it. cMain.RequestType stays
+        /// non-zero unless Stop on the progress strip ends the run. With Ask, a failed action asks
+        /// whether to go on. Returns the number of failed actions (1 when the task cannot be read).
+        /// </summary>
+        public static int ExecuteTask(string VersionDesc, int TaskIdx, bool Ask)
+        {
+            if (!LoadTaskSettingFromFile(VersionDesc, TaskIdx, false, "")) return 1;
+            cGroup.MODULE_SETTING Active = cGroup.ActiveModule;
+            cMain.DEVICE_DESC ActiveDesc = cMain.DeviceDesc;
+            cMain.SESSION_PARAM ActiveSession = cMain.SessionParam;
+            int SectionID = cMain.SectionID, PageID = cMain.PageID;
+            List<int[]> Devices = new List<int[]>();
+            for (int o = 0; cGroup.ExchangeMode == cConst.NETWORK_EXCHANGE_MODE && o < cGroup.Network.Objects.Length; o++)
+                for (int d = 0; d < cGroup.Network.Objects[o].Devices.Length; d++)
+                    if (cGroup.Network.Objects[o].Devices[d].Checked && cGroup.Network.Objects[o].Devices[d].VersionDesc == VersionDesc &&
+                        cGroup.GetDeviceModuleIdx(o, d) == Active.ModuleIdx)
+                        Devices.Add(new[] { o, d });
+            if (Devices.Count == 0) Devices.Add(new[] { Active.ObjectIndex, Active.DeviceIndex });
+            int Steps = 0, Errors = 0;
+            bool Go = true;
+            for (byte t = cTaskActionType.Session; t <= cTaskActionType.Journal; t++) Steps += Devices.Count * Actions(t).Length;
+            cMain.RequestType = (int)TCPConnect.RequestTypes.rtProgressLock;
+            cMain.CreateProgressDlg(Steps, Steps);
+            foreach (int[] Device in Devices)
+            {
+                cGroup.ActiveModule.ObjectIndex = Device[0];
+                cGroup.ActiveModule.DeviceIndex = Device[1];
+                if (!cGroup.CheckActiveObjectAndDeviceIndex()) break;
+                cGroup.OBJECT o = cGroup.Network.Objects[Device[0]];
+                cGroup.DEVICE d = o.Devices[Device[1]];
+                cMain.DeviceDesc = new cMain.DEVICE_DESC { UniqueKey = d.UniqueKey, ObjectName = o.Caption, DeviceName = d.Caption, SerialNumber = d.SerialNumber, VersionDesc = d.VersionDesc, ErrorDescription = "" };
+                cMain.SessionParam = new cMain.SESSION_PARAM { UserName = d.UserName, UserPass = d.UserPass, TimeOut = d.SessionTimeOut };
+                for (byte t = cTaskActionType.Session; t <= cTaskActionType.Journal; t++)
+                    foreach (TASK_ACTION Action in Actions(t))
+                    {
+                        if (!Go || cMain.RequestType == 0) break;
+                        cMain.SetProgressActionCaption(d.Caption + ": " + Action.ActionDesc.Caption);
+                        if (!ExecuteAction(t, Action))
+                        {
+                            Errors++;
+                            Go = !Ask || MessageBox.Show(cMain.DeviceDesc.ErrorDescription + Environment.NewLine + cConst.TASK_EXECUTE_CONTINUE_QUESTION, cConst.WARNING_CAPTION,
+                                                         MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+                        }
+                        for (DateTime End = DateTime.Now.AddSeconds(Action.ActionDesc.WaitTimer); Go && DateTime.Now < End && !cMain.GetProgressStop(); System.Threading.Thread.Sleep(50))
+                            Application.DoEvents();
+                        cMain.AddToProgressDlg(1, false);
+                        if (cMain.GetProgressStop()) cMain.RequestType = 0;
+                    }
+            }
+            cMain.CloseProgressDlg();
+            cGroup.ActiveModule.ObjectIndex = Active.ObjectIndex;
+            cGroup.ActiveModule.DeviceIndex = Active.DeviceIndex;
+            cMain.DeviceDesc = ActiveDesc;
+            cMain.SessionParam = ActiveSession;
+            cMain.SectionID = SectionID;
+            cMain.PageID = PageID;
+            return Errors;
+        }
+
+        /// <summary>
+        /// One action on the active device: its page is loaded with the device's values, the request
+        /// sent, and the page's values kept; false when the page or the request fails.
+        /// </summary>
+        private static bool ExecuteAction(byte ActionType, TASK_ACTION Action)
+        {
+            string Key = cMain.DeviceDesc.UniqueKey;
+            byte Kind = Action.ActionDesc.ExecuteType;
+            if (Kind >= RequestCode[ActionType].Length) return false;
+            int Error = 0;
+            cMain.SectionID = ActionType;
+            cMain.PageID = Action.ID;
+            switch (ActionType)
+            {
+                case cTaskActionType.DT:
+                    cMain.LoadDateTimeFromFile(Key);
+                    break;
+                case cTaskActionType.Info:
+                    if ((Error = cMain.LoadInfoStruct(Action.DeviceID)) == 0) cMain.LoadInfoFromFile(Key);
+                    break;
+                case cTaskActionType.Command:
+                    if ((Error = cMain.LoadCommandStruct(Action.DeviceID, Action.ID)) == 0) cMain.LoadCommandFromFile(Key);
+                    break;
+                case cTaskActionType.Config:
+                    if ((Error = cMain.LoadConfigStruct(Action.DeviceID, Action.ID)) != 0) break;
+                    cMain.LoadConfigFromFile(0, Key);
+                    for (int g = 0; Kind == cConst.TASK_ACTION_PART_EXECUTE_CONFIG && Action.Count > 0 && g < cMain.Config.Group.Length; g++)
+                        for (int i = 0; i < cMain.Config.Group[g].Parameter.Length; i++)
+                            cMain.Config.Group[g].Parameter[i].State = (byte)(i < Action.Count ? cMain.ConfigStateEnum.CONFIG_STATE_ON : cMain.ConfigStateEnum.CONFIG_STATE_OFF);
+                    break;
+                case cTaskActionType.State:
+                    if ((Error = cMain.LoadStateStruct(Action.DeviceID, Action.ID)) == 0) cMain.LoadStateFromFile(0, Key);
+                    break;
+                case cTaskActionType.Data:
+                    if ((Error = cMain.LoadDataStruct(Action.DeviceID, Action.ID)) != 0) break;
+                    cMain.LoadDataFromFile(0, Key);
+                    for (int m = 0; Kind != cConst.TASK_ACTION_DATA_TYPE_EXPORT && Action.Count > 0 && m < cMain.Data.MC.Length; m++)
+                        cMain.Data.MC[m].Checked = m < Action.Count;
+                    break;
+                case cTaskActionType.Journal:
+                    if ((Error = cMain.LoadJournalStruct(Action.DeviceID, Action.ID)) == 0) cMain.LoadJournalFromFile(Key);
+                    break;
+            }
+            if (Error != 0) return false;
+            cMain.ExecuteRequest(RequestCode[ActionType][Kind], false);
+            if (cMain.DeviceDesc.ErrorDescription != "") return false;
+            switch (ActionType)
+            {
+                case cTaskActionType.DT: cMain.SaveDateTimeToFile(Key); break;
+                case cTaskActionType.Info: cMain.SaveInfoToFile(Key); break;
+                case cTaskActionType.Config: cMain.SaveConfigToFile(0, Key); break;
+                case cTaskActionType.State: cMain.SaveStateToFile(0, Key); break;
+                case cTaskActionType.Data: cMain.SaveDataToFile(0, Key); break;
+                case cTaskActionType.Journal: cMain.SaveJournalToFile(Key); break;
+            }
+            if (ActionType == cTaskActionType.Data && Kind == cConst.TASK_ACTION_DATA_TYPE_EXPORT) DbExport.ExecuteExport(ActionType);
+            return true;
+        }
     }
 }
