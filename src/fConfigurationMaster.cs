@@ -29,6 +29,9 @@ namespace AdminTools
             InitializeComponent();
             this.Text = cConst.CONFIG_MASTER_CAP;
             colNode.HeaderText = cConst.CONFIG_MASTER_NODE;
+            colDepth.HeaderText = cConst.CONFIG_MASTER_DEPTH_CAP;
+            chbResume.Text = cConst.CONFIG_MASTER_RESUME_CAP;
+            chbShowErrors.Text = cConst.CONFIG_MASTER_SHOW_ERRORS_CAP;
             btnSelectAll.Text = cConst.SELECT_ALL_CAP;
             btnUnselectAll.Text = cConst.UNSELECT_ALL_CAP;
             btnOk.Text = cConst.BTN_OK_CAP;

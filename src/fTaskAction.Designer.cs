@@ -50,7 +50,7 @@ namespace AdminTools
             this.lbCount.Location = new System.Drawing.Point(6, 10);
             this.lbCount.Name = "lbCount";
             this.lbCount.Size = new System.Drawing.Size(204, 17);
-            this.lbCount.Text = "Количество счетчиков (0 - все)";
+            this.lbCount.Text = "Количество счетчиков (0 - отмеченные)";
             this.lbCount.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // nudCount

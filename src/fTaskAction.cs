@@ -32,6 +32,7 @@ namespace AdminTools
             btnOk.Text = cConst.BTN_OK_CAP;
             btnCancel.Text = cConst.BTN_CANCEL_CAP;
             chData.Text = cConst.PARAM_CAP;
+            lbCount.Text = cConst.TASK_ACTION_COUNT_CAP;
             ucAction.FillFields(ActionType, Index);
             nudCount.Value = Action.Count;
             FillDataView(Action);
