@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using AdminTools;
@@ -20,14 +21,19 @@ namespace AdminTools.Tests
         }
 
         [Fact]
-        public void ListsTheConfigPagesAndTicksThoseTheXmlReadFromTheDevice()
+        public void ListsTheConfigPagesOfAVersionAndTicksThoseTheXmlReadFromTheDevice()
         {
-            TreeNode Config = new TreeNode("Config", new[] { new TreeNode("Group", new[] { new TreeNode("A"), new TreeNode("B") }), new TreeNode("C") });
-            Assert.Equal(new Dictionary<string, int> { { "A", 4000 }, { "B", 4000 }, { "C", 4000 } }, Choose(Config, null));
+            cSetting.FillDllList(cConst.DLL_TYPE_DEVICE);
+            TreeNode Root = new TreeNode();
+            cSetting.FillVersionTree(1, 1, Root, false, "");
+            TreeNode Config = Root.Nodes.Cast<TreeNode>().Single(n => n.ImageIndex == 17);
+            // A page of the section and a page in a group folder of it.
+            string Page = Config.Nodes[0].Text, GroupPage = Config.Nodes[1].Nodes[0].Text;
+            Assert.Equal(new Dictionary<string, int> { { Page, 4000 }, { GroupPage, 4000 } }, Choose(Config, null));
 
             XmlDocument Xml = new XmlDocument();
-            Xml.LoadXml("<device><node name=\"A\" toUpload=\"true\" depth=\"5\"/><node name=\"B\" toUpload=\"false\" depth=\"4000\"/></device>");
-            Assert.Equal(new Dictionary<string, int> { { "A", 5 } }, Choose(Config, Xml));
+            Xml.LoadXml("<device><node name=\"" + Page + "\" toUpload=\"false\" depth=\"4000\"/><node name=\"" + GroupPage + "\" toUpload=\"true\" depth=\"5\"/></device>");
+            Assert.Equal(new Dictionary<string, int> { { GroupPage, 5 } }, Choose(Config, Xml));
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using AdminTools;
 using Xunit;
@@ -39,8 +40,91 @@ namespace AdminTools.Tests
             }
             finally
             {
+                cTask.Tasks = new cTask.TASK_DESC[0];
+                cTask.ActiveTask = new cTask.TASK();
                 Directory.Delete(cMain.SETTING_FOLDER, true);
                 cMain.SETTING_FOLDER = SavedFolder;
+            }
+        }
+
+        static ref cMain.CONFIG_PARAMETER Param(int id)
+        {
+            return ref cMain.Config.Group[0].Parameter[Array.FindIndex(cMain.Config.Group[0].Parameter, p => p.ID == id)];
+        }
+
+        [Fact]
+        public void TaskRunsItsActionsOnTheTickedDeviceOverTheSimulatedMeter()
+        {
+            string Dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), SavedFolder = cMain.SETTING_FOLDER, SavedTmp = cMain.TMP_FOLDER;
+            cGroup.MODULE_SETTING Active = cGroup.ActiveModule;
+            int Mode = cGroup.ExchangeMode;
+            cSetting.MeterFolder = Path.Combine(Dir, "Meters");
+            cMain.SETTING_FOLDER = Path.Combine(Dir, "SETTING") + Path.DirectorySeparatorChar;
+            cMain.TMP_FOLDER = Path.Combine(Dir, "TMP") + Path.DirectorySeparatorChar;
+            try
+            {
+                cSetting.FillDllList(cConst.DLL_TYPE_DEVICE);
+                cSetting.FillDllList(cConst.DLL_TYPE_PROTOCOL);
+                cSetting.FillDllList(cConst.DLL_TYPE_COMMCHANN);
+                cGroup.ResetNetwork();
+                cGroup.Network.Protocol = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimProtocol", Caption = "P" } };
+                cGroup.Network.CommChan = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimChannel", Caption = "C" } };
+                cGroup.DEVICE Meter = new cGroup.DEVICE { Address = 5, ModuleDesc = "SimMeter3F", VersionDesc = "SM3F-02", Caption = "D", Identifier = "", SerialNumber = "",
+                    UniqueKey = "K", UserName = "", UserPass = "00000000", SessionTimeOut = 60, ProtocolID = -1, CommChanID = -1, StorageID = -1, ErrorDescription = "" };
+                cGroup.DEVICE Ticked = Meter;
+                Ticked.Address = 6;
+                Ticked.UniqueKey = "K2";
+                Ticked.Checked = true;
+                cGroup.Network.Objects = new[] { new cGroup.OBJECT { Address = 1, ComputerAddress = 253, CommChanID = -1, StorageID = -1, Caption = "O", Identifier = "", Devices = new[] { Meter, Ticked } } };
+                cGroup.ExchangeMode = cConst.NETWORK_EXCHANGE_MODE;
+                cMain.ClearDeviceParameters();
+                Assert.True(cMain.ChangeActiveDevice(1, -1));
+                cGroup.ActiveModule.ObjectIndex = cGroup.ActiveModule.DeviceIndex = 0;
+                cGroup.ActiveModule.VersionIdx = 1;
+                cMain.ChangeActiveProtocol(0, -1);
+                cGroup.ActiveModule.ProtocolID = 0;
+                Assert.Equal(0, cMain.ChangeActiveCommChan(0, -1).Code);
+                cGroup.ActiveModule.CommChanID = 0;
+                Assert.Equal(cConst.RES_OK, cSetting.SetConnection(cConst.CONNECTION_SET_ACTION_CONNECT, cConst.DLL_TYPE_COMMCHANN, false, true, IntPtr.Zero));
+                // The ticked device's configuration page keeps an edited, marked value.
+                Assert.Equal(0, cMain.LoadConfigStruct(302, 1));
+                Param(3).Value[0].Value = "40";
+                Param(3).State = (byte)cMain.ConfigStateEnum.CONFIG_STATE_ON;
+                cMain.SaveConfigToFile(0, "K2");
+
+                // Write the marked parameters, then read the whole page.
+                cTask.Tasks = new cTask.TASK_DESC[0];
+                Assert.True(cTask.AddNewTask("SM3F-02", "Task"));
+                Assert.True(cTask.AddNewTaskAction("Write", 5, 302, 1, "Config\\Settings"));
+                Assert.True(cTask.AddNewTaskAction("Read", 5, 302, 1, "Config\\Settings"));
+                cTask.ActiveTask.Actions.Config[0].ActionDesc.ExecuteType = cConst.TASK_ACTION_PART_EXECUTE_CONFIG;
+                Assert.True(cTask.SaveTaskSettingToFile("SM3F-02", cTask.ActiveTask.Desc.FileName));
+                Assert.Equal(0, cTask.ExecuteTask("SM3F-02", 0, false));
+                Assert.NotEqual(0, cMain.RequestType);
+                Assert.Equal(0, cGroup.ActiveModule.DeviceIndex);
+
+                Assert.Equal(0, cMain.LoadConfigStruct(302, 1));
+                cMain.LoadConfigFromFile(0, "K2");
+                Assert.Equal(("40", (15.0).ToString("F2")), (Param(3).Value[0].Value, Param(7).Value[0].Value));
+                Assert.Equal(0, cMain.LoadConfigStruct(302, 1));
+                cMain.LoadConfigFromFile(0, "K");
+                Assert.Equal("", Param(7).Value[0].Value);
+            }
+            finally
+            {
+                foreach (byte t in new[] { cConst.DLL_TYPE_DEVICE, cConst.DLL_TYPE_PROTOCOL, cConst.DLL_TYPE_COMMCHANN })
+                    cSetting.FreeDll(t, cConst.DLL_ACTIVE_INDEX_MAIN);
+                cMain.ClearDeviceParameters();
+                cGroup.ResetNetwork();
+                cGroup.ActiveModule = Active;
+                cTask.Tasks = new cTask.TASK_DESC[0];
+                cTask.ActiveTask = new cTask.TASK();
+                cGroup.ExchangeMode = Mode;
+                cMain.RequestType = 0;
+                cMain.SETTING_FOLDER = SavedFolder;
+                cMain.TMP_FOLDER = SavedTmp;
+                cSetting.MeterFolder = "";
+                Directory.Delete(Dir, true);
             }
         }
     }
