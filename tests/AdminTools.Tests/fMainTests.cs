@@ -15,6 +15,7 @@ namespace AdminTools.Tests
         readonly string dir = Path.Combine(Path.GetTempPath(), "fMainTests" + Guid.NewGuid().ToString("N"));
         readonly fMain mainBefore = fMain.ThisObj;
         readonly System.Drawing.Graphics graphicsBefore = fMain.GraphicsObj;
+        readonly uint languageBefore = cLanguage.LanguageID;
 
         public fMainTests()
         {
@@ -28,6 +29,9 @@ namespace AdminTools.Tests
             cMain.TMP_FOLDER = tmpFolder;
             fMain.ThisObj = mainBefore;
             fMain.GraphicsObj = graphicsBefore;
+            // The start takes the language of its settings; the other tests expect the one before.
+            cLanguage.LanguageID = languageBefore;
+            cConst.LoadMainModuleLanguage();
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
         }
 
