@@ -1,11 +1,12 @@
 // Stand-in for DevExpress XtraGrid's GridView: fills the stand-in grid's DataGridView from a DataTable
 // (one row per data row, the column captions as headers) and raises CustomDrawCell from the cell
-// painting and CustomColumnSort when a Custom column's header is clicked to sort. Only the members
-// fDeviceTable uses.
+// painting and CustomColumnSort when a Custom column's header is clicked to sort; a memo column's
+// cells show all their lines. Only the members fDeviceTable uses.
 using System.Collections;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 
@@ -67,11 +68,22 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void Grid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            if (e.RowIndex < 0 || e.ColumnIndex < 0 || CustomDrawCell == null) return;
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
             RowCellCustomDrawEventArgs args = new RowCellCustomDrawEventArgs(Columns[e.ColumnIndex], e.RowIndex, e.CellBounds, e.Graphics,
                 () => e.Paint(e.ClipBounds, DataGridViewPaintParts.All));
-            CustomDrawCell(this, args);
+            CustomDrawCell?.Invoke(this, args);
             e.Handled = args.Handled;
+            if (!e.Handled && Columns[e.ColumnIndex].ColumnEdit is RepositoryItemMemoEdit) PaintMemoCell(e);
+        }
+
+        /// <summary>A memo cell shows each line of its text (Mono's grid draws only the first).</summary>
+        private static void PaintMemoCell(DataGridViewCellPaintingEventArgs e)
+        {
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
+            bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            TextRenderer.DrawText(e.Graphics, e.FormattedValue?.ToString(), e.CellStyle.Font, e.CellBounds,
+                selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor, TextFormatFlags.WordBreak);
+            e.Handled = true;
         }
 
         /// <summary>A click on a Custom column's header sorts the rows by CustomColumnSort, each click the other way.</summary>
