@@ -550,24 +550,27 @@ namespace AdminTools
         public partial struct MODULE_SETTING
         {
             public int CommChanID;
-            public uint ComputerAddress;
-            public uint DeviceAddress;
-            public string DeviceIdentifier;
             public int DeviceIndex;
             public int ID;
             public int ModuleIdx;
             public string ModuleName;
-            public uint ObjectAddress;
-            public string ObjectIdentifier;
             public int ObjectIndex;
             public int ProtocolID;
-            public uint SessionTimeOut;
             public bool SettingSet;
             public int StorageID;
             public string TypeDescription;
-            public string UserName;
-            public string UserPass;
             public int VersionIdx;
+            // The values of the device and object at ObjectIndex/DeviceIndex (the configuration master's XML header).
+            DEVICE Dev => CheckIndex(ObjectIndex, DeviceIndex) ? Network.Objects[ObjectIndex].Devices[DeviceIndex] : new DEVICE { Identifier = "", UserName = "", UserPass = "" };
+            OBJECT Obj => CheckIndex(ObjectIndex, DeviceIndex) ? Network.Objects[ObjectIndex] : new OBJECT { Identifier = "" };
+            public uint ComputerAddress => Obj.ComputerAddress;
+            public uint DeviceAddress => Dev.Address;
+            public string DeviceIdentifier => Dev.Identifier;
+            public uint ObjectAddress => Obj.Address;
+            public string ObjectIdentifier => Obj.Identifier;
+            public uint SessionTimeOut => Dev.SessionTimeOut;
+            public string UserName => Dev.UserName;
+            public string UserPass => Dev.UserPass;
             public string Caption;
             public byte[] Setting;
         }
