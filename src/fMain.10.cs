@@ -41,7 +41,7 @@ namespace AdminTools
         private void btnReadCfgFromDevToXML_Click(object sender, EventArgs e)
         {
             //если выбранный элемент не устройство, выходим
-            if (tvFunction.SelectedNode.ImageIndex != 17) return;
+            if (tvConfig.SelectedNode.ImageIndex != 17) return;
             cMain.ConfigManagerAbort = false;
 
             SaveFileDialog fileDialog = new SaveFileDialog();
@@ -49,7 +49,7 @@ namespace AdminTools
             fileDialog.InitialDirectory = InitDirectory(Environment.SpecialFolder.Personal);
             fileDialog.RestoreDirectory = true;
             fileDialog.FileName = String.Format("{0}_{1}-{2}-{3}", cGroup.Network.Objects[cGroup.ActiveModule.ObjectIndex].Devices[cGroup.ActiveModule.DeviceIndex].Caption, 
-                DateTime.Now.ToShortDateString().Replace(".", "-"), DateTime.Now.Hour.ToString(), DateTime.Now.Minute.ToString());
+                DateTime.Now.ToShortDateString().Replace(".", "-").Replace("/", "-"), DateTime.Now.Hour.ToString(), DateTime.Now.Minute.ToString());
             if (fileDialog.ShowDialog() == DialogResult.OK)
             {
                 bool logThingsFlag = false;
@@ -84,14 +84,14 @@ namespace AdminTools
                 );
                 templateStructure.Save(fileDialog.FileName);
                 #endregion
-                fConfigurationMaster fcfgMaster = new fConfigurationMaster(tvFunction.SelectedNode, null);//форма со списком узлов
+                fConfigurationMaster fcfgMaster = new fConfigurationMaster(tvConfig.SelectedNode, null);//форма со списком узлов
                 if (fcfgMaster.ShowDialog() == DialogResult.Cancel) { cMain.MasterWork = false; return; }
 
                 Dictionary<string, int> selectedNodes = fcfgMaster.SelectedNodes; //узлы, которые нужно сохранить
                 rSession = fcfgMaster.ResumeLastSession; //признак необходимости возобновит прошлую сессию при начале новой
                 cMain.MasterWorkShowErrors = fcfgMaster.ShowErrors;//необходимость промежуточного отображения ошибок
                 logThingsFlag = !fcfgMaster.ShowErrors; //отображать ошибки, если нужно
-                treeview_Node_Walk(tvFunction.SelectedNode, ref logThingsFlag, ref resLog, rSession, fileDialog.FileName, true, false, true, selectedNodes);
+                treeview_Node_Walk(tvConfig.SelectedNode, ref logThingsFlag, ref resLog, rSession, fileDialog.FileName, true, false, true, selectedNodes);
                 
                 //вывод лога, если были ошибки в процессе чтения параметров из устройства
                 string[] errors = resLog.Where(line => selectedNodes.Keys.ToList().Contains(line.Split(',')[0].Substring(cConst.CONFIG_MASTER_NODE.Length).Trim())).Distinct().ToArray();
@@ -111,7 +111,7 @@ namespace AdminTools
         private void btnWriteCfgToDev_Click(object sender, EventArgs e)
         {
             //если выбранный элемент не устройство, выходим
-            if (tvFunction.SelectedNode.ImageIndex != 17) return;
+            if (tvConfig.SelectedNode.ImageIndex != 17) return;
 
             cMain.ConfigManagerAbort = false;
             cMain.MasterWork = true;
@@ -120,7 +120,7 @@ namespace AdminTools
             List<string> resLog = new List<string>(); //сюда сохраняются результаты чтения параметров из устройства, чтобы потом вывести их на форму
             bool logThingsFlag = false;
             bool rSession = false;
-            fConfigurationMaster fcfgMaster = new fConfigurationMaster(tvFunction.SelectedNode, null);//форма со списком узлов
+            fConfigurationMaster fcfgMaster = new fConfigurationMaster(tvConfig.SelectedNode, null);//форма со списком узлов
             if (fcfgMaster.ShowDialog() == DialogResult.Cancel) { cMain.MasterWork = false; return; }
             
             Dictionary<string, int> selectedNodes = fcfgMaster.SelectedNodes; //узлы, которые нужно сохранить
@@ -128,7 +128,7 @@ namespace AdminTools
             cMain.MasterWorkShowErrors = fcfgMaster.ShowErrors;//необходимость промежуточного отображения ошибок
             logThingsFlag = !fcfgMaster.ShowErrors; //отображать ошибки, если нужно
 
-            tv_node_walk(tvFunction.SelectedNode, null, ref logThingsFlag, ref resLog, rSession, true, false, false, selectedNodes);
+            tv_node_walk(tvConfig.SelectedNode, null, ref logThingsFlag, ref resLog, rSession, true, false, false, selectedNodes);
 
             string[] errors = resLog.Where(line => selectedNodes.Keys.ToList().Contains(line.Split(',')[0].Substring(cConst.CONFIG_MASTER_NODE.Length).Trim())).Distinct().ToArray();
             if (resLog.Contains(cConst.CONFIG_MASTER_ABORT_ERRORS) && !errors.Contains(cConst.CONFIG_MASTER_ABORT_ERRORS) && errors.Length == 0)
@@ -154,7 +154,7 @@ namespace AdminTools
         private void btnWriteCfgToXML_Click(object sender, EventArgs e)
         {
             //если выбранный элемент не устройство, выходим
-            if (tvFunction.SelectedNode.ImageIndex != 17) return;
+            if (tvConfig.SelectedNode.ImageIndex != 17) return;
             cMain.ConfigManagerAbort = false;
 
             SaveFileDialog fileDialog = new SaveFileDialog();
@@ -162,7 +162,7 @@ namespace AdminTools
             fileDialog.InitialDirectory = InitDirectory(Environment.SpecialFolder.Personal);
             fileDialog.RestoreDirectory = true;
             fileDialog.FileName = String.Format("{0}_{1}-{2}-{3}", cGroup.Network.Objects[cGroup.ActiveModule.ObjectIndex].Devices[cGroup.ActiveModule.DeviceIndex].Caption,
-                DateTime.Now.ToShortDateString().Replace(".", "-"), DateTime.Now.Hour.ToString(), DateTime.Now.Minute.ToString());
+                DateTime.Now.ToShortDateString().Replace(".", "-").Replace("/", "-"), DateTime.Now.Hour.ToString(), DateTime.Now.Minute.ToString());
             if (fileDialog.ShowDialog() == DialogResult.OK)
             {
                 bool logThingsFlag = false;
@@ -195,14 +195,14 @@ namespace AdminTools
                 templateStructure.Save(fileDialog.FileName);
                 #endregion
                 //метод, который выгружает конфигурацию в xml. isConfigProc = true
-                treeview_Node_Walk(tvFunction.SelectedNode, ref logThingsFlag, ref resLog, rSession, fileDialog.FileName, true, false, false, null);
+                treeview_Node_Walk(tvConfig.SelectedNode, ref logThingsFlag, ref resLog, rSession, fileDialog.FileName, true, false, false, null);
             }
         }
 
         private void btnOpenCfgFromXML_Click(object sender, EventArgs e)
         {
             //если выбранный элемент не устройство, выходим
-            if (tvFunction.SelectedNode.ImageIndex != 17) return;
+            if (tvConfig.SelectedNode.ImageIndex != 17) return;
             cMain.ConfigManagerAbort = false;
 
             XmlDocument configXmlFile = treeview_Node_Load_From_XML();
@@ -217,14 +217,14 @@ namespace AdminTools
                 #region Парсинг XML
                 if (currntModuleName.Equals(xmlModuleName) && currntVersion.Equals(xmlAddrFl_IO))
                 {
-                    tv_node_walk(tvFunction.SelectedNode, configXmlFile, ref logThingsFlag, ref resLog, false, false, true, false, null);
+                    tv_node_walk(tvConfig.SelectedNode, configXmlFile, ref logThingsFlag, ref resLog, false, false, true, false, null);
                 }
                 else if (currntModuleName.Equals(xmlModuleName) && !currntVersion.Equals(xmlAddrFl_IO))
                 {
                     DialogResult dr = VersionNotCorrect(currntModuleName, currntVersion, xmlModuleName, xmlAddrFl_IO);
                     if (dr == DialogResult.Yes)
                     {
-                        tv_node_walk(tvFunction.SelectedNode, configXmlFile, ref logThingsFlag, ref resLog, false, false, true, false, null);
+                        tv_node_walk(tvConfig.SelectedNode, configXmlFile, ref logThingsFlag, ref resLog, false, false, true, false, null);
                     }
                     else if (dr == DialogResult.No)
                     {
@@ -243,7 +243,7 @@ namespace AdminTools
         private void btnWriteCfgToDevFromXML_Click(object sender, EventArgs e)
         {
             //если выбранный элемент не устройство, выходим
-            if (tvFunction.SelectedNode.ImageIndex != 17) return;
+            if (tvConfig.SelectedNode.ImageIndex != 17) return;
             
             cMain.ConfigManagerAbort = false;
             cMain.MasterWorkShowErrors = true;
@@ -261,7 +261,7 @@ namespace AdminTools
                 string xmlAddrFl_IO = configXmlFile.SelectSingleNode("/device//@VersionIdx").Value;
 
 
-                fConfigurationMaster fcfgMaster = new fConfigurationMaster(tvFunction.SelectedNode, configXmlFile);//форма со списком узлов
+                fConfigurationMaster fcfgMaster = new fConfigurationMaster(tvConfig.SelectedNode, configXmlFile);//форма со списком узлов
                 if (fcfgMaster.ShowDialog() == DialogResult.Cancel) { cMain.MasterWork = false; return; }
 
                 Dictionary<string, int> selectedNodes = fcfgMaster.SelectedNodes; //узлы, которые нужно сохранить
@@ -271,7 +271,7 @@ namespace AdminTools
                 #region Парсинг XML
                 if (currntModuleName.Equals(xmlModuleName) && currntVersion.Equals(xmlAddrFl_IO))
                 {
-                    tv_node_walk(tvFunction.SelectedNode, configXmlFile, ref logThingsFlag, ref resLog, rSession, true, true, false, selectedNodes);
+                    tv_node_walk(tvConfig.SelectedNode, configXmlFile, ref logThingsFlag, ref resLog, rSession, true, true, false, selectedNodes);
 
                     string[] errors = resLog.Where(line => selectedNodes.Keys.ToList().Contains(line.Split(',')[0].Substring(cConst.CONFIG_MASTER_NODE.Length).Trim())).Distinct().ToArray();
                     if (errors.Length > 0)
@@ -288,7 +288,7 @@ namespace AdminTools
                     DialogResult dr = VersionNotCorrect(currntModuleName, currntVersion, xmlModuleName, xmlAddrFl_IO);
                     if (dr == DialogResult.Yes)
                     {
-                        tv_node_walk(tvFunction.SelectedNode, configXmlFile, ref logThingsFlag, ref resLog, rSession, true, true, false, selectedNodes); //загрузка в устройство
+                        tv_node_walk(tvConfig.SelectedNode, configXmlFile, ref logThingsFlag, ref resLog, rSession, true, true, false, selectedNodes); //загрузка в устройство
 
                         if (resLog.Count > 0)
                         {
@@ -320,7 +320,7 @@ namespace AdminTools
         private void btnReadCfgFromDev_Click(object sender, EventArgs e)
         {
             //если выбранный элемент не устройство, выходим
-            if (tvFunction.SelectedNode.ImageIndex != 17) return;
+            if (tvConfig.SelectedNode.ImageIndex != 17) return;
             cMain.ConfigManagerAbort = false;
 
             bool logThingsFlag = false;
@@ -329,7 +329,7 @@ namespace AdminTools
             cMain.MasterWork = true;
             cMain.MasterWorkShowErrors = true;
 
-            fConfigurationMaster fcfgMaster = new fConfigurationMaster(tvFunction.SelectedNode, null);//форма со списком узлов
+            fConfigurationMaster fcfgMaster = new fConfigurationMaster(tvConfig.SelectedNode, null);//форма со списком узлов
             if (fcfgMaster.ShowDialog() == DialogResult.Cancel) { cMain.MasterWork = false; return; }
 
             Dictionary<string, int> selectedNodes = fcfgMaster.SelectedNodes; //узлы, которые нужно сохранить
@@ -337,7 +337,7 @@ namespace AdminTools
             cMain.MasterWorkShowErrors = fcfgMaster.ShowErrors;//необходимость промежуточного отображения ошибок
             logThingsFlag = !fcfgMaster.ShowErrors; //отображать ошибки, если нужно
 
-            treeview_Node_Walk(tvFunction.SelectedNode, ref logThingsFlag, ref resLog, rSession, "", false, false, true, selectedNodes);
+            treeview_Node_Walk(tvConfig.SelectedNode, ref logThingsFlag, ref resLog, rSession, "", false, false, true, selectedNodes);
 
             string[] errors = resLog.Where(line => selectedNodes.Keys.ToList().Contains(line.Split(',')[0].Substring(cConst.CONFIG_MASTER_NODE.Length).Trim())).Distinct().ToArray();
             if (errors.Length > 0)
@@ -372,6 +372,15 @@ namespace AdminTools
             }
             return initialDirectory;
         }
+        /// <summary>
+        /// The tree whose configuration folder the master works on: the bookmark tree, or in device
+        /// mode, where the main tree holds the version's pages, the main tree.
+        /// </summary>
+        private TreeView tvConfig
+        {
+            get { return cGroup.ExchangeMode == cConst.DEVICE_EXCHANGE_MODE ? tvMain : tvFunction; }
+        }
+
         private void TurnShortcutsForConfigMaster(bool state)
         {
             if (state)

@@ -64,9 +64,9 @@ namespace AdminTools
 
             XDocument xdoc = XDocument.Load(_file_name, LoadOptions.SetLineInfo | LoadOptions.SetBaseUri);
             
-                // tvFunction.SelectedNode must be set before this call; the node name comes from
+                // tvConfig.SelectedNode must be set before this call; the node name comes from
                 // its caption.
-                XElement _node = new XElement("node", new XAttribute("name", tvFunction.SelectedNode.Text.ToString()),
+                XElement _node = new XElement("node", new XAttribute("name", tvConfig.SelectedNode.Text.ToString()),
                     new XAttribute("toUpload", readFromDevice), new XAttribute("depth", depth));
                 for (int i = 0; i < cMain.Config.Group.Length; i++)
                 {
@@ -143,6 +143,10 @@ namespace AdminTools
             Skip_all.SetBounds(280, 72, 140, 23);
 
             label.AutoSize = true;
+            // The prompt wraps onto a second line instead of running past the box (Mono sizes an
+            // auto-sized label to one line).
+            label.MaximumSize = new Size(410, 0);
+            label.MinimumSize = new Size(0, 40);
 
             skip.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             retry.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
@@ -324,9 +328,9 @@ namespace AdminTools
                     // count toward aborting the next.
                     cMain.MasterErrorsCount = 10;
 
-                    // The CE805M checks and the result lines below read tvFunction.SelectedNode,
+                    // The CE805M checks and the result lines below read tvConfig.SelectedNode,
                     // so the leaf must be selected before the groups are processed.
-                    tvFunction.SelectedNode = _treeNode;
+                    tvConfig.SelectedNode = _treeNode;
 
                     for (int i = 0; i < cMain.Config.Group.Length; i++)
                     {
@@ -339,8 +343,8 @@ namespace AdminTools
                       // parameter count is limited to the number of meters reported for the
                       // module. The check is written twice because the node captions can be either
                       // Russian or English.
-                      if (cGroup.ActiveModule.ModuleName == "CE805M" && tvFunction.SelectedNode.Text == "Параметры"
-                        && tvFunction.SelectedNode.Parent.Text == "Счетчики с цифровым интерфейсом"
+                      if (cGroup.ActiveModule.ModuleName == "CE805M" && tvConfig.SelectedNode.Text == "Параметры"
+                        && tvConfig.SelectedNode.Parent.Text == "Счетчики с цифровым интерфейсом"
                         && i == 0)
                       {
                           int counters = getCountersInUSPD(cGroup.ActiveModule.ModuleName, cGroup.ActiveModule.VersionIdx);
@@ -349,8 +353,8 @@ namespace AdminTools
                           _paramLength = counters;
                       }
 
-                      if (cGroup.ActiveModule.ModuleName == "CE805M" && tvFunction.SelectedNode.Text == "Parameters"
-                        && tvFunction.SelectedNode.Parent.Text == "Meters with digital interface"
+                      if (cGroup.ActiveModule.ModuleName == "CE805M" && tvConfig.SelectedNode.Text == "Parameters"
+                        && tvConfig.SelectedNode.Parent.Text == "Meters with digital interface"
                         && i == 0)
                       {
                           int counters = getCountersInUSPD(cGroup.ActiveModule.ModuleName, cGroup.ActiveModule.VersionIdx);
@@ -443,7 +447,7 @@ namespace AdminTools
                         {
                             if (cMain.Config.Group[i].Parameter[j].State == 1 && cMain.Config.Group[i].Parameter[j].ParamType != 1)
                             {
-                                result.Add(string.Format("{5} {0}, {6} - {3} {1}, {7} - {4} {2}", tvFunction.SelectedNode.Text, cSetting.GetCaption(2, 0, cMain.Config.Group[i].CaptionID),
+                                result.Add(string.Format("{5} {0}, {6} - {3} {1}, {7} - {4} {2}", tvConfig.SelectedNode.Text, cSetting.GetCaption(2, 0, cMain.Config.Group[i].CaptionID),
                                     cSetting.GetCaption(2, 0, cMain.Config.Group[i].Parameter[j].CaptionID),
                                     i + 1, j + 1, cConst.CONFIG_MASTER_NODE, cConst.CONFIG_MASTER_GROUP, cConst.CONFIG_MASTER_PARAM));
                             }

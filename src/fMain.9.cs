@@ -98,7 +98,7 @@ namespace AdminTools
                         {
 
                             result.Add(String.Format("{5}  {0}, {6} - {3} {1}, {7} - {4} {2}",
-                                                                   tvFunction.SelectedNode.Text,
+                                                                   tvConfig.SelectedNode.Text,
                                                                    cSetting.GetCaption(2, 0, cMain.Config.Group[j].CaptionID),
                                                                    cSetting.GetCaption(2, 0, cMain.Config.Group[j].Parameter[i].CaptionID),
                                                                    j + 1,
@@ -117,7 +117,7 @@ namespace AdminTools
                                     cMain.Config.Group[j].Parameter[z].State = (byte)EnumConfigParam_State.UnChanged;
 
                                     result.Add(String.Format("{5} {0}, {6} - {3} {1}, {7} - {4} {2}",
-                                                                   tvFunction.SelectedNode.Text,
+                                                                   tvConfig.SelectedNode.Text,
                                                                    cSetting.GetCaption(2, 0, cMain.Config.Group[j].CaptionID),
                                                                    cSetting.GetCaption(2, 0, cMain.Config.Group[j].Parameter[z].CaptionID),
                                                                    j + 1,
@@ -180,7 +180,7 @@ namespace AdminTools
                             {
 
                                 result.Add(String.Format("{5} {0}, {6} - {3} {1}, {7} - {4} {2}",
-                                                    tvFunction.SelectedNode.Text,
+                                                    tvConfig.SelectedNode.Text,
                                                     cSetting.GetCaption(2, 0, cMain.Config.Group[j].CaptionID),
                                                     cSetting.GetCaption(2, 0, cMain.Config.Group[j].Parameter[i].CaptionID),
                                                     j + 1,
@@ -198,7 +198,7 @@ namespace AdminTools
                                     {
                                         cMain.Config.Group[j].Parameter[z].State = (byte)EnumConfigParam_State.UnChanged;
                                         result.Add(String.Format("{5} {0}, {6} - {3} {1}, {7} - {4} {2}",
-                                                                       tvFunction.SelectedNode.Text,
+                                                                       tvConfig.SelectedNode.Text,
                                                                        cSetting.GetCaption(2, 0, cMain.Config.Group[j].CaptionID),
                                                                        cSetting.GetCaption(2, 0, cMain.Config.Group[j].Parameter[z].CaptionID),
                                                                        j + 1,
@@ -333,7 +333,7 @@ namespace AdminTools
                     cMain.Config.Group[j].Parameter[i].State = (byte)EnumConfigParam_State.UnChanged;
 
                     result.Add(String.Format("{5} {0}, {6} - {3} {1}, {7} - {4} {2}",
-                                               tvFunction.SelectedNode.Text,
+                                               tvConfig.SelectedNode.Text,
                                                cSetting.GetCaption(2, 0, cMain.Config.Group[j].CaptionID),
                                                cSetting.GetCaption(2, 0, cMain.Config.Group[j].Parameter[i].CaptionID),
                                                j + 1,
@@ -353,7 +353,7 @@ namespace AdminTools
                             cMain.Config.Group[j].Parameter[z].State = (byte)EnumConfigParam_State.UnChanged;
 
                             result.Add(String.Format("{5} {0}, {6} - {3} {1}, {7} - {4} {2}",
-                                         tvFunction.SelectedNode.Text,
+                                         tvConfig.SelectedNode.Text,
                                          cSetting.GetCaption(2, 0, cMain.Config.Group[j].CaptionID),
                                          cSetting.GetCaption(2, 0, cMain.Config.Group[j].Parameter[z].CaptionID),
                                          j + 1,
@@ -387,7 +387,7 @@ namespace AdminTools
                                 {
 
                                     result.Add(String.Format("{5} {0}, {6} - {3} {1}, {7} - {4} {2}",
-                                                   tvFunction.SelectedNode.Text,
+                                                   tvConfig.SelectedNode.Text,
                                                    group_caption,
                                                    cSetting.GetCaption(2, 0, cMain.Config.Group[j].Parameter[i].CaptionID),
                                                    j + 1,
@@ -406,7 +406,7 @@ namespace AdminTools
                                             cMain.Config.Group[j].Parameter[z].State = (byte)EnumConfigParam_State.UnChanged;
 
                                             result.Add(String.Format("{5} {0}, {6} - {3} {1}, {7} - {4} {2}",
-                                                tvFunction.SelectedNode.Text,
+                                                tvConfig.SelectedNode.Text,
                                                 cSetting.GetCaption(2, 0, cMain.Config.Group[j].CaptionID),
                                                 cSetting.GetCaption(2, 0, cMain.Config.Group[j].Parameter[z].CaptionID),
                                                 j + 1,
@@ -481,7 +481,7 @@ namespace AdminTools
 
                         cMain.Config.Group[j].Parameter[i].State = (byte)EnumConfigParam_State.UnChanged;
                         result.Add(String.Format("{5} {0}, {6} - {3} {1}, {7} - {4} {2}",
-                                                   tvFunction.SelectedNode.Text,
+                                                   tvConfig.SelectedNode.Text,
                                                    cSetting.GetCaption(2, 0, cMain.Config.Group[j].CaptionID),
                                                    cSetting.GetCaption(2, 0, cMain.Config.Group[j].Parameter[i].CaptionID),
                                                    j + 1,
@@ -498,7 +498,7 @@ namespace AdminTools
                             {
                                 cMain.Config.Group[j].Parameter[z].State = (byte)EnumConfigParam_State.UnChanged;
                                 result.Add(String.Format("{5} {0}, {6} - {3} {1}, {7} - {4} {2}",
-                                                   tvFunction.SelectedNode.Text,
+                                                   tvConfig.SelectedNode.Text,
                                                    cSetting.GetCaption(2, 0, cMain.Config.Group[j].CaptionID),
                                                    cSetting.GetCaption(2, 0, cMain.Config.Group[j].Parameter[z].CaptionID),
                                                    j + 1,
@@ -535,7 +535,7 @@ namespace AdminTools
 
 
                                         result.Add(String.Format("{5} {0}, {6} - {3} {1}, {7} - {4} {2}",
-                                                        tvFunction.SelectedNode.Text,
+                                                        tvConfig.SelectedNode.Text,
                                                         group_caption,
                                                         cSetting.GetCaption(2, 0, cMain.Config.Group[j].Parameter[i].CaptionID),
                                                         j + 1,
@@ -553,7 +553,7 @@ namespace AdminTools
                                             {
                                                 cMain.Config.Group[j].Parameter[z].State = (byte)EnumConfigParam_State.UnChanged;
                                                 result.Add(String.Format("{5} {0}, {6} - {3} {1}, {7} - {4} {2}",
-                                                   tvFunction.SelectedNode.Text,
+                                                   tvConfig.SelectedNode.Text,
                                                    cSetting.GetCaption(2, 0, cMain.Config.Group[j].CaptionID),
                                                    cSetting.GetCaption(2, 0, cMain.Config.Group[j].Parameter[z].CaptionID),
                                                    j + 1,
@@ -655,7 +655,7 @@ namespace AdminTools
                     exceptionParamNames = false;
 
                     // выделить текущий лист
-                    tvFunction.SelectedNode = tn;
+                    tvConfig.SelectedNode = tn;
 
                     if (read_from_xml)
                     {
@@ -723,9 +723,9 @@ namespace AdminTools
                         bool cce805 = false;
                         if (cGroup.ActiveModule.ModuleName == "ce805" || cGroup.ActiveModule.ModuleName == "uspd164_01m_un" || cGroup.ActiveModule.ModuleName == "CE805M")
                         {
-                            if (tvFunction.SelectedNode.Text == "Параметры" && tvFunction.SelectedNode.Parent != null && tvFunction.SelectedNode.Parent.Text == "Счетчики с цифровым интерфейсом")
+                            if (tvConfig.SelectedNode.Text == "Параметры" && tvConfig.SelectedNode.Parent != null && tvConfig.SelectedNode.Parent.Text == "Счетчики с цифровым интерфейсом")
                                 cce805 = true;
-                            if (tvFunction.SelectedNode.Text == "Parameters" && tvFunction.SelectedNode.Parent != null && tvFunction.SelectedNode.Parent.Text == "Meters with digital interface")
+                            if (tvConfig.SelectedNode.Text == "Parameters" && tvConfig.SelectedNode.Parent != null && tvConfig.SelectedNode.Parent.Text == "Meters with digital interface")
                                 cce805 = true;
                         }
 
@@ -819,7 +819,7 @@ namespace AdminTools
                         // пользовательское действие:
                         // 1. закончить обработку только данного дерева и перейти к следующему    - "да"
                         // 2. прекратить обработку                                                - "нет"
-                        if (System.Windows.Forms.MessageBox.Show(String.Format(cConst.CONFIG_MASTER_PARAM_DIFFERS.Replace("{0}", tvFunction.SelectedNode.Text).Replace("{1}", Environment.NewLine)), cConst.CONFIG_MASTER_ATTENTION, MessageBoxButtons.YesNo) != DialogResult.Yes)
+                        if (System.Windows.Forms.MessageBox.Show(String.Format(cConst.CONFIG_MASTER_PARAM_DIFFERS.Replace("{0}", tvConfig.SelectedNode.Text).Replace("{1}", Environment.NewLine)), cConst.CONFIG_MASTER_ATTENTION, MessageBoxButtons.YesNo) != DialogResult.Yes)
                         {
                             result.Add(cConst.CONFIG_MASTER_ABORT_TEXT);
                             cMain.ConfigManagerAbort = true;
@@ -842,7 +842,7 @@ namespace AdminTools
                                 try
                                 {
                                     result.Add(String.Format("{5} {0}, {6} - {3} {1}, {7} - {4} {2}",
-                                                                   tvFunction.SelectedNode.Text,
+                                                                   tvConfig.SelectedNode.Text,
                                                                    cSetting.GetCaption(2, 0, cMain.Config.Group[j].CaptionID),
                                                                    cSetting.GetCaption(2, 0, cMain.Config.Group[j].Parameter[i].CaptionID),
                                                                    j + 1,
@@ -854,7 +854,7 @@ namespace AdminTools
                                 catch (Exception)
                                 {
                                     result.Add(String.Format("{5} {0}, {6} - {3} {1}, {7} - {4} {2}",
-                                                                   tvFunction.SelectedNode.Text,
+                                                                   tvConfig.SelectedNode.Text,
                                                                    cMain.Config.Group[j].CaptionID.ToString(),
                                                                    cMain.Config.Group[j].Parameter[i].CaptionID.ToString(),
                                                                    j + 1,
