@@ -109,7 +109,9 @@ namespace AdminTools
             // 
             // fAddTaskAction
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 17F);
+            // The sizes below are 96-DPI ones: scaled from 8x17 down to Mono's font the buttons
+            // became too low for Mono to draw their captions.
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(292, 273);
             this.Controls.Add(this.btnAdd);
