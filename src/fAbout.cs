@@ -13,7 +13,8 @@ namespace AdminTools
             InitializeComponent();
             this.Text = cConst.ITM_ABOUT_CAP;
             lbProduct.Text = Application.ProductName;
-            lbVersion.Text = cConst.VERSION_CAP + " " + Application.ProductVersion;
+            // The SDK appends "+<commit>" to the product version, too long for the label.
+            lbVersion.Text = cConst.VERSION_CAP + " " + Application.ProductVersion.Split('+')[0];
             btnOk.Text = cConst.BTN_OK_CAP;
         }
     }

@@ -91,9 +91,22 @@ namespace AdminTools
                 lvMonitor.EnsureVisible(lvMonitor.Items.Count - 1);
         }
 
-        private static void AddMonitorSubItem(ListViewItem item, string text, int kind)
+        /// <summary>
+        /// Adds a sub-item of a kind (see MonitorTimer_Tick_). The monitor's columns have no width
+        /// of their own (0 in the designer): the first shows the action's image, and each other
+        /// one grows to the widest text put in it, which its Tag keeps.
+        /// </summary>
+        private void AddMonitorSubItem(ListViewItem item, string text, int kind)
         {
             item.SubItems.Add(text).Tag = kind;
+            lvMonitor.Columns[0].Width = imgMonitor.ImageSize.Width + 4;
+            ColumnHeader column = lvMonitor.Columns[item.SubItems.Count - 1];
+            int width = TextRenderer.MeasureText(text, lvMonitor.Font).Width + 8;
+            if (width > int.Parse(column.Tag.ToString()))
+            {
+                column.Tag = width.ToString();
+                column.Width = width;
+            }
         }
 
         /// <summary>

@@ -129,7 +129,7 @@ namespace AdminTools
             itmAbout.Text = cConst.ITM_ABOUT_CAP;
             itmAbout.ToolTipText = itmAbout.Text;
             itmHelp.Text = cConst.ITM_HELP_CAP;
-            itmHelp.ToolTipText = itmAbout.Text;
+            itmHelp.ToolTipText = itmHelp.Text;
             tsbBack.Text = itmBack.Text;
             tsbBack.ToolTipText = itmBack.ToolTipText;
             tsbForward.Text = itmForward.Text;

@@ -676,6 +676,9 @@ namespace AdminTools
 
         private void fMain_SizeChanged(object sender, EventArgs e)
         {
+            // Mono lays the box out at its text's width unless its MinimumSize says more (less its
+            // margins, or the box does not fit and is hidden); the Width below lays it out again.
+            tbPath.TextBox.MinimumSize = new Size(tsPath.Size.Width - lbPath.Size.Width - tsbMove.Size.Width - 2 - tbPath.Margin.Horizontal, 0);
             tbPath.Width = tsPath.Size.Width - lbPath.Size.Width - tsbMove.Size.Width - 2;
         }
 

@@ -573,6 +573,12 @@ namespace AdminTools
 
             // The search text is limited to 150 characters.
             TsTb_NetTreeFind.MaxLength = 150;
+            // Mono lays a ToolStripTextBox out at its text box's preferred width (the width of its
+            // text, so 0 when empty), which only MinimumSize widens; 120 is the designer's width.
+            TsTb_NetTreeFind.TextBox.MinimumSize = new Size(120, 0);
+            // Mono leaves the keyboard with the search box when the overflow drop-down that holds
+            // it closes, so F5 and the tree's keys would reach nothing.
+            tsDevice.OverflowButton.DropDown.Closed += (s, ev) => tvMain.Focus();
 
             //Загрузка подключенного дло коммуникационного канала модуля (последнее активное соединение):            
                 cGroup.ActiveModule.CommChanID = commChanID;

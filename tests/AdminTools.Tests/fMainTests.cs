@@ -8,7 +8,10 @@ using Xunit;
 
 namespace AdminTools.Tests
 {
-    /// <summary>The start of the program up to its main window (J1) and the switch of mode (J2).</summary>
+    /// <summary>
+    /// The start of the program up to its main window (J1), the switch of mode (J2), the tree
+    /// search (J3), the exchange monitor (J32) and the view kept from one start to the next (J36, J37).
+    /// </summary>
     public class fMainTests : IDisposable
     {
         readonly string settingFolder = cMain.SETTING_FOLDER, tmpFolder = cMain.TMP_FOLDER;
@@ -72,6 +75,13 @@ namespace AdminTools.Tests
             return (T)typeof(fMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
         }
 
+        /// <summary>Runs a handler of the window as a click on the item named sender does.</summary>
+        static void Click(fMain main, string handler, string sender)
+        {
+            typeof(fMain).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main, new object[] { sender == null ? null : typeof(fMain).GetField(sender, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), null });
+        }
+
         [Fact]
         public void SignedInUserGetsTheMainWindowAndSwitchesToTheNetwork()
         {
@@ -115,6 +125,135 @@ namespace AdminTools.Tests
             Assert.True(asked);
             Application.DoEvents();
             Assert.True(main.IsDisposed || !main.Visible);
+        }
+
+        [Fact]
+        public void TreeSearchGoesToTheNextMatchingNodeAndWraps()
+        {
+            fMain main = Start(true, out bool asked);
+            try
+            {
+                cGroup.AddNewObject("Substation");
+                cGroup.AddNewObject("Mill");
+                cGroup.AddNewObject("Substation 2");
+                Click(main, "itmExchangeMode_Click_", "itmNetworkMode");
+                TreeView tree = Field<TreeView>(main, "tvMain");
+                ToolStripTextBox find = Field<ToolStripTextBox>(main, "TsTb_NetTreeFind");
+                // Under Mono the boxes must still be wide enough to type in and to show the path.
+                Assert.True(find.Bounds.Width >= 100);
+                Assert.True(Field<ToolStripTextBox>(main, "tbPath").Bounds.Width > 300);
+
+                find.Text = "subst";
+                Click(main, "TsB_NetTreeFind_Click", null);
+                Assert.Equal("Substation", tree.SelectedNode.Text);
+                KeyEventArgs f5 = new KeyEventArgs(Keys.F5);
+                typeof(fMain).GetMethod("fMain_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, f5 });
+                Assert.Equal("Substation 2", tree.SelectedNode.Text);
+                typeof(fMain).GetMethod("fMain_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, f5 });
+                Assert.Equal("Substation", tree.SelectedNode.Text);
+                Assert.Equal(tree.SelectedNode.FullPath, Field<ToolStripTextBox>(main, "tbPath").Text);
+            }
+            finally
+            {
+                main.Close();
+                main.Dispose();
+            }
+        }
+
+        [Fact]
+        public void MonitorShowsFiltersAndSavesTheExchangeWithASimulatedMeter()
+        {
+            fMain main = Start(true, out bool asked);
+            cGroup.MODULE_SETTING active = cGroup.ActiveModule;
+            try
+            {
+                cGroup.Network.Protocol = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimProtocol", Caption = "P" } };
+                cGroup.Network.CommChan = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimChannel", Caption = "C" } };
+                cGroup.Network.Objects = new[] { new cGroup.OBJECT { Address = 1, ComputerAddress = 253, CommChanID = -1, StorageID = -1, Caption = "O", Identifier = "",
+                    Devices = new[] { new cGroup.DEVICE { Address = 5, ModuleDesc = "SimMeter3F", VersionDesc = "SM3F-02", Caption = "D", Identifier = "", SerialNumber = "",
+                        UniqueKey = "K", UserName = "", UserPass = "00000000", SessionTimeOut = 60, ProtocolID = -1, CommChanID = -1, StorageID = -1, ErrorDescription = "" } } } };
+                Click(main, "itmMonitor_Click_", "itmMonitorBottom");
+                cGroup.ExchangeMode = cConst.NETWORK_EXCHANGE_MODE;
+                Assert.True(cMain.ChangeActiveDevice(1, -1));
+                cGroup.ActiveModule.ObjectIndex = cGroup.ActiveModule.DeviceIndex = 0;
+                cGroup.ActiveModule.VersionIdx = 1;
+                cMain.ChangeActiveProtocol(0, -1);
+                cGroup.ActiveModule.ProtocolID = 0;
+                Assert.Equal(0, cMain.ChangeActiveCommChan(0, -1).Code);
+                cGroup.ActiveModule.CommChanID = 0;
+                Assert.Equal(cConst.RES_OK, cSetting.SetConnection(cConst.CONNECTION_SET_ACTION_CONNECT, cConst.DLL_TYPE_COMMCHANN, false, true, IntPtr.Zero));
+                cMain.ExecuteRequest(1, false);
+
+                // A row a package, and the bytes sent and received 16 a row, in columns wide enough for them.
+                ListView monitor = Field<ListView>(main, "lvMonitor");
+                Click(main, "MonitorTimer_Tick_", null);
+                ListViewItem[] rows = monitor.Items.Cast<ListViewItem>().ToArray();
+                Assert.Contains(rows, r => r.SubItems.Count > 2 && r.SubItems[1].Text == "0000: " && r.SubItems[2].Text.StartsWith("68 01 00 05 00 "));
+                Assert.Contains(rows, r => r.SubItems.Count > 3 && r.SubItems[3].Text.Contains("OK 3F00"));
+                Assert.All(monitor.Columns.Cast<ColumnHeader>().Take(4), c => Assert.True(c.Width > 0));
+
+                string file = Path.Combine(dir, "monitor.txt");
+                typeof(fMain).GetMethod("SaveMonitorToFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { file });
+                Assert.Contains("0000: 68 01 00 05 00", File.ReadAllText(file));
+
+                // Cleared, and with the channel's actions filtered out, the next exchange shows only the other modules' rows.
+                Click(main, "itmMonitor_Click_", "itmMonitorCommActions");
+                Click(main, "itmMonitor_Click_", "itmMonitorClear");
+                cMain.ExecuteRequest(1, false);
+                Click(main, "MonitorTimer_Tick_", null);
+                Assert.NotEmpty(monitor.Items);
+                Assert.DoesNotContain(monitor.Items.Cast<ListViewItem>(), r => r.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(x => x.Text.StartsWith("68 ")));
+                Click(main, "itmMonitor_Click_", "itmMonitorNone");
+                Assert.False(cMain.ExchangeMonitorActive);
+            }
+            finally
+            {
+                main.Close();
+                main.Dispose();
+                foreach (byte t in new[] { cConst.DLL_TYPE_DEVICE, cConst.DLL_TYPE_PROTOCOL, cConst.DLL_TYPE_COMMCHANN })
+                    cSetting.FreeDll(t, cConst.DLL_ACTIVE_INDEX_MAIN);
+                cMain.ExchangeMonitorActive = false;
+                cMain.GetMonitorPackages();
+                cMain.ClearDeviceParameters();
+                cGroup.ResetNetwork();
+                cGroup.ActiveModule = active;
+            }
+        }
+
+        [Fact]
+        public void ViewChosenBeforeTheExitComesBackAtTheNextStart()
+        {
+            fMain main = Start(true, out bool asked);
+            try
+            {
+                Click(main, "itmTileIcon_Click", "itmReport");
+                Field<ToolStripMenuItem>(main, "itmStatusBar").Checked = false;
+                Click(main, "itmTopAlign_Click", "itmBottomAlign");
+                Click(main, "itmMonitor_Click_", "itmMonitorRight");
+                Click(main, "itmMonitor_Click_", "itmMonitorStorageActions");
+            }
+            finally
+            {
+                main.Close();
+                main.Dispose();
+            }
+            main = Start(true, out asked);
+            try
+            {
+                Assert.Equal(View.Details, Field<ListView>(main, "lvDevice").View);
+                Assert.False(Field<StatusStrip>(main, "ssMain").Visible);
+                Assert.Equal(DockStyle.Bottom, Field<ToolStrip>(main, "tsAction").Dock);
+                Assert.True(Field<ToolStripMenuItem>(main, "itmMonitorRight").Checked);
+                Assert.False(Field<ToolStripMenuItem>(main, "itmMonitorStorageActions").Checked);
+                // The help item tells of itself (it told of About, S21).
+                Assert.Equal(Field<ToolStripMenuItem>(main, "itmHelp").Text, Field<ToolStripMenuItem>(main, "itmHelp").ToolTipText);
+            }
+            finally
+            {
+                Click(main, "itmMonitor_Click_", "itmMonitorNone");
+                main.Close();
+                main.Dispose();
+            }
         }
     }
 }
