@@ -579,6 +579,11 @@ namespace AdminTools
             // Mono leaves the keyboard with the search box when the overflow drop-down that holds
             // it closes, so F5 and the tree's keys would reach nothing.
             tsDevice.OverflowButton.DropDown.Closed += (s, ev) => tvMain.Focus();
+            // Mono's system renderer draws no check marks, which show here the view, the monitor's
+            // place and filters and the language.
+            foreach (ToolStripDropDownItem item in new ToolStripDropDownItem[] { itmLanguage, itmView, itmToolBar, itmPanels,
+                itmMonitor, itmMonitorFilter, tsbView, tsbLanguage, tsbViewKind })
+                item.DropDown.RenderMode = ToolStripRenderMode.Professional;
 
             //Загрузка подключенного дло коммуникационного канала модуля (последнее активное соединение):            
                 cGroup.ActiveModule.CommChanID = commChanID;
