@@ -210,6 +210,15 @@ namespace AdminTools
             tsbRenameItem.Enabled = lvDirectory.SelectedItems.Count == 1;
         }
         /// <summary>
+        /// Mono's ListView begins a label edit on a right click on a selected item; the next right
+        /// click ends that edit inside its own mouse-down, and the ListView then throws. Only the
+        /// left button (and Rename) edit a caption.
+        /// </summary>
+        private void lvDirectory_MouseDown(object sender, MouseEventArgs e)
+        {
+            lvDirectory.LabelEdit = e.Button != MouseButtons.Right;
+        }
+        /// <summary>
         /// Any exception from a rename goes to the common handler instead of escaping the ListView
         /// event.
         /// </summary>

@@ -306,6 +306,7 @@ namespace AdminTools
                     // handler.
                     if (lvDirectory.SelectedItems.Count == 1) // Что-то выделено - есть что переименовывать
                     {
+                        lvDirectory.LabelEdit = true;
                         lvDirectory.SelectedItems[0].BeginEdit(); // Запускаем редактирование textbox
                     }
                 }

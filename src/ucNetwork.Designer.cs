@@ -1056,6 +1056,7 @@ namespace AdminTools
             this.lvDirectory.View = System.Windows.Forms.View.Tile;
             this.lvDirectory.AfterLabelEdit += new System.Windows.Forms.LabelEditEventHandler(this.lvDirectory_AfterLabelEdit);
             this.lvDirectory.ItemActivate += new System.EventHandler(this.itmItemProperty_Click);
+            this.lvDirectory.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lvDirectory_MouseDown);
             this.lvDirectory.SelectedIndexChanged += new System.EventHandler(this.lvDirectory_SelectedIndexChanged);
             // 
             // cmDirectory
@@ -1393,6 +1394,8 @@ namespace AdminTools
             // Tstb_Find
             // 
             this.Tstb_Find.Name = "Tstb_Find";
+            // Mono sizes an auto-sized tool strip text box by its text box, which its first layout leaves 0 wide.
+            this.Tstb_Find.AutoSize = false;
             this.Tstb_Find.Size = new System.Drawing.Size(121, 27);
             this.Tstb_Find.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Tstb_Find_KeyDown);
             // 
