@@ -452,6 +452,13 @@ namespace AdminTools
                 System.Windows.Forms.MessageBox.Show(cConst.ACCESS_ERR_CAP, cConst.ERROR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 return false;
             }
+            // Mono's NumericUpDown can miss a one-key edit (its Value keeps the number before it):
+            // the boxes count with what they show.
+            foreach (NumericUpDown n in new[] { nudObjectAddress, nudComputerAddress, nudDeviceAddress, nudNewDeviceAddress, nudNewDeviceCount, nudNewDeviceAddressStep })
+            {
+                decimal v;
+                if (decimal.TryParse(n.Text, out v) && v >= n.Minimum && v <= n.Maximum) n.Value = v;
+            }
             switch (SettingType)
             {
                 case (byte)cConst.NetElemType.OBJECT:

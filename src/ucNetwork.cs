@@ -198,10 +198,10 @@ namespace AdminTools
 																  System.Windows.Forms.AnchorStyles.Left | 
 																  System.Windows.Forms.AnchorStyles.Right));
 			dtbSessionTimeout.Font								= new System.Drawing.Font("Tahoma", 8.25F);
-			dtbSessionTimeout.Location							= new System.Drawing.Point(176, 240);
+			dtbSessionTimeout.Location							= tbSessionTimeOut.Location; // where the form's scaling put the hidden box
 			dtbSessionTimeout.MaxLength							= 8;
 			dtbSessionTimeout.Name								= "dtbSessionTimeout";
-			dtbSessionTimeout.Size								= new System.Drawing.Size(61, 21);
+			dtbSessionTimeout.Size								= tbSessionTimeOut.Size;
 			dtbSessionTimeout.TabIndex							= 12;
 			dtbSessionTimeout.Text								= "100";
 			dtbSessionTimeout.Leave								+= new System.EventHandler(tbSessionTimeOut_Leave);
@@ -219,10 +219,10 @@ namespace AdminTools
 																	AnchorStyles.Left | 
 																	AnchorStyles.Right));
 			dtbNewSessionTimeOut.Font							= new Font("Tahoma", 8.25F);
-			dtbNewSessionTimeOut.Location						= new Point(177, 239);
+			dtbNewSessionTimeOut.Location						= tbNewSessionTimeOut.Location;
 			dtbNewSessionTimeOut.MaxLength						= 8;
 			dtbNewSessionTimeOut.Name							= "dtbNewSessionTimeOut";
-			dtbNewSessionTimeOut.Size							= new Size(60, 21);
+			dtbNewSessionTimeOut.Size							= tbNewSessionTimeOut.Size;
 			dtbNewSessionTimeOut.TabIndex						= 10;
 			dtbNewSessionTimeOut.Text							= "100";
 			dtbNewSessionTimeOut.Leave							+= new EventHandler(tbSessionTimeOut_Leave);
