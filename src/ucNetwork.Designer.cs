@@ -619,7 +619,8 @@ namespace AdminTools
             | System.Windows.Forms.AnchorStyles.Right)));
             this.lbSerialNumber.Location = new System.Drawing.Point(6, 15);
             this.lbSerialNumber.Name = "lbSerialNumber";
-            this.lbSerialNumber.Size = new System.Drawing.Size(231, 16);
+            // 18, not 16: scaled to the page's font, a shorter label is below one line, and Mono then draws no text.
+            this.lbSerialNumber.Size = new System.Drawing.Size(231, 18);
             this.lbSerialNumber.TabIndex = 5;
             this.lbSerialNumber.Text = "Заводской номер:";
             this.lbSerialNumber.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -630,7 +631,7 @@ namespace AdminTools
             | System.Windows.Forms.AnchorStyles.Right)));
             this.lbErrorDesc.Location = new System.Drawing.Point(6, 72);
             this.lbErrorDesc.Name = "lbErrorDesc";
-            this.lbErrorDesc.Size = new System.Drawing.Size(231, 16);
+            this.lbErrorDesc.Size = new System.Drawing.Size(231, 18);
             this.lbErrorDesc.TabIndex = 4;
             this.lbErrorDesc.Text = "Результат обмена:";
             this.lbErrorDesc.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -641,7 +642,7 @@ namespace AdminTools
             | System.Windows.Forms.AnchorStyles.Right)));
             this.lbExchangeState.Location = new System.Drawing.Point(6, 53);
             this.lbExchangeState.Name = "lbExchangeState";
-            this.lbExchangeState.Size = new System.Drawing.Size(231, 16);
+            this.lbExchangeState.Size = new System.Drawing.Size(231, 18);
             this.lbExchangeState.TabIndex = 3;
             this.lbExchangeState.Text = "Состояние обмена:";
             this.lbExchangeState.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -652,7 +653,7 @@ namespace AdminTools
             | System.Windows.Forms.AnchorStyles.Right)));
             this.lbSessionState.Location = new System.Drawing.Point(6, 34);
             this.lbSessionState.Name = "lbSessionState";
-            this.lbSessionState.Size = new System.Drawing.Size(231, 16);
+            this.lbSessionState.Size = new System.Drawing.Size(231, 18);
             this.lbSessionState.TabIndex = 0;
             this.lbSessionState.Text = "Сеанс связи:";
             this.lbSessionState.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;

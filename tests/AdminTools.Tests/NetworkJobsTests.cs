@@ -104,6 +104,9 @@ namespace AdminTools.Tests
             // The time-out box sits where the page's scaling put the designer's box, inside its group.
             DigitTextBox timeOut = Field<DigitTextBox>(u, "dtbSessionTimeout");
             Assert.True(Field<GroupBox>(u, "gbDeviceSetting").ClientRectangle.Contains(timeOut.Bounds));
+            // The device's states are shown on lines tall enough for Mono to draw their text.
+            Label state = Field<Label>(u, "lbExchangeState");
+            Assert.True(state.Height > state.Font.Height);
             timeOut.Text = "250";
             Field<TextBox>(u, "tbUserPass").Text = "00000000";
             TypeIn(Field<NumericUpDown>(u, "nudDeviceAddress"), "9");
