@@ -154,7 +154,20 @@ namespace AdminTools
 								W = Math.Max(W, G.MeasureString(Lvi.SubItems[i].Text, Lvi.Font).Width);
 					List.Columns[i].Width = (int)W + 15;
 				}
+			List.VisibleChanged -= ShowHeader;
+			List.VisibleChanged += ShowHeader;
 			List.Visible = true;
+		}
+
+		// Mono leaves the header of a list filled behind a hidden parent (fMain hides the work area
+		// while it refills a page) blank until the header style is set again with the list shown.
+		static void ShowHeader(object sender, EventArgs e)
+		{
+			ListView List = (ListView)sender;
+			if (!List.Visible) return;
+			ColumnHeaderStyle Style = List.HeaderStyle;
+			List.HeaderStyle = ColumnHeaderStyle.None;
+			List.HeaderStyle = Style;
 		}
 
 		static string DTToString(DateTime DT)
