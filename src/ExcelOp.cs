@@ -427,8 +427,9 @@ namespace AdminTools
             for (int i = 0; i < listView.Items.Count; ++i)
             {
                 ListViewItem item = listView.Items[i];
-                // Only checked items are exported, with one string cell per column.
-                if (item.Checked)
+                // Only checked items are exported, with one string cell per column. A marked state
+                // image counts as checked, as it does in .NET (Mono keeps the two apart).
+                if (item.Checked || item.StateImageIndex > 0)
                 {
                     DataRow dr = result.AddNewRow();
                     for (int j=0; j<cols.Count; ++j)

@@ -101,6 +101,8 @@ namespace AdminTools
 
       // Теперь все украсим.
       this.Height += 2;
+      // Mono lays an auto-sized form's docked panels out at its preferred size, not at the height set.
+      this.AutoSize = false;
       // Caps the form at the primary screen's working area. AutoSize is switched off first so the
       // form does not grow back to fit its content.
       if (this.Height > Screen.PrimaryScreen.WorkingArea.Height)
@@ -184,6 +186,7 @@ namespace AdminTools
 
         this.Height += FValuesPanel.Height;
         this.Height += 2;
+        this.AutoSize = false;
 
         Cursor.Current = Cursors.Default;
       }

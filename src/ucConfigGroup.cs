@@ -360,6 +360,8 @@ namespace AdminTools {
                 }
             }
             if (FindValueCaption) { ResizeColumnHeaders(lvConfig); }
+            // Ended before the rows are measured: Mono lays out no rows while the list is updating.
+            lvConfig.EndUpdate();
             if (lvConfig.Items.Count > 0) {
                 RowHeight = lvConfig.Items[0].Bounds.Height;
             } else {
@@ -367,7 +369,7 @@ namespace AdminTools {
             }
             // The list becomes visible again only if at least one value has an EditorID inside
             // cMain.Editor. A group with no such value stays hidden.
-            lvConfig.EndUpdate(); lvConfig.Visible = FindValueCaption; // включаем вывод
+            lvConfig.Visible = FindValueCaption; // включаем вывод
             LoadSetting = false;
             Cursor.Current = Cursors.Default;
         }
@@ -840,6 +842,8 @@ namespace AdminTools {
 
         private void lvConfig_VisibleChanged(object sender, EventArgs e) {
             if (lvConfig.Visible) {
+                // Mono lays out no header for a list shown while the page is hidden or disabled.
+                lvConfig.BeginUpdate(); lvConfig.EndUpdate();
                 LoadScrollData();
             }
         }
