@@ -34,9 +34,9 @@ namespace AdminTools
         {
             m_XMLdocument = new XmlDocument();
             // The path is relative to the executable's folder. The SETTING\INTERFACE directory is
-            // not created here, so a missing directory makes the first save fail inside
-            // m_CheckFile.
+            // made here: before the program's first exit it does not exist yet.
             m_FileName = System.Windows.Forms.Application.StartupPath + @"\" + FILE_PATH;
+            Directory.CreateDirectory(m_FileName.Substring(0, m_FileName.LastIndexOf('\\')));
             m_CheckFile();
         }
 

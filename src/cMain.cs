@@ -72,8 +72,9 @@ namespace AdminTools
         public static COMMAND Command;
         public static CONFIG Config;
         public static CONFIG_PAGE ConfigPage;
-        public static cMain.EDITOR[] CopyEditor;
-        public static cMain.CONFIG_PARAMETER[] CopyParameter;
+        // Empty until the configuration page copies parameters (its menu enables Paste by their length).
+        public static cMain.EDITOR[] CopyEditor = new EDITOR[0];
+        public static cMain.CONFIG_PARAMETER[] CopyParameter = new CONFIG_PARAMETER[0];
         public static DATETIME DT;
         public static DATA Data;
         public static DATA_PAGE DataPage;

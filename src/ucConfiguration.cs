@@ -181,6 +181,9 @@ namespace AdminTools
 				}
 			}
 			#endregion
+			// Mono lays the strip out anew only when told to; an item shown again may else belong
+			// to neither the strip nor its overflow.
+			if (i != -1) tsAction.PerformLayout();
 			LoadSetting = false;
 		}
 
