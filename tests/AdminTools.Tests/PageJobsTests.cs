@@ -1,0 +1,285 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AdminTools;
+using ClosedXML.Excel;
+using Xunit;
+
+namespace AdminTools.Tests
+{
+    /// <summary>
+    /// The device pages as the program fills and drives them (J13, J16-J18, J20, J25), on a
+    /// simulated three-phase meter (SM3F-02 at object 1, address 5) over the simulated line.
+    /// </summary>
+    public class PageJobsTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "PageJobsTests_" + Guid.NewGuid().ToString("N"));
+        readonly cGroup.MODULE_SETTING active = cGroup.ActiveModule;
+        readonly string settingFolder = cMain.SETTING_FOLDER, tmpFolder = cMain.TMP_FOLDER;
+        readonly cMain.USER user = cMain.User;
+        readonly cMain.EDITOR[] copyEditor = cMain.CopyEditor;
+        readonly cMain.CONFIG_PARAMETER[] copyParameter = cMain.CopyParameter;
+        readonly fMain mainBefore = fMain.ThisObj;
+        readonly System.Drawing.Graphics graphicsBefore = fMain.GraphicsObj;
+        readonly int version;
+
+        public PageJobsTests()
+        {
+            cSetting.MeterFolder = Path.Combine(dir, "Meters");
+            cMain.SETTING_FOLDER = Path.Combine(dir, "SETTING") + Path.DirectorySeparatorChar;
+            cMain.TMP_FOLDER = Path.Combine(dir, "TMP") + Path.DirectorySeparatorChar;
+            foreach (byte t in new[] { cConst.DLL_TYPE_DEVICE, cConst.DLL_TYPE_PROTOCOL, cConst.DLL_TYPE_COMMCHANN }) cSetting.FillDllList(t);
+            cGroup.ResetNetwork();
+            cGroup.Network.Protocol = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimProtocol", Caption = "P" } };
+            cGroup.Network.CommChan = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimChannel", Caption = "C" } };
+            cGroup.Network.Objects = new[] { new cGroup.OBJECT { Address = 1, ComputerAddress = 253, CommChanID = -1, StorageID = -1, Caption = "O", Identifier = "",
+                Devices = new[] { new cGroup.DEVICE { Address = 5, ModuleDesc = "SimMeter3F", VersionDesc = "SM3F-02", Caption = "D", Identifier = "", SerialNumber = "",
+                    UniqueKey = "K", UserName = "", UserPass = "00000000", SessionTimeOut = 60, ProtocolID = -1, CommChanID = -1, StorageID = -1, ErrorDescription = "" } } } };
+            cGroup.ExchangeMode = 1;
+            cMain.ClearDeviceParameters();
+            int m = Array.FindIndex(cSetting.DeviceDllList, d => d.ModuleName == "SimMeter3F");
+            Assert.True(cMain.ChangeActiveDevice(m, -1));
+            cGroup.ActiveModule.ObjectIndex = cGroup.ActiveModule.DeviceIndex = 0;
+            cGroup.ActiveModule.VersionIdx = Array.FindIndex(cSetting.DeviceDllList[m].Device, v => v.Desc == "SM3F-02");
+            version = cSetting.DeviceDllList[m].Device[cGroup.ActiveModule.VersionIdx].ID;
+            cMain.ChangeActiveProtocol(0, -1);
+            cGroup.ActiveModule.ProtocolID = 0;
+            Assert.Equal(0, cMain.ChangeActiveCommChan(0, -1).Code);
+            cGroup.ActiveModule.CommChanID = 0;
+            Assert.Equal(cConst.RES_OK, cSetting.SetConnection(cConst.CONNECTION_SET_ACTION_CONNECT, cConst.DLL_TYPE_COMMCHANN, false, true, IntPtr.Zero));
+            cMain.DeviceDesc.UniqueKey = "K";
+            cMain.User.Type = cConst.ADMIN_TYPE;
+        }
+
+        public void Dispose()
+        {
+            foreach (byte t in new[] { cConst.DLL_TYPE_DEVICE, cConst.DLL_TYPE_PROTOCOL, cConst.DLL_TYPE_COMMCHANN })
+                cSetting.FreeDll(t, cConst.DLL_ACTIVE_INDEX_MAIN);
+            cMain.ClearDeviceParameters();
+            cGroup.ResetNetwork();
+            cGroup.ActiveModule = active;
+            cMain.SETTING_FOLDER = settingFolder;
+            cMain.TMP_FOLDER = tmpFolder;
+            cSetting.MeterFolder = "";
+            cMain.User = user;
+            cMain.RequestType = 0;
+            cMain.CopyEditor = copyEditor;
+            cMain.CopyParameter = copyParameter;
+            fMain.ThisObj = mainBefore;
+            fMain.GraphicsObj = graphicsBefore;
+            fMain.ctrlInformation = null;
+            fMain.ctrlConfiguration = null;
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        }
+
+        static T F<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>The main window, not shown: its page actions run as the action bar runs them.</summary>
+        static fMain Main()
+        {
+            fMain main = new fMain();
+            GC.SuppressFinalize(main);   // its finalizer disposes the shared Graphics
+            return main;
+        }
+
+        static string Cap(int id) { return cSetting.GetCaption(2, 0, id); }
+
+        [Fact]
+        public void SessionOpensOnlyWithThePasswordTheSessionPageHolds()
+        {
+            using (ucSession page = new ucSession())
+            {
+                page.FillFields(1);
+                TextBox pass = F<TextBox>(page, "tbPassword");
+                // In network mode the page keeps what is typed in the device as well.
+                pass.Text = "1234";
+                Assert.Equal("1234", cGroup.Network.Objects[0].Devices[0].UserPass);
+                cMain.ExecuteRequest(2, false);
+                Assert.Equal(cSetting.GetError(203), cMain.DeviceDesc.ErrorDescription);
+                Assert.NotEqual((int)cConst.SessionState.OPEN, cGroup.Network.Objects[0].Devices[0].SessionState);
+
+                pass.Text = "00000000";
+                cMain.ExecuteRequest(2, false);
+                Assert.Equal("", cMain.DeviceDesc.ErrorDescription);
+                Assert.Equal((int)cConst.SessionState.OPEN, cGroup.Network.Objects[0].Devices[0].SessionState);
+                cMain.ExecuteRequest(3, false);
+                Assert.Equal((int)cConst.SessionState.CLOSE, cGroup.Network.Objects[0].Devices[0].SessionState);
+            }
+        }
+
+        [Fact]
+        public void InformationReadFromTheActionShowsOnThePageAndItsMarkedRowsAreExported()
+        {
+            fMain main = Main();
+            try
+            {
+                Assert.Equal(0, cMain.LoadInfoStruct(version));
+                cMain.SectionID = 2;
+                cMain.PageID = -1;
+                Assert.True(main.ExecuteInterfaceAction(2, -1, 1));
+                ListView list = fMain.ctrlInformation.lvInfo;
+                Assert.Equal(cMain.Info.Items.Length, list.Items.Count);
+                Assert.Equal(new[] { Cap(cMain.Info.Items[0].CaptionID), "3F00100005" }, new[] { list.Items[0].Text, list.Items[0].SubItems[1].Text });
+
+                // Read items are unmarked; the Excel table takes the marked rows.
+                Assert.Equal(0, ExcelOp.GetDtFromListView(list).Dt.Rows.Count);
+                F<ToolStripMenuItem>(fMain.ctrlInformation, "itmSelectAll").PerformClick();
+                Assert.All(cMain.Info.Items, i => Assert.Equal(1, i.State));
+                Assert.Equal(list.Items.Count, ExcelOp.GetDtFromListView(list).Dt.Rows.Count);
+            }
+            finally
+            {
+                main.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ConfigurationPageReadsEditsCopiesPastesAndImportsValues()
+        {
+            string book = Path.Combine(dir, "zones.xlsx");
+            // The wizard keeps its settings under the folder of the program that runs it.
+            string settings = Path.Combine(Application.StartupPath, "SETTING");
+            bool hadSettings = Directory.Exists(settings);
+            fMain main = Main();
+            try
+            {
+                // The tariff zones: four parameters of one group with the same editors.
+                Assert.Equal(0, cMain.LoadConfigStruct(version, 2));
+                cMain.SectionID = 4;
+                cMain.PageID = 2;
+                Assert.True(main.ExecuteInterfaceAction(4, 2, 2));
+                ucConfigGroup group = fMain.ctrlConfiguration.ListGroups.Single();
+                cMain.CONFIG_PARAMETER[] p = cMain.Config.Group[0].Parameter;
+                Assert.Equal(new[] { "7", "23", "-1", "-1" }, p.Select(x => x.Value[0].Value));
+                // A group filled while the page is hidden still gets the height of its rows.
+                ListView lv = group.lvConfig;
+                Assert.True(group.RowHeight >= lv.Font.Height);
+                Assert.True(group.Height >= Math.Min(p.Length * group.RowHeight, fMain.ctrlConfiguration.ClientSize.Height - 3));
+
+                // The menu opens before anything was copied; zone 1 is copied onto zone 3.
+                IntPtr handle = lv.Handle;
+                lv.ContextMenuStrip.Show(lv, 0, 0);
+                lv.ContextMenuStrip.Close();
+                lv.Items[0].Selected = true;
+                lv.FocusedItem = lv.Items[0];
+                F<ToolStripMenuItem>(group, "itmCopy").PerformClick();
+                lv.Items[0].Selected = false;
+                lv.Items[2].Selected = true;
+                lv.ContextMenuStrip.Show(lv, 0, 0);
+                F<ToolStripMenuItem>(group, "itmPaste").PerformClick();
+                Assert.Equal(new[] { "7", "0" }, p[2].Value.Select(v => v.Value));
+                Assert.Equal((byte)cMain.ConfigStateEnum.CONFIG_STATE_ON, p[2].State);
+                Assert.Equal("7", lv.Items[2].SubItems[1].Text);
+
+                // The value editor lays its editor out in the height it grows to, and OK puts the
+                // value into the parameters its list names.
+                using (fConfigEditor editor = new fConfigEditor())
+                {
+                    editor.ShowValueEditor(0, 1, 0);
+                    editor.Show();
+                    Application.DoEvents();
+                    ucConfigEditor values = F<Panel>(editor, "pnlEditor").Controls.OfType<ucConfigEditor>().Single();
+                    Assert.True(F<GroupBox>(editor, "gbEditor").Height > values.Height);
+                    F<TextBox>(values, "tbNumber").Text = "2,4";
+                    F<TextBox>(values, "tbTextEditor").Text = "21";
+                    F<Button>(editor, "btnOk").PerformClick();
+                    Assert.Equal(DialogResult.OK, editor.DialogResult);
+                }
+                Assert.Equal(new[] { "7", "21", "7", "21" }, p.Select(x => x.Value[0].Value));
+
+                // The Excel import wizard puts a column of the sheet into the hours.
+                using (XLWorkbook wb = new XLWorkbook())
+                {
+                    IXLWorksheet ws = wb.Worksheets.Add("Zones");
+                    for (int i = 0; i < 4; i++) ws.Cell(i + 2, 3).SetValue(new[] { 6, 22, 1, 12 }[i]);
+                    wb.SaveAs(book);
+                }
+                using (fCofigImportExcell wizard = new fCofigImportExcell())
+                {
+                    wizard.FillFields(fMain.ctrlConfiguration.ListGroups);
+                    F<TextBox>(wizard, "tbFileName").Text = book;
+                    F<NumericUpDown>(wizard, "nudListNum").Value = 1;
+                    F<NumericUpDown>(wizard, "nudFirstRow").Value = 2;
+                    F<NumericUpDown>(wizard, "nudFirstParamNum").Value = 1;
+                    F<NumericUpDown>(wizard, "nudMaxRowCount").Value = 4;
+                    DataGridViewRow row = F<DataGridView>(wizard, "dgvImportSettings").Rows.Cast<DataGridViewRow>().Single();
+                    row.Cells[0].Value = true;
+                    row.Cells[2].Value = "3";
+                    wizard.Show();
+                    F<Button>(wizard, "btImport").PerformClick();
+                }
+                Assert.Equal(new[] { "6", "22", "1", "12" }, p.Select(x => x.Value[0].Value));
+            }
+            finally
+            {
+                main.Dispose();
+                if (!hadSettings && Directory.Exists(settings)) Directory.Delete(settings, true);
+            }
+        }
+
+        /// <summary>The relay row of the state page as its group shows it.</summary>
+        static string Relay(ucState page)
+        {
+            page.FillFields(0);
+            return (string)page.GroupList[2].DtTableObj.Dt.Rows[2][1];
+        }
+
+        [Fact]
+        public void CommandSwitchesTheRelayThatTheStatePageShowsAndTheDiagramTestsTheMeter()
+        {
+            using (Form host = new Form())
+            {
+                Assert.Equal(0, cMain.LoadStateStruct(version, 10000));
+                cMain.ExecuteRequest(17, false);
+                ucState page = new ucState { Parent = host, Dock = DockStyle.Fill };
+                page.FillFields(1);
+                Assert.Equal(cMain.State.Group.Length, page.GroupList.Count);
+                Assert.Contains(Cap(81), Relay(page));
+
+                // The command page's value goes to the meter: the relay opens, then closes again.
+                foreach (string on in new[] { "0", "1" })
+                {
+                    Assert.Equal(0, cMain.LoadCommandStruct(version, 1));
+                    cMain.Command.Parameter[0].Value = on;
+                    cMain.ExecuteRequest(10, false);
+                    Assert.Equal("", cMain.DeviceDesc.ErrorDescription);
+                    cMain.ExecuteRequest(17, false);
+                    Assert.Equal(on == "1", Relay(page).Contains(Cap(81)));
+                }
+
+                // The vector diagram page draws the meter's vectors and finds its wiring right.
+                Assert.Equal(0, cMain.LoadStateStruct(version, 10001));
+                cMain.ExecuteRequest(17, false);
+                ucDiagramm diagram = new ucDiagramm { Parent = host, Size = new System.Drawing.Size(900, 700) };
+                diagram.FillFields();
+                ucDiagramm.DIAGRAMM_VALUES v = F<ucDiagramm.DIAGRAMM_VALUES>(diagram, "Diagramm");
+                Assert.Equal(double.Parse(cMain.State.Group[0].Parameter[0].Value[9].Value), v.Ua, 2);
+                Assert.Equal(2, F<byte>(diagram, "AllTestState"));
+            }
+        }
+
+        [Fact]
+        public void PageSettingsKeepTheLayoutOnOkAndDropItOnCancel()
+        {
+            Assert.Equal(0, cMain.LoadConfigStruct(version, 1));
+            using (ucPageSetting setting = new ucPageSetting())
+            {
+                foreach (byte button in new[] { cConst.BTN_CANCEL, cConst.BTN_OK })
+                {
+                    setting.FillFields(4);
+                    F<ComboBox>(setting, "cbConfigView").SelectedIndex = 1;
+                    Assert.Equal(1, cMain.ConfigPage.FillType);
+                    setting.ExecuteSetting(button);
+                    cMain.ConfigPage.FillType = 0;
+                    cMain.LoadConfigPageFromFile(cMain.Config.ID);
+                    Assert.Equal(button == cConst.BTN_OK ? 1 : 0, cMain.ConfigPage.FillType);
+                }
+            }
+        }
+    }
+}
