@@ -573,6 +573,17 @@ namespace AdminTools
 
             // The search text is limited to 150 characters.
             TsTb_NetTreeFind.MaxLength = 150;
+            // Mono lays a ToolStripTextBox out at its text box's preferred width (the width of its
+            // text, so 0 when empty), which only MinimumSize widens; 120 is the designer's width.
+            TsTb_NetTreeFind.TextBox.MinimumSize = new Size(120, 0);
+            // Mono leaves the keyboard with the search box when the overflow drop-down that holds
+            // it closes, so F5 and the tree's keys would reach nothing.
+            tsDevice.OverflowButton.DropDown.Closed += (s, ev) => tvMain.Focus();
+            // Mono's system renderer draws no check marks, which show here the view, the monitor's
+            // place and filters and the language.
+            foreach (ToolStripDropDownItem item in new ToolStripDropDownItem[] { itmLanguage, itmView, itmToolBar, itmPanels,
+                itmMonitor, itmMonitorFilter, tsbView, tsbLanguage, tsbViewKind })
+                item.DropDown.RenderMode = ToolStripRenderMode.Professional;
 
             //Загрузка подключенного дло коммуникационного канала модуля (последнее активное соединение):            
                 cGroup.ActiveModule.CommChanID = commChanID;
