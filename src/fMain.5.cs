@@ -864,7 +864,9 @@ namespace AdminTools
         {
             if (!Execute_tvMain_BeforeSelect_ProcFl) return;
 
-            if (((TreeView)sender).Focused && (ActiveNode != null))
+            // Mono selects by mouse before the tree takes the focus when a dialog closed last, so
+            // the user's click or key counts as well.
+            if ((((TreeView)sender).Focused || e.Action != TreeViewAction.Unknown) && (ActiveNode != null))
             {
                 // The page of the node being left is saved only when the user moves within the
                 // tree; a change made by code, with the tree not focused, does not save it.

@@ -214,6 +214,16 @@ namespace AdminTools.Tests
                     F<Button>(wizard, "btImport").PerformClick();
                 }
                 Assert.Equal(new[] { "6", "22", "1", "12" }, p.Select(x => x.Value[0].Value));
+
+                // A click on another page keeps this one's values, though the tree has no focus
+                // yet (as when a dialog closed last).
+                main.ActiveNode = new TreeNode { ImageIndex = 27 };
+                TreeView tree = F<TreeView>(main, "tvFunction");
+                typeof(fMain).GetMethod("tvMain_BeforeSelect_", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(main, new object[] { tree, new TreeViewCancelEventArgs(new TreeNode(), false, TreeViewAction.ByMouse) });
+                Assert.Equal(0, cMain.LoadConfigStruct(version, 2));
+                cMain.LoadConfigFromFile(0, "K");
+                Assert.Equal(new[] { "6", "22", "1", "12" }, cMain.Config.Group[0].Parameter.Select(x => x.Value[0].Value));
             }
             finally
             {
