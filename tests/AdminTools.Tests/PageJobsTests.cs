@@ -36,7 +36,7 @@ namespace AdminTools.Tests
             cGroup.Network.CommChan = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimChannel", Caption = "C" } };
             cGroup.Network.Objects = new[] { new cGroup.OBJECT { Address = 1, ComputerAddress = 253, CommChanID = -1, StorageID = -1, Caption = "O", Identifier = "",
                 Devices = new[] { new cGroup.DEVICE { Address = 5, ModuleDesc = "SimMeter3F", VersionDesc = "SM3F-02", Caption = "D", Identifier = "", SerialNumber = "",
-                    UniqueKey = "K", UserName = "", UserPass = "00000000", SessionTimeOut = 60, ProtocolID = -1, CommChanID = -1, StorageID = -1, ErrorDescription = "" } } } };
+                    UniqueKey = "K", UserName = "", UserPass = "", SessionTimeOut = 60, ProtocolID = -1, CommChanID = -1, StorageID = -1, ErrorDescription = "" } } } };
             cGroup.ExchangeMode = 1;
             cMain.ClearDeviceParameters();
             int m = Array.FindIndex(cSetting.DeviceDllList, d => d.ModuleName == "SimMeter3F");
@@ -103,7 +103,7 @@ namespace AdminTools.Tests
                 Assert.Equal(cSetting.GetError(203), cMain.DeviceDesc.ErrorDescription);
                 Assert.NotEqual((int)cConst.SessionState.OPEN, cGroup.Network.Objects[0].Devices[0].SessionState);
 
-                pass.Text = "00000000";
+                pass.Text = "";
                 cMain.ExecuteRequest(2, false);
                 Assert.Equal("", cMain.DeviceDesc.ErrorDescription);
                 Assert.Equal((int)cConst.SessionState.OPEN, cGroup.Network.Objects[0].Devices[0].SessionState);

@@ -70,7 +70,7 @@ namespace AdminTools.Tests
                 cGroup.Network.Protocol = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimProtocol", Caption = "P" } };
                 cGroup.Network.CommChan = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimChannel", Caption = "C" } };
                 cGroup.DEVICE Meter = new cGroup.DEVICE { Address = 5, ModuleDesc = "SimMeter3F", VersionDesc = "SM3F-02", Caption = "D", Identifier = "", SerialNumber = "",
-                    UniqueKey = "K", UserName = "", UserPass = "00000000", SessionTimeOut = 60, ProtocolID = -1, CommChanID = -1, StorageID = -1, ErrorDescription = "" };
+                    UniqueKey = "K", UserName = "", UserPass = "", SessionTimeOut = 60, ProtocolID = -1, CommChanID = -1, StorageID = -1, ErrorDescription = "" };
                 cGroup.DEVICE Ticked = Meter;
                 Ticked.Address = 6;
                 Ticked.UniqueKey = "K2";
