@@ -599,6 +599,8 @@ namespace AdminTools
         /// <summary>Device mode tree: device types (Tag - module index), their versions (Tag - version index) and their pages.</summary>
         public static void FillDeviceTree(fMain.TreeViewX p0, bool p1)
         {
+            // Devices are ticked only in the network tree (cGroup.FillNetworkTree turns the boxes on).
+            if (p0.CheckBoxes) p0.CheckBoxes = false;
             TreeNode root = p0.Nodes[0];
             root.Nodes.Clear();
             root.Text = cConst.DEVICE_TYPE_CAP;

@@ -108,6 +108,13 @@ namespace AdminTools.Tests
                 Assert.Equal(cConst.NETWORK_EXCHANGE_MODE, cGroup.ExchangeMode);
                 Assert.Equal(0, tree.Nodes[0].ImageIndex);
                 Assert.Equal("Substation", tree.Nodes[0].Nodes.Cast<TreeNode>().Last().Text);
+                Assert.True(tree.CheckBoxes);
+
+                // Back in device mode the types are listed again, and nothing is ticked there.
+                typeof(fMain).GetMethod("itmExchangeMode_Click_", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(main, new object[] { Field<ToolStripMenuItem>(main, "itmDeviceMode"), null });
+                Assert.Equal(cConst.IDI_GROUP, tree.Nodes[0].ImageIndex);
+                Assert.False(tree.CheckBoxes);
             }
             finally
             {
