@@ -106,8 +106,7 @@ namespace AdminTools.Tests
             GC.SuppressFinalize(main);   // its finalizer disposes the shared Graphics
             answer.Tick += SignIn;
             main.Show();
-            cGroup.Network.Protocol = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimProtocol", Caption = "P" } };
-            cGroup.Network.CommChan = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimChannel", Caption = "C" } };
+            TestNetwork.SimLine();
             cGroup.AddNewObject("A");
             cGroup.AddNewDevice(cGroup.Network.Objects.Length - 1, "SimMeter3F", "SM3F-02", "Meter");
             cGroup.DEVICE[] devices = cGroup.Network.Objects.Last().Devices;
@@ -118,7 +117,7 @@ namespace AdminTools.Tests
             tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Last().Nodes[0];
             Assert.Equal(0, cMain.ChangeActiveCommChan(0, cGroup.ActiveModule.CommChanID).Code);
             cGroup.ActiveModule.CommChanID = 0;
-            Assert.Equal(cConst.RES_OK, cSetting.SetConnection(cConst.CONNECTION_SET_ACTION_CONNECT, cConst.DLL_TYPE_COMMCHANN, false, true, IntPtr.Zero));
+            TestNetwork.Connect();
         }
 
         void SignIn(object sender, EventArgs e)

@@ -42,8 +42,7 @@ namespace AdminTools.Tests
             fMain.GraphicsObj.Dispose();
             fMain.GraphicsObj = graphics;
             fMain.ThisObj = main;
-            foreach (byte t in new[] { cConst.DLL_TYPE_DEVICE, cConst.DLL_TYPE_PROTOCOL, cConst.DLL_TYPE_COMMCHANN })
-                cSetting.FreeDll(t, cConst.DLL_ACTIVE_INDEX_MAIN);
+            TestNetwork.FreeModules();
             cMain.ClearDeviceParameters();
             cGroup.ResetNetwork();
             cGroup.ActiveModule = active;

@@ -30,33 +30,24 @@ namespace AdminTools.Tests
             cSetting.MeterFolder = Path.Combine(dir, "Meters");
             cMain.SETTING_FOLDER = Path.Combine(dir, "SETTING") + Path.DirectorySeparatorChar;
             cMain.TMP_FOLDER = Path.Combine(dir, "TMP") + Path.DirectorySeparatorChar;
-            foreach (byte t in new[] { cConst.DLL_TYPE_DEVICE, cConst.DLL_TYPE_PROTOCOL, cConst.DLL_TYPE_COMMCHANN }) cSetting.FillDllList(t);
+            TestNetwork.ListModules();
             cGroup.ResetNetwork();
-            cGroup.Network.Protocol = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimProtocol", Caption = "P" } };
-            cGroup.Network.CommChan = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimChannel", Caption = "C" } };
-            cGroup.Network.Objects = new[] { new cGroup.OBJECT { Address = 1, ComputerAddress = 253, CommChanID = -1, StorageID = -1, Caption = "O", Identifier = "",
-                Devices = new[] { new cGroup.DEVICE { Address = 5, ModuleDesc = "SimMeter3F", VersionDesc = "SM3F-02", Caption = "D", Identifier = "", SerialNumber = "",
-                    UniqueKey = "K", UserName = "", UserPass = "", SessionTimeOut = 60, ProtocolID = -1, CommChanID = -1, StorageID = -1, ErrorDescription = "" } } } };
+            TestNetwork.SimLine();
+            TestNetwork.Object(TestNetwork.Meter());
             cGroup.ExchangeMode = 1;
             cMain.ClearDeviceParameters();
             int m = Array.FindIndex(cSetting.DeviceDllList, d => d.ModuleName == "SimMeter3F");
-            Assert.True(cMain.ChangeActiveDevice(m, -1));
-            cGroup.ActiveModule.ObjectIndex = cGroup.ActiveModule.DeviceIndex = 0;
-            cGroup.ActiveModule.VersionIdx = Array.FindIndex(cSetting.DeviceDllList[m].Device, v => v.Desc == "SM3F-02");
+            TestNetwork.Activate(m, Array.FindIndex(cSetting.DeviceDllList[m].Device, v => v.Desc == "SM3F-02"));
             version = cSetting.DeviceDllList[m].Device[cGroup.ActiveModule.VersionIdx].ID;
-            cMain.ChangeActiveProtocol(0, -1);
-            cGroup.ActiveModule.ProtocolID = 0;
-            Assert.Equal(0, cMain.ChangeActiveCommChan(0, -1).Code);
-            cGroup.ActiveModule.CommChanID = 0;
-            Assert.Equal(cConst.RES_OK, cSetting.SetConnection(cConst.CONNECTION_SET_ACTION_CONNECT, cConst.DLL_TYPE_COMMCHANN, false, true, IntPtr.Zero));
+            TestNetwork.UseLine();
+            TestNetwork.Connect();
             cMain.DeviceDesc.UniqueKey = "K";
             cMain.User.Type = cConst.ADMIN_TYPE;
         }
 
         public void Dispose()
         {
-            foreach (byte t in new[] { cConst.DLL_TYPE_DEVICE, cConst.DLL_TYPE_PROTOCOL, cConst.DLL_TYPE_COMMCHANN })
-                cSetting.FreeDll(t, cConst.DLL_ACTIVE_INDEX_MAIN);
+            TestNetwork.FreeModules();
             cMain.ClearDeviceParameters();
             cGroup.ResetNetwork();
             cGroup.ActiveModule = active;

@@ -31,8 +31,7 @@ namespace AdminTools.Tests
         public void Dispose()
         {
             if (main != null) { main.Close(); main.Dispose(); }
-            foreach (byte t in new[] { cConst.DLL_TYPE_DEVICE, cConst.DLL_TYPE_PROTOCOL, cConst.DLL_TYPE_COMMCHANN })
-                cSetting.FreeDll(t, cConst.DLL_ACTIVE_INDEX_MAIN);
+            TestNetwork.FreeModules();
             cMain.ClearDeviceParameters();
             cGroup.ResetNetwork();
             cGroup.ActiveModule = active;
@@ -92,14 +91,10 @@ namespace AdminTools.Tests
             }
             Assert.Equal(cConst.DEVICE_EXCHANGE_MODE, cGroup.ExchangeMode);
             // A protocol and a connected channel for every device type.
-            cGroup.Network.Protocol = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimProtocol", Caption = "P" } };
-            cGroup.Network.CommChan = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimChannel", Caption = "C" } };
+            TestNetwork.SimLine();
             cGroup.Network.DeviceSetting = cSetting.DeviceDllList.Select(m => new cGroup.DEVICE_SETTING { ModuleName = m.ModuleName, ProtocolID = 0, CommChanID = 0 }).ToArray();
-            cMain.ChangeActiveProtocol(0, -1);
-            cGroup.ActiveModule.ProtocolID = 0;
-            Assert.Equal(0, cMain.ChangeActiveCommChan(0, -1).Code);
-            cGroup.ActiveModule.CommChanID = 0;
-            Assert.Equal(cConst.RES_OK, cSetting.SetConnection(cConst.CONNECTION_SET_ACTION_CONNECT, cConst.DLL_TYPE_COMMCHANN, false, true, IntPtr.Zero));
+            TestNetwork.UseLine();
+            TestNetwork.Connect();
 
             // Device mode: the main tree holds the version's pages, its configuration folder too.
             TreeView tree = (TreeView)typeof(fMain).GetField("tvMain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);

@@ -22,30 +22,19 @@ namespace AdminTools.Tests
         {
             cSetting.MeterFolder = Path.Combine(dir, "Meters");
             cMain.SETTING_FOLDER = Path.Combine(dir, "SETTING") + Path.DirectorySeparatorChar;
-            cSetting.FillDllList(cConst.DLL_TYPE_DEVICE);
-            cSetting.FillDllList(cConst.DLL_TYPE_PROTOCOL);
-            cSetting.FillDllList(cConst.DLL_TYPE_COMMCHANN);
+            TestNetwork.ListModules();
             cGroup.ResetNetwork();
-            cGroup.Network.Protocol = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimProtocol", Caption = "P" } };
-            cGroup.Network.CommChan = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimChannel", Caption = "C" } };
-            cGroup.Network.Objects = new[] { new cGroup.OBJECT { Address = 1, ComputerAddress = 253, CommChanID = -1, StorageID = -1, Caption = "O", Identifier = "",
-                Devices = new[] { new cGroup.DEVICE { Address = 5, ModuleDesc = "SimMeter3F", VersionDesc = "SM3F-02", Caption = "D", Identifier = "", SerialNumber = "",
-                    UniqueKey = "K", UserName = "", UserPass = "", SessionTimeOut = 60, ProtocolID = -1, CommChanID = -1, StorageID = -1, ErrorDescription = "" } } } };
+            TestNetwork.SimLine();
+            TestNetwork.Object(TestNetwork.Meter());
             cGroup.ExchangeMode = 1;
             cMain.ClearDeviceParameters();
-            Assert.True(cMain.ChangeActiveDevice(1, -1));
-            cGroup.ActiveModule.ObjectIndex = cGroup.ActiveModule.DeviceIndex = 0;
-            cGroup.ActiveModule.VersionIdx = 1;
-            cMain.ChangeActiveProtocol(0, -1);
-            cGroup.ActiveModule.ProtocolID = 0;
-            Assert.Equal(0, cMain.ChangeActiveCommChan(0, -1).Code);
-            cGroup.ActiveModule.CommChanID = 0;
+            TestNetwork.Activate(1, 1);
+            TestNetwork.UseLine();
         }
 
         public void Dispose()
         {
-            foreach (byte t in new[] { cConst.DLL_TYPE_DEVICE, cConst.DLL_TYPE_PROTOCOL, cConst.DLL_TYPE_COMMCHANN })
-                cSetting.FreeDll(t, cConst.DLL_ACTIVE_INDEX_MAIN);
+            TestNetwork.FreeModules();
             cSetting.SetExchangeMonitorCallBack(cConst.DLL_TYPE_COMMCHANN, null);
             cMain.ExchangeMonitorActive = false;
             cMain.GetMonitorPackages();
@@ -56,11 +45,6 @@ namespace AdminTools.Tests
             cSetting.MeterFolder = "";
             cMain.RequestType = 0;
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
-        }
-
-        static void Connect()
-        {
-            Assert.Equal(cConst.RES_OK, cSetting.SetConnection(cConst.CONNECTION_SET_ACTION_CONNECT, cConst.DLL_TYPE_COMMCHANN, false, true, IntPtr.Zero));
         }
 
         static ref cMain.CONFIG_PARAMETER Param(int id)
@@ -74,7 +58,7 @@ namespace AdminTools.Tests
         [Fact]
         public void ConfigurationWrittenToTheMeterIsReadBack()
         {
-            Connect();
+            TestNetwork.Connect();
             Assert.Equal(0, cMain.LoadConfigStruct(302, 1));
             cMain.ExecuteRequest(13, false);
             Assert.Equal("", cMain.DeviceDesc.ErrorDescription);
@@ -114,7 +98,7 @@ namespace AdminTools.Tests
         [Fact]
         public void DateAndTimeAreReadAndSet()
         {
-            Connect();
+            TestNetwork.Connect();
             // The meters on this line drift 10 minutes a day; the archive of a new meter starts 60 days back.
             cSetting.SetDeviceSetting(Encoding.UTF8.GetBytes("Drift=600\n"));
             cMain.DateTimeStructInit();
@@ -141,7 +125,7 @@ namespace AdminTools.Tests
             Assert.Equal("", cGroup.Network.Objects[0].Devices[0].SerialNumber);
 
             // Connected, the same request identifies the meter.
-            Connect();
+            TestNetwork.Connect();
             cMain.ExecuteRequest(1, false);
             Assert.Equal("3F00100005", cGroup.Network.Objects[0].Devices[0].SerialNumber);
             Assert.Equal(1, cGroup.Network.Objects[0].Devices[0].ExchangeState);
@@ -150,7 +134,7 @@ namespace AdminTools.Tests
         [Fact]
         public void ExchangeMonitorGetsEachPackage()
         {
-            Connect();
+            TestNetwork.Connect();
             cMain.ExchangeMonitorActive = true;
             cSetting.SetExchangeMonitorCallBack(cConst.DLL_TYPE_COMMCHANN, cMain.fMonitorCallBack);
             cMain.GetMonitorPackages();
@@ -165,7 +149,7 @@ namespace AdminTools.Tests
         [Fact]
         public void MeasuredDataComeFromTheMetersReadings()
         {
-            Connect();
+            TestNetwork.Connect();
             Assert.Equal(0, cMain.LoadDataStruct(302, 1));
             // Daily readings and consumption of ten past days, every channel and tariff.
             cMain.Data.ExecuteType = 0;

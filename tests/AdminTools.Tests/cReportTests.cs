@@ -31,28 +31,21 @@ namespace AdminTools.Tests
             Directory.CreateDirectory(Path.Combine(dir, "SETTING", "SimMeter3F"));
             File.WriteAllText(Path.Combine(dir, "SETTING", "SimMeter1F", "Module.set"), "Addresses=3,5\n");
             File.WriteAllText(Path.Combine(dir, "SETTING", "SimMeter3F", "Module.set"), "Addresses=7\n");
-            cSetting.FillDllList(cConst.DLL_TYPE_DEVICE);
-            cSetting.FillDllList(cConst.DLL_TYPE_PROTOCOL);
-            cSetting.FillDllList(cConst.DLL_TYPE_COMMCHANN);
+            TestNetwork.ListModules();
             cGroup.ResetNetwork();
-            cGroup.Network.Protocol = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimProtocol", Caption = "P" } };
-            cGroup.Network.CommChan = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimChannel", Caption = "C" } };
+            TestNetwork.SimLine();
             // Both device types are reached through that protocol and channel.
             cGroup.Network.DeviceSetting = new[] { new cGroup.DEVICE_SETTING { ModuleName = "SimMeter1F", ProtocolID = 0, CommChanID = 0 },
                                                    new cGroup.DEVICE_SETTING { ModuleName = "SimMeter3F", ProtocolID = 0, CommChanID = 0 } };
             cMain.ClearDeviceParameters();
-            cMain.ChangeActiveProtocol(0, -1);
-            cGroup.ActiveModule.ProtocolID = 0;
-            Assert.Equal(0, cMain.ChangeActiveCommChan(0, -1).Code);
-            cGroup.ActiveModule.CommChanID = 0;
-            Assert.Equal(cConst.RES_OK, cSetting.SetConnection(cConst.CONNECTION_SET_ACTION_CONNECT, cConst.DLL_TYPE_COMMCHANN, false, true, IntPtr.Zero));
+            TestNetwork.UseLine();
+            TestNetwork.Connect();
         }
 
         public void Dispose()
         {
             form.Dispose();
-            foreach (byte t in new[] { cConst.DLL_TYPE_DEVICE, cConst.DLL_TYPE_PROTOCOL, cConst.DLL_TYPE_COMMCHANN })
-                cSetting.FreeDll(t, cConst.DLL_ACTIVE_INDEX_MAIN);
+            TestNetwork.FreeModules();
             cMain.ClearDeviceParameters();
             cGroup.ResetNetwork();
             cGroup.ActiveModule = active;

@@ -63,29 +63,20 @@ namespace AdminTools.Tests
             cMain.TMP_FOLDER = Path.Combine(Dir, "TMP") + Path.DirectorySeparatorChar;
             try
             {
-                cSetting.FillDllList(cConst.DLL_TYPE_DEVICE);
-                cSetting.FillDllList(cConst.DLL_TYPE_PROTOCOL);
-                cSetting.FillDllList(cConst.DLL_TYPE_COMMCHANN);
+                TestNetwork.ListModules();
                 cGroup.ResetNetwork();
-                cGroup.Network.Protocol = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimProtocol", Caption = "P" } };
-                cGroup.Network.CommChan = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimChannel", Caption = "C" } };
-                cGroup.DEVICE Meter = new cGroup.DEVICE { Address = 5, ModuleDesc = "SimMeter3F", VersionDesc = "SM3F-02", Caption = "D", Identifier = "", SerialNumber = "",
-                    UniqueKey = "K", UserName = "", UserPass = "", SessionTimeOut = 60, ProtocolID = -1, CommChanID = -1, StorageID = -1, ErrorDescription = "" };
+                TestNetwork.SimLine();
+                cGroup.DEVICE Meter = TestNetwork.Meter();
                 cGroup.DEVICE Ticked = Meter;
                 Ticked.Address = 6;
                 Ticked.UniqueKey = "K2";
                 Ticked.Checked = true;
-                cGroup.Network.Objects = new[] { new cGroup.OBJECT { Address = 1, ComputerAddress = 253, CommChanID = -1, StorageID = -1, Caption = "O", Identifier = "", Devices = new[] { Meter, Ticked } } };
+                TestNetwork.Object(Meter, Ticked);
                 cGroup.ExchangeMode = cConst.NETWORK_EXCHANGE_MODE;
                 cMain.ClearDeviceParameters();
-                Assert.True(cMain.ChangeActiveDevice(1, -1));
-                cGroup.ActiveModule.ObjectIndex = cGroup.ActiveModule.DeviceIndex = 0;
-                cGroup.ActiveModule.VersionIdx = 1;
-                cMain.ChangeActiveProtocol(0, -1);
-                cGroup.ActiveModule.ProtocolID = 0;
-                Assert.Equal(0, cMain.ChangeActiveCommChan(0, -1).Code);
-                cGroup.ActiveModule.CommChanID = 0;
-                Assert.Equal(cConst.RES_OK, cSetting.SetConnection(cConst.CONNECTION_SET_ACTION_CONNECT, cConst.DLL_TYPE_COMMCHANN, false, true, IntPtr.Zero));
+                TestNetwork.Activate(1, 1);
+                TestNetwork.UseLine();
+                TestNetwork.Connect();
                 // The ticked device's configuration page keeps an edited, marked value.
                 Assert.Equal(0, cMain.LoadConfigStruct(302, 1));
                 Param(3).Value[0].Value = "40";
@@ -112,8 +103,7 @@ namespace AdminTools.Tests
             }
             finally
             {
-                foreach (byte t in new[] { cConst.DLL_TYPE_DEVICE, cConst.DLL_TYPE_PROTOCOL, cConst.DLL_TYPE_COMMCHANN })
-                    cSetting.FreeDll(t, cConst.DLL_ACTIVE_INDEX_MAIN);
+                TestNetwork.FreeModules();
                 cMain.ClearDeviceParameters();
                 cGroup.ResetNetwork();
                 cGroup.ActiveModule = Active;

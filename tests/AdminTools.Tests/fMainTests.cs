@@ -174,21 +174,13 @@ namespace AdminTools.Tests
             cGroup.MODULE_SETTING active = cGroup.ActiveModule;
             try
             {
-                cGroup.Network.Protocol = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimProtocol", Caption = "P" } };
-                cGroup.Network.CommChan = new[] { new cGroup.MODULE_SETTING { ID = 0, TypeDescription = "SimChannel", Caption = "C" } };
-                cGroup.Network.Objects = new[] { new cGroup.OBJECT { Address = 1, ComputerAddress = 253, CommChanID = -1, StorageID = -1, Caption = "O", Identifier = "",
-                    Devices = new[] { new cGroup.DEVICE { Address = 5, ModuleDesc = "SimMeter3F", VersionDesc = "SM3F-02", Caption = "D", Identifier = "", SerialNumber = "",
-                        UniqueKey = "K", UserName = "", UserPass = "", SessionTimeOut = 60, ProtocolID = -1, CommChanID = -1, StorageID = -1, ErrorDescription = "" } } } };
+                TestNetwork.SimLine();
+                TestNetwork.Object(TestNetwork.Meter());
                 Click(main, "itmMonitor_Click_", "itmMonitorBottom");
                 cGroup.ExchangeMode = cConst.NETWORK_EXCHANGE_MODE;
-                Assert.True(cMain.ChangeActiveDevice(1, -1));
-                cGroup.ActiveModule.ObjectIndex = cGroup.ActiveModule.DeviceIndex = 0;
-                cGroup.ActiveModule.VersionIdx = 1;
-                cMain.ChangeActiveProtocol(0, -1);
-                cGroup.ActiveModule.ProtocolID = 0;
-                Assert.Equal(0, cMain.ChangeActiveCommChan(0, -1).Code);
-                cGroup.ActiveModule.CommChanID = 0;
-                Assert.Equal(cConst.RES_OK, cSetting.SetConnection(cConst.CONNECTION_SET_ACTION_CONNECT, cConst.DLL_TYPE_COMMCHANN, false, true, IntPtr.Zero));
+                TestNetwork.Activate(1, 1);
+                TestNetwork.UseLine();
+                TestNetwork.Connect();
                 cMain.ExecuteRequest(1, false);
 
                 // A row a package, and the bytes sent and received 16 a row, in columns wide enough for them.
@@ -217,8 +209,7 @@ namespace AdminTools.Tests
             {
                 main.Close();
                 main.Dispose();
-                foreach (byte t in new[] { cConst.DLL_TYPE_DEVICE, cConst.DLL_TYPE_PROTOCOL, cConst.DLL_TYPE_COMMCHANN })
-                    cSetting.FreeDll(t, cConst.DLL_ACTIVE_INDEX_MAIN);
+                TestNetwork.FreeModules();
                 cMain.ExchangeMonitorActive = false;
                 cMain.GetMonitorPackages();
                 cMain.ClearDeviceParameters();
