@@ -19,8 +19,7 @@ namespace AdminTools
 		public ucCommand()
 		{
 			InitializeComponent();
-			// Mono lays out no header for a list shown while the page is hidden or disabled; once shown it is laid out again.
-			lvCommand.VisibleChanged += (s, e) => { if (lvCommand.Visible) { lvCommand.BeginUpdate(); lvCommand.EndUpdate(); } };
+			lvCommand.VisibleChanged += ucDataViewer.ShowHeader;
 		}
 
 		//Заполнить поля

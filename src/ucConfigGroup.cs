@@ -842,8 +842,7 @@ namespace AdminTools {
 
         private void lvConfig_VisibleChanged(object sender, EventArgs e) {
             if (lvConfig.Visible) {
-                // Mono lays out no header for a list shown while the page is hidden or disabled.
-                lvConfig.BeginUpdate(); lvConfig.EndUpdate();
+                ucDataViewer.ShowHeader(lvConfig, e);
                 LoadScrollData();
             }
         }

@@ -24,6 +24,7 @@ namespace AdminTools
 		public ucDataViewer()
 		{
 			InitializeComponent();
+			lvData.VisibleChanged += ShowHeader;
 		}
 
 		/// <summary>Colour of state bit Bit for the state value State.</summary>
@@ -140,7 +141,7 @@ namespace AdminTools
 
 		/// <summary>
 		/// Sizes each column to its widest text, as ucInformation does. A list hidden while it fills
-		/// is shown here, after the owner has a handle, so that Mono lays out its header.
+		/// is shown here, after the owner has a handle, so that Mono lays out its header (ShowHeader).
 		/// </summary>
 		public static void ResizeColumnHeaders(Control Owner, ListView List, int FixedColumn = -1)
 		{
@@ -154,20 +155,20 @@ namespace AdminTools
 								W = Math.Max(W, G.MeasureString(Lvi.SubItems[i].Text, Lvi.Font).Width);
 					List.Columns[i].Width = (int)W + 15;
 				}
-			List.VisibleChanged -= ShowHeader;
-			List.VisibleChanged += ShowHeader;
 			List.Visible = true;
 		}
 
-		// Mono leaves the header of a list filled behind a hidden parent (fMain hides the work area
-		// while it refills a page) blank until the header style is set again with the list shown.
-		static void ShowHeader(object sender, EventArgs e)
+		/// <summary>
+		/// A page list's VisibleChanged handler: Mono leaves the header of a list filled or shown
+		/// while its page is hidden or disabled (fMain hides the work area while it refills a page)
+		/// blank until the list is laid out again, which ending an update does once it is shown.
+		/// </summary>
+		public static void ShowHeader(object sender, EventArgs e)
 		{
 			ListView List = (ListView)sender;
 			if (!List.Visible) return;
-			ColumnHeaderStyle Style = List.HeaderStyle;
-			List.HeaderStyle = ColumnHeaderStyle.None;
-			List.HeaderStyle = Style;
+			List.BeginUpdate();
+			List.EndUpdate();
 		}
 
 		static string DTToString(DateTime DT)

@@ -25,8 +25,7 @@ namespace AdminTools
 		public ucDevice()
 		{
 			InitializeComponent();
-			// Mono lays out no header for a list shown while the page is hidden or disabled; once shown it is laid out again.
-			lvDevice.VisibleChanged += (s, e) => { if (lvDevice.Visible) { lvDevice.BeginUpdate(); lvDevice.EndUpdate(); } };
+			lvDevice.VisibleChanged += ucDataViewer.ShowHeader;
 		}
 
 		//Заполнить поля

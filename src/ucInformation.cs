@@ -34,8 +34,7 @@ namespace AdminTools
     public ucInformation()
     {
       InitializeComponent();
-      // Mono lays out no header for a list shown while the page is hidden or disabled; once shown it is laid out again.
-      lvInfo.VisibleChanged += (s, e) => { if (lvInfo.Visible) { lvInfo.BeginUpdate(); lvInfo.EndUpdate(); } };
+      lvInfo.VisibleChanged += ucDataViewer.ShowHeader;
     }
 
         #region Filling in the fields forms

@@ -17,6 +17,7 @@ namespace AdminTools
 		public ucJournal()
 		{
 			InitializeComponent();
+			lvJournal.VisibleChanged += ucDataViewer.ShowHeader;
 		}
 
 		//Заполнить поля

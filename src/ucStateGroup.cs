@@ -42,9 +42,8 @@ namespace AdminTools
         public ucStateGroup()
         {
             InitializeComponent();
-            // Mono lays out no header for a list shown while the page is hidden; once shown it is laid out again.
-            foreach (ListView lv in new[] { lvState, lvData })
-                lv.VisibleChanged += (s, e) => { if (lv.Visible) { lv.BeginUpdate(); lv.EndUpdate(); } };
+            lvState.VisibleChanged += ucDataViewer.ShowHeader;
+            lvData.VisibleChanged += ucDataViewer.ShowHeader;
 
             // Инициализация таблицы
             DtTableObj = new DtTable(null, 0, null, "");
