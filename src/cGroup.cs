@@ -433,7 +433,8 @@ namespace AdminTools
 
         static MODULE_SETTING[] NoDirectory = new MODULE_SETTING[0];
 
-        static ref MODULE_SETTING[] DirectoryOf(byte ModuleType)
+        /// <summary>The directory of a module type (protocols, channels or storages); an empty one for other types.</summary>
+        public static ref MODULE_SETTING[] DirectoryOf(byte ModuleType)
         {
             if (ModuleType == cConst.MODULE_TYPE_PROTOCOL) return ref Network.Protocol;
             if (ModuleType == cConst.MODULE_TYPE_COMM_CHANNEL) return ref Network.CommChan;

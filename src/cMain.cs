@@ -146,17 +146,11 @@ namespace AdminTools
             return s;
         }
 
-        static cGroup.MODULE_SETTING[] DirectoryOf(byte type)
-        {
-            int kind = cSetting.ModuleKind(type);
-            return kind == 3 ? cGroup.Network.Protocol : kind == 4 ? cGroup.Network.CommChan : kind == 5 ? cGroup.Network.Storage : null;
-        }
-
         /// <summary>Puts the settings of directory item p2 into the module slot's buffer; false when it has none.</summary>
         public static bool LoadDllSettingFromNetwork(byte p0, byte p1, int p2)
         {
-            cGroup.MODULE_SETTING[] items = DirectoryOf(p0);
-            int i = items == null ? -1 : cGroup.GetModuleIndexByID(items, p2);
+            cGroup.MODULE_SETTING[] items = cGroup.DirectoryOf(p0);
+            int i = cGroup.GetModuleIndexByID(items, p2);
             if (i < 0 || items[i].Setting == null) return false;
             cSetting.SetSettingBuffer(p0, p1, items[i].Setting);
             return true;
@@ -165,8 +159,8 @@ namespace AdminTools
         /// <summary>Keeps the module slot's settings in directory item p2.</summary>
         public static void SetDllSettingToNetwork(byte p0, byte p1, int p2)
         {
-            cGroup.MODULE_SETTING[] items = DirectoryOf(p0);
-            int i = items == null ? -1 : cGroup.GetModuleIndexByID(items, p2);
+            cGroup.MODULE_SETTING[] items = cGroup.DirectoryOf(p0);
+            int i = cGroup.GetModuleIndexByID(items, p2);
             byte[] blob = cSetting.GetSettingBuffer(p0, p1);
             if (i >= 0 && blob != null) items[i].Setting = blob;
         }
@@ -176,7 +170,7 @@ namespace AdminTools
         {
             cSetting.FreeDll(type, cConst.DLL_ACTIVE_INDEX_MAIN);
             if (NewID < 0) return true;
-            string path = GetDllPathByName(type, cGroup.GetTypeDesctiptionByID(DirectoryOf(type), NewID));
+            string path = GetDllPathByName(type, cGroup.GetTypeDesctiptionByID(cGroup.DirectoryOf(type), NewID));
             if (!cSetting.LoadActiveDll(type, path, false)) return false;
             if (LoadDllSettingFromNetwork(type, cConst.DLL_ACTIVE_INDEX_MAIN, NewID)) cSetting.SetDllSetting(type, cConst.DLL_ACTIVE_INDEX_MAIN);
             return true;
