@@ -801,6 +801,15 @@ namespace AdminTools
             return (t < TimeSpan.Zero ? "-" : "+") + (d.Days > 0 ? d.Days + "." : "") + d.ToString(@"hh\:mm\:ss");
         }
 
+        /// <summary>
+        /// The meter's time by its clock from the UTC of a TIME answer, its zone code (128..152 are
+        /// UTC-12..UTC+12) and daylight saving (2 - in force).
+        /// </summary>
+        static DateTime MeterLocal(DateTime Utc, int Zone, int Dlt)
+        {
+            return Utc.AddHours((Zone & 0x7F) - 12 + (Dlt == 2 ? 1 : 0));
+        }
+
         /// <summary>The meter's clock against the computer's.</summary>
         static int ReadDateTime()
         {
@@ -811,8 +820,7 @@ namespace AdminTools
             DateTime devUtc = new DateTime(long.Parse(v[0]), DateTimeKind.Utc), sysUtc = DateTime.UtcNow, sys = sysUtc.ToLocalTime();
             DT.DevTZ = int.Parse(v[1]);
             DT.DevDlt = int.Parse(v[2]);
-            // Zone codes 128..152 are UTC-12..UTC+12.
-            DateTime dev = devUtc.AddHours((DT.DevTZ & 0x7F) - 12 + (DT.DevDlt == 2 ? 1 : 0));
+            DateTime dev = MeterLocal(devUtc, DT.DevTZ, DT.DevDlt);
             DT.stDevDT = dev.ToString(DT_FORMAT);
             DT.stDevWD = dev.ToString("dddd");
             DT.stDevGmt = devUtc.ToString(DT_FORMAT);
@@ -994,7 +1002,7 @@ namespace AdminTools
                 int code = Ask("TIME", out a);
                 if (code != 0) return code;
                 string[] v = Values(a);
-                DateTime now = new DateTime(long.Parse(v[0])).AddHours((int.Parse(v[1]) & 0x7F) - 12 + (v[2] == "2" ? 1 : 0));
+                DateTime now = MeterLocal(new DateTime(long.Parse(v[0])), int.Parse(v[1]), int.Parse(v[2]));
                 to = from = now.AddSeconds(-now.Second).AddMinutes(-1);
                 type = "R";
                 period = 1;
