@@ -146,17 +146,11 @@ namespace AdminTools
             return s;
         }
 
-        static cGroup.MODULE_SETTING[] DirectoryOf(byte type)
-        {
-            int kind = cSetting.ModuleKind(type);
-            return kind == 3 ? cGroup.Network.Protocol : kind == 4 ? cGroup.Network.CommChan : kind == 5 ? cGroup.Network.Storage : null;
-        }
-
         /// <summary>Puts the settings of directory item p2 into the module slot's buffer; false when it has none.</summary>
         public static bool LoadDllSettingFromNetwork(byte p0, byte p1, int p2)
         {
-            cGroup.MODULE_SETTING[] items = DirectoryOf(p0);
-            int i = items == null ? -1 : cGroup.GetModuleIndexByID(items, p2);
+            cGroup.MODULE_SETTING[] items = cGroup.DirectoryOf(p0);
+            int i = cGroup.GetModuleIndexByID(items, p2);
             if (i < 0 || items[i].Setting == null) return false;
             cSetting.SetSettingBuffer(p0, p1, items[i].Setting);
             return true;
@@ -165,8 +159,8 @@ namespace AdminTools
         /// <summary>Keeps the module slot's settings in directory item p2.</summary>
         public static void SetDllSettingToNetwork(byte p0, byte p1, int p2)
         {
-            cGroup.MODULE_SETTING[] items = DirectoryOf(p0);
-            int i = items == null ? -1 : cGroup.GetModuleIndexByID(items, p2);
+            cGroup.MODULE_SETTING[] items = cGroup.DirectoryOf(p0);
+            int i = cGroup.GetModuleIndexByID(items, p2);
             byte[] blob = cSetting.GetSettingBuffer(p0, p1);
             if (i >= 0 && blob != null) items[i].Setting = blob;
         }
@@ -176,7 +170,7 @@ namespace AdminTools
         {
             cSetting.FreeDll(type, cConst.DLL_ACTIVE_INDEX_MAIN);
             if (NewID < 0) return true;
-            string path = GetDllPathByName(type, cGroup.GetTypeDesctiptionByID(DirectoryOf(type), NewID));
+            string path = GetDllPathByName(type, cGroup.GetTypeDesctiptionByID(cGroup.DirectoryOf(type), NewID));
             if (!cSetting.LoadActiveDll(type, path, false)) return false;
             if (LoadDllSettingFromNetwork(type, cConst.DLL_ACTIVE_INDEX_MAIN, NewID)) cSetting.SetDllSetting(type, cConst.DLL_ACTIVE_INDEX_MAIN);
             return true;
@@ -807,6 +801,15 @@ namespace AdminTools
             return (t < TimeSpan.Zero ? "-" : "+") + (d.Days > 0 ? d.Days + "." : "") + d.ToString(@"hh\:mm\:ss");
         }
 
+        /// <summary>
+        /// The meter's time by its clock from the UTC of a TIME answer, its zone code (128..152 are
+        /// UTC-12..UTC+12) and daylight saving (2 - in force).
+        /// </summary>
+        static DateTime MeterLocal(DateTime Utc, int Zone, int Dlt)
+        {
+            return Utc.AddHours((Zone & 0x7F) - 12 + (Dlt == 2 ? 1 : 0));
+        }
+
         /// <summary>The meter's clock against the computer's.</summary>
         static int ReadDateTime()
         {
@@ -817,8 +820,7 @@ namespace AdminTools
             DateTime devUtc = new DateTime(long.Parse(v[0]), DateTimeKind.Utc), sysUtc = DateTime.UtcNow, sys = sysUtc.ToLocalTime();
             DT.DevTZ = int.Parse(v[1]);
             DT.DevDlt = int.Parse(v[2]);
-            // Zone codes 128..152 are UTC-12..UTC+12.
-            DateTime dev = devUtc.AddHours((DT.DevTZ & 0x7F) - 12 + (DT.DevDlt == 2 ? 1 : 0));
+            DateTime dev = MeterLocal(devUtc, DT.DevTZ, DT.DevDlt);
             DT.stDevDT = dev.ToString(DT_FORMAT);
             DT.stDevWD = dev.ToString("dddd");
             DT.stDevGmt = devUtc.ToString(DT_FORMAT);
@@ -1000,7 +1002,7 @@ namespace AdminTools
                 int code = Ask("TIME", out a);
                 if (code != 0) return code;
                 string[] v = Values(a);
-                DateTime now = new DateTime(long.Parse(v[0])).AddHours((int.Parse(v[1]) & 0x7F) - 12 + (v[2] == "2" ? 1 : 0));
+                DateTime now = MeterLocal(new DateTime(long.Parse(v[0])), int.Parse(v[1]), int.Parse(v[2]));
                 to = from = now.AddSeconds(-now.Second).AddMinutes(-1);
                 type = "R";
                 period = 1;
