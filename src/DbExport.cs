@@ -76,14 +76,23 @@ namespace AdminTools
                         row.Val = rec.Value[channel].ToString();
                         row.DT = rec.DT.ToString(DT_FORMAT);
                         row.Tariff = cSetting.GetCaption((byte)cMain.CAPTION.VALUE, 0, cMain.Data.Tariff[t].CaptionID);
-                        row.MeasDataType = fMain.ctrlData.cbValueType.Text;
+                        row.MeasDataType = DataCaption(cMain.Data.ValueCaptionID, cMain.Data.ValueType);
                         row.PhysType = cSetting.GetCaption((byte)cMain.CAPTION.VALUE, 0, cMain.Data.MC[m].CaptionID);
                         row.MeasDataStatus = rec.State.ToString();
-                        row.TimeUnitMult = fMain.ctrlData.cbPeriodType.Text + " " + fMain.ctrlData.udPeriodCount.Value.ToString();
+                        row.TimeUnitMult = DataCaption(cMain.Data.PeriodCaptionID, cMain.Data.PeriodType) + " " + cMain.Data.PeriodCount.ToString();
                         row.DeviceSerialNumber = cMain.DeviceDesc.SerialNumber ?? "";
                         rows.Add(row);
                     }
             return rows;
+        }
+
+        /// <summary>
+        /// The data page's chosen value or period type as its list shows it, from the page settings
+        /// (a task runs with no data page open); "" when none is chosen.
+        /// </summary>
+        static string DataCaption(int[] captionID, int index)
+        {
+            return index >= 0 && index < captionID.Length ? cSetting.GetCaption((byte)cMain.CAPTION.VALUE, 0, captionID[index]) : "";
         }
 
         /// <summary>Events of the journal page; the journal is named by its page caption.</summary>

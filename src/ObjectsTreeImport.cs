@@ -34,7 +34,17 @@ namespace AdminTools
                 Close();
                 return;
             }
-            FillTree(Dlg.FileName);
+            // An error here would never reach the caller's catch (Mono drops the window): it is
+            // shown, and the import closes.
+            try
+            {
+                FillTree(Dlg.FileName);
+            }
+            catch (Exception ex)
+            {
+                Close();
+                Common.ExceptionCommonProc(ex);
+            }
         }
 
         /// <summary>

@@ -100,6 +100,8 @@ namespace AdminTools
                 {
                     dlg.Filter = DbExport.DB_FILE_FILTER;
                     if (dlg.ShowDialog(ParentControl) != DialogResult.OK) return;
+                    // A file that is no SQLite database throws here, and the view keeps the one it had.
+                    using (SQLiteConnection conn = DbExport.OpenDb(dlg.FileName)) DbExport.TableExists(conn, DbLogEvent.TableName);
                     DbFilePath = dlg.FileName;
                 }
                 lbDbFile.Text = DbFilePath;

@@ -619,6 +619,9 @@ namespace AdminTools
         /// <summary>The pages of a version under root (the bookmark tree); p3 adds the session page.</summary>
         public static void FillVersionTree(int p0, int p1, TreeNode p2, bool p3, string p4)
         {
+            // A selected page is let go first: Mono selects node after node while clearing them,
+            // and each selection would fill the work area.
+            if (p2.TreeView != null && p2.TreeView.SelectedNode != p2) p2.TreeView.SelectedNode = null;
             p2.Nodes.Clear();
             p2.Text = GetRootNodeCaption(p0, p1, p4);
             p2.Tag = new DeviceTreeMainNodeTag { ModuleIndex = p0, VersionIndex = p1 };

@@ -297,39 +297,52 @@ namespace AdminTools
             for (byte t = cTaskActionType.Session; t <= cTaskActionType.Journal; t++) Steps += Devices.Count * Actions(t).Length;
             cMain.RequestType = (int)TCPConnect.RequestTypes.rtProgressLock;
             cMain.CreateProgressDlg(Steps, Steps);
-            foreach (int[] Device in Devices)
+            try
             {
-                cGroup.ActiveModule.ObjectIndex = Device[0];
-                cGroup.ActiveModule.DeviceIndex = Device[1];
-                if (!cGroup.CheckActiveObjectAndDeviceIndex()) break;
-                cGroup.OBJECT o = cGroup.Network.Objects[Device[0]];
-                cGroup.DEVICE d = o.Devices[Device[1]];
-                cMain.DeviceDesc = new cMain.DEVICE_DESC { UniqueKey = d.UniqueKey, ObjectName = o.Caption, DeviceName = d.Caption, SerialNumber = d.SerialNumber, VersionDesc = d.VersionDesc, ErrorDescription = "" };
-                cMain.SessionParam = new cMain.SESSION_PARAM { UserName = d.UserName, UserPass = d.UserPass, TimeOut = d.SessionTimeOut };
-                for (byte t = cTaskActionType.Session; t <= cTaskActionType.Journal; t++)
-                    foreach (TASK_ACTION Action in Actions(t))
-                    {
-                        if (!Go || cMain.RequestType == 0) break;
-                        cMain.SetProgressActionCaption(d.Caption + ": " + Action.ActionDesc.Caption);
-                        if (!ExecuteAction(t, Action))
+                foreach (int[] Device in Devices)
+                {
+                    cGroup.ActiveModule.ObjectIndex = Device[0];
+                    cGroup.ActiveModule.DeviceIndex = Device[1];
+                    if (!cGroup.CheckActiveObjectAndDeviceIndex()) break;
+                    cGroup.OBJECT o = cGroup.Network.Objects[Device[0]];
+                    cGroup.DEVICE d = o.Devices[Device[1]];
+                    cMain.DeviceDesc = new cMain.DEVICE_DESC { UniqueKey = d.UniqueKey, ObjectName = o.Caption, DeviceName = d.Caption, SerialNumber = d.SerialNumber, VersionDesc = d.VersionDesc, ErrorDescription = "" };
+                    cMain.SessionParam = new cMain.SESSION_PARAM { UserName = d.UserName, UserPass = d.UserPass, TimeOut = d.SessionTimeOut };
+                    for (byte t = cTaskActionType.Session; t <= cTaskActionType.Journal; t++)
+                        foreach (TASK_ACTION Action in Actions(t))
                         {
-                            Errors++;
-                            Go = !Ask || MessageBox.Show(cMain.DeviceDesc.ErrorDescription + Environment.NewLine + cConst.TASK_EXECUTE_CONTINUE_QUESTION, cConst.WARNING_CAPTION,
-                                                         MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+                            if (!Go || cMain.RequestType == 0) break;
+                            cMain.SetProgressActionCaption(d.Caption + ": " + Action.ActionDesc.Caption);
+                            if (!ExecuteAction(t, Action))
+                            {
+                                Errors++;
+                                Go = !Ask || MessageBox.Show(cMain.DeviceDesc.ErrorDescription + Environment.NewLine + cConst.TASK_EXECUTE_CONTINUE_QUESTION, cConst.WARNING_CAPTION,
+                                                             MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+                            }
+                            for (DateTime End = DateTime.Now.AddSeconds(Action.ActionDesc.WaitTimer); Go && DateTime.Now < End && !cMain.GetProgressStop(); System.Threading.Thread.Sleep(50))
+                                Application.DoEvents();
+                            cMain.AddToProgressDlg(1, false);
+                            if (cMain.GetProgressStop()) cMain.RequestType = 0;
                         }
-                        for (DateTime End = DateTime.Now.AddSeconds(Action.ActionDesc.WaitTimer); Go && DateTime.Now < End && !cMain.GetProgressStop(); System.Threading.Thread.Sleep(50))
-                            Application.DoEvents();
-                        cMain.AddToProgressDlg(1, false);
-                        if (cMain.GetProgressStop()) cMain.RequestType = 0;
-                    }
+                }
             }
-            cMain.CloseProgressDlg();
-            cGroup.ActiveModule.ObjectIndex = Active.ObjectIndex;
-            cGroup.ActiveModule.DeviceIndex = Active.DeviceIndex;
-            cMain.DeviceDesc = ActiveDesc;
-            cMain.SessionParam = ActiveSession;
-            cMain.SectionID = SectionID;
-            cMain.PageID = PageID;
+            catch
+            {
+                // An action that throws ends the run, and the caller, which shows the error,
+                // finds the lock released.
+                cMain.RequestType = 0;
+                throw;
+            }
+            finally
+            {
+                cMain.CloseProgressDlg();
+                cGroup.ActiveModule.ObjectIndex = Active.ObjectIndex;
+                cGroup.ActiveModule.DeviceIndex = Active.DeviceIndex;
+                cMain.DeviceDesc = ActiveDesc;
+                cMain.SessionParam = ActiveSession;
+                cMain.SectionID = SectionID;
+                cMain.PageID = PageID;
+            }
             return Errors;
         }
 

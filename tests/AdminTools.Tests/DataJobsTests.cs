@@ -25,6 +25,7 @@ namespace AdminTools.Tests
         readonly string settingFolder = cMain.SETTING_FOLDER, tmpFolder = cMain.TMP_FOLDER;
         readonly uint languageBefore = cLanguage.LanguageID;
         readonly Queue<string> files = new Queue<string>();
+        int errorBoxes;
         readonly Timer answer = new Timer { Interval = 50 };
         fMain main;
 
@@ -32,7 +33,7 @@ namespace AdminTools.Tests
         {
             Directory.CreateDirectory(dir);
             // Mono's file dialog is a form with a file name box: it gets the next file and OK.
-            // The import's tree is accepted once it shows the file's devices.
+            // The import's tree is accepted once it shows the file's devices; a message box is counted and closed.
             answer.Tick += (s, e) =>
             {
                 Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
@@ -44,6 +45,11 @@ namespace AdminTools.Tests
                 }
                 else if (f is ObjectsTreeImport && All(f).OfType<TreeView>().Single().Nodes.Count > 0)
                     ((Button)f.Controls.Find("btnImport", true)[0]).PerformClick();
+                else if (f != null && f.GetType().Name == "MessageBoxForm")
+                {
+                    errorBoxes++;
+                    f.Close();
+                }
             };
             answer.Start();
         }
@@ -185,6 +191,13 @@ namespace AdminTools.Tests
 
                 files.Enqueue(xlsx);
                 new ObjectDevicesExportImport().LoadFromExcel(1);
+
+                // A file that is no workbook: the error is shown and nothing is added.
+                string damaged = Path.Combine(dir, "damaged.xlsx");
+                File.WriteAllText(damaged, "no workbook");
+                files.Enqueue(damaged);
+                new ObjectDevicesExportImport().LoadFromExcel(1);
+                Assert.Equal(1, errorBoxes);
             }
             cGroup.DEVICE[] imported = cGroup.Network.Objects[1].Devices;
             Assert.Equal(new[] { "Meter 1", "Meter 2" }, imported.Select(d => d.Caption));
@@ -247,6 +260,49 @@ namespace AdminTools.Tests
         }
 
         [Fact]
+        public void TheDevicePageOfATypeShowsAfterAPageOfANetworkDevice()
+        {
+            StartOnMeter();
+            main.tvFunction.SelectedNode = main.tvFunction.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.ImageIndex == 15);
+            Click("itmExchangeMode_Click_", "itmDeviceMode");
+            TreeView tree = Field<TreeView>("tvMain");
+            string type = Array.FindIndex(cSetting.DeviceDllList, d => d.ModuleName == "SimMeter3F").ToString();
+            tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => (string)n.Tag == type);
+            Assert.Equal(8, cMain.SectionID);
+            Assert.Equal(0, errorBoxes);
+            Assert.False(main.ctrlDevice.IsDisposed);
+        }
+
+        [Fact]
+        public void ATaskReadsAndExportsTheMeasuredDataWithNoDataPageOpenAndAFailedExportEndsTheRun()
+        {
+            StartOnMeter();
+            fMain.ctrlData = null;
+            cTask.Tasks = new cTask.TASK_DESC[0];
+            Assert.True(cTask.AddNewTask("SM3F-02", "Task"));
+            Assert.True(cTask.AddNewTaskAction("Export", 7, 302, 1, "Data\\Profile"));
+            cTask.ActiveTask.Actions.Data[0].ActionDesc.ExecuteType = cConst.TASK_ACTION_DATA_TYPE_EXPORT;
+            Assert.True(cTask.SaveTaskSettingToFile("SM3F-02", cTask.ActiveTask.Desc.FileName));
+            // The rows name the value type and period of the page settings: readings by 30 minutes.
+            string db = Path.Combine(dir, "task.db");
+            files.Enqueue(db);
+            Assert.Equal(0, cTask.ExecuteTask("SM3F-02", 0, false));
+            using (var conn = DbExport.OpenDb(db))
+            using (var cmd = new System.Data.SQLite.SQLiteCommand("SELECT DISTINCT MeasDataType || '|' || TimeUnitMult FROM MeasDataValue", conn))
+                Assert.Equal(cSetting.GetCaption(2, 0, 133) + "|" + cSetting.GetCaption(2, 0, 136) + " 1", cmd.ExecuteScalar());
+
+            // A file that is no database fails the export: the run ends, its progress closed and its lock released.
+            string bad = Path.Combine(dir, "bad.db");
+            File.WriteAllText(bad, "no database");
+            files.Enqueue(bad);
+            Assert.ThrowsAny<Exception>(() => cTask.ExecuteTask("SM3F-02", 0, false));
+            Assert.Equal(0, cMain.RequestType);
+            Assert.False(cMain.IsProgressDlgExists());
+            cTask.Tasks = new cTask.TASK_DESC[0];
+            cTask.ActiveTask = new cTask.TASK();
+        }
+
+        [Fact]
         public void JournalEventsAreReadExportedAndShownInTheEventJournalView()
         {
             StartOnMeter();
@@ -274,6 +330,13 @@ namespace AdminTools.Tests
             Click("itmDeviceParam_Click", "itmJournal");
             ListView list = All(Field<Panel>("pnlAudit")).OfType<ListView>().Single();
             Assert.Equal(events.Select(x => x.Description), list.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text));
+
+            // A file that is no database is refused, and the view goes on with the one it had.
+            string bad = Path.Combine(dir, "bad.db");
+            File.WriteAllText(bad, "no database");
+            files.Enqueue(bad);
+            All(Field<Panel>("pnlAudit")).OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().First().PerformClick();
+            Assert.Equal((1, Path.Combine(dir, "events.db")), (errorBoxes, cAudit.DbFilePath));
         }
     }
 }
