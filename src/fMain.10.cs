@@ -361,7 +361,7 @@ namespace AdminTools
         public static string InitDirectory(Environment.SpecialFolder folderDef = Environment.SpecialFolder.Personal)
         {
             string initialDirectory = Environment.GetFolderPath(folderDef);
-            initialDirectory += "\\AdminTools";
+            initialDirectory = Path.Combine(initialDirectory, "AdminTools");
             try //если каталога не существует, то создадим его
             {
                 if (!Directory.Exists(initialDirectory)) Directory.CreateDirectory(initialDirectory);

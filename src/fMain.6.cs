@@ -902,16 +902,24 @@ namespace AdminTools
             }
         }
 
+        /// <summary>
+        /// The splitter that the user drags: it raises SplitterMoving, a move made by code doesn't.
+        /// Windows also gives a dragged splitter the focus; Mono doesn't.
+        /// </summary>
+        object DraggedSplitter;
+
         private void scMain_SplitterMoved(object sender, SplitterEventArgs e)
         {
+            bool Dragged = sender == DraggedSplitter || ((Control)sender).Focused;
+            DraggedSplitter = null;
             if (!FormLoaded)
             {
-                // Splitter sizes are saved only when the user drags the splitter, which gives it
-                // focus. Moves made by code or by layout changes are ignored. The heights are
+                // Splitter sizes are saved only when the user drags the splitter. Moves made by
+                // code or by layout changes are ignored. The heights are
                 // stored as the distance from the bottom edge, for example 600 - 450 = 150.
-                if (sender == scMain && scMain.Focused)
+                if (sender == scMain && Dragged)
                     TreeWidth = scMain.SplitterDistance;
-                if (sender == scTree && scTree.Focused)
+                if (sender == scTree && Dragged)
                 {
                     // The function pane height is kept separately for device mode and for network
                     // mode.
@@ -920,9 +928,9 @@ namespace AdminTools
                     else
                         NetFunctionHeight = scTree.Height - scTree.SplitterDistance;
                 }
-                if (sender == scDevice && scDevice.Focused)
+                if (sender == scDevice && Dragged)
                     TaskHeight = scDevice.Height - scDevice.SplitterDistance;
-                if (sender == scWindow && scWindow.Focused)
+                if (sender == scWindow && Dragged)
                 {
                     if (MonitorView.WindowAlign == (int)WindowAlignment.Vertical)
                         MonitorView.WindowWidth = scWindow.Width - scWindow.SplitterDistance;

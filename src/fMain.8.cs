@@ -329,7 +329,10 @@ namespace AdminTools
                     cMain.MasterErrorsCount = 10;
 
                     // The CE805M checks and the result lines below read tvConfig.SelectedNode,
-                    // so the leaf must be selected before the groups are processed.
+                    // so the leaf must be selected before the groups are processed. The tree takes
+                    // the focus first, as Windows gives it back after the master's dialog, so that
+                    // the page being left is saved.
+                    tvConfig.Focus();
                     tvConfig.SelectedNode = _treeNode;
 
                     for (int i = 0; i < cMain.Config.Group.Length; i++)

@@ -287,6 +287,7 @@ namespace AdminTools
             // The Graphics is taken from the window handle, so the handle is created here, right
             // after InitializeComponent.
             GraphicsObj = Graphics.FromHwnd(this.Handle);
+            foreach (SplitContainer Sc in new[] { scMain, scTree, scDevice, scWindow }) Sc.SplitterMoving += (s, e) => DraggedSplitter = s;
         }
 
         ~fMain()

@@ -800,6 +800,7 @@ namespace AdminTools
             this.plScanNet.Name = "plScanNet";
             this.plScanNet.Size = new System.Drawing.Size(200, 300);
             this.plScanNet.TabIndex = 2;
+            this.plScanNet.Visible = false;
             // 
             // fReport
             // 
