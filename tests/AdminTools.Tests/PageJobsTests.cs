@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -10,8 +11,8 @@ using Xunit;
 namespace AdminTools.Tests
 {
     /// <summary>
-    /// The device pages as the program fills and drives them (J13, J16-J18, J20, J25), on a
-    /// simulated three-phase meter (SM3F-02 at object 1, address 5) over the simulated line.
+    /// The device pages as the program opens, fills and drives them (J13, J15-J18, J20, J25), on
+    /// a simulated three-phase meter (SM3F-02 at object 1, address 5) over the simulated line.
     /// </summary>
     public class PageJobsTests : IDisposable
     {
@@ -24,6 +25,9 @@ namespace AdminTools.Tests
         readonly fMain mainBefore = fMain.ThisObj;
         readonly System.Drawing.Graphics graphicsBefore = fMain.GraphicsObj;
         readonly int version;
+        readonly fMain main;
+        // A message box comes only when a job fails: it is closed, so the test fails instead of waiting.
+        readonly Timer boxes = new Timer { Interval = 100 };
 
         public PageJobsTests()
         {
@@ -43,10 +47,25 @@ namespace AdminTools.Tests
             TestNetwork.Connect();
             cMain.DeviceDesc.UniqueKey = "K";
             cMain.User.Type = cConst.ADMIN_TYPE;
+            boxes.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) f.Close(); };
+            boxes.Start();
+            // The main window, not shown, as its start and a click on the meter leave it: the
+            // network tree with the meter selected, the bookmark tree with its version's pages.
+            // Its page actions run as the action bar runs them once registration is checked.
+            main = new fMain();
+            GC.SuppressFinalize(main);   // its finalizer disposes the shared Graphics
+            cGroup.FillNetworkTree(F<fMain.TreeViewX>(main, "tvMain"), 0, 0);
+            main.tvFunction.Tag = "Free";
+            // A tree raises its selection events once it has its window.
+            IntPtr handle = main.tvFunction.Handle;
+            cSetting.FillVersionTree(m, cGroup.ActiveModule.VersionIdx, main.tvFunction.Nodes[0], true, "");
         }
 
         public void Dispose()
         {
+            boxes.Dispose();
+            typeof(fMain).GetMethod("ClearPageWorkArea", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+            main.Dispose();
             TestNetwork.FreeModules();
             cMain.ClearDeviceParameters();
             cGroup.ResetNetwork();
@@ -60,8 +79,6 @@ namespace AdminTools.Tests
             cMain.CopyParameter = copyParameter;
             fMain.ThisObj = mainBefore;
             fMain.GraphicsObj = graphicsBefore;
-            fMain.ctrlInformation = null;
-            fMain.ctrlConfiguration = null;
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
         }
 
@@ -70,63 +87,77 @@ namespace AdminTools.Tests
             return (T)o.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
-        /// <summary>The main window, not shown: its page actions run as the action bar runs them.</summary>
-        static fMain Main()
-        {
-            fMain main = new fMain();
-            GC.SuppressFinalize(main);   // its finalizer disposes the shared Graphics
-            return main;
-        }
-
         static string Cap(int id) { return cSetting.GetCaption(2, 0, id); }
 
-        [Fact]
-        public void SessionOpensOnlyWithThePasswordTheSessionPageHolds()
+        /// <summary>Opens the page with the image (and caption) as a click in the bookmark tree opens it.</summary>
+        void Open(int image, string caption = null)
         {
-            using (ucSession page = new ucSession())
-            {
-                page.FillFields(1);
-                TextBox pass = F<TextBox>(page, "tbPassword");
-                // In network mode the page keeps what is typed in the device as well.
-                pass.Text = "1234";
-                Assert.Equal("1234", cGroup.Network.Objects[0].Devices[0].UserPass);
-                cMain.ExecuteRequest(2, false);
-                Assert.Equal(cSetting.GetError(203), cMain.DeviceDesc.ErrorDescription);
-                Assert.NotEqual((int)cConst.SessionState.OPEN, cGroup.Network.Objects[0].Devices[0].SessionState);
+            main.tvFunction.SelectedNode = Nodes(main.tvFunction.Nodes[0]).First(n => n.ImageIndex == image && (caption == null || n.Text == caption));
+        }
 
-                pass.Text = "";
-                cMain.ExecuteRequest(2, false);
-                Assert.Equal("", cMain.DeviceDesc.ErrorDescription);
-                Assert.Equal((int)cConst.SessionState.OPEN, cGroup.Network.Objects[0].Devices[0].SessionState);
-                cMain.ExecuteRequest(3, false);
-                Assert.Equal((int)cConst.SessionState.CLOSE, cGroup.Network.Objects[0].Devices[0].SessionState);
-            }
+        static IEnumerable<TreeNode> Nodes(TreeNode n)
+        {
+            return new[] { n }.Concat(n.Nodes.Cast<TreeNode>().SelectMany(Nodes));
+        }
+
+        /// <summary>The time a field of the date and time page shows: "+hh:mm:ss" or "-hh:mm:ss".</summary>
+        static double Seconds(TextBox difference)
+        {
+            return (difference.Text[0] == '-' ? -1 : 1) * TimeSpan.Parse(difference.Text.Substring(1)).TotalSeconds;
+        }
+
+        [Fact]
+        public void DateAndTimeAreReadFromTheMeterAndSetToTheComputers()
+        {
+            Open(14);
+            // A meter new from the factory runs half a second a day fast, for 60 days now.
+            Assert.True(main.ExecuteInterfaceAction(1, -1, 0));
+            Assert.InRange(Seconds(fMain.ctrlDateTime.tbGmtDifference), 28, 31);
+            Assert.Equal(cConst.TIME_ZONE_NEW_NAME[15], fMain.ctrlDateTime.tbDevTZ.Text);
+
+            Assert.True(main.ExecuteInterfaceAction(1, -1, 2));
+            Assert.InRange(Seconds(fMain.ctrlDateTime.tbGmtDifference), -1, 1);
+            // The meter's clock shows the time of its zone, UTC+3.
+            Assert.InRange((DateTime.ParseExact(fMain.ctrlDateTime.tbDevDT.Text, "dd.MM.yyyy HH:mm:ss", null) - DateTime.UtcNow.AddHours(3)).TotalSeconds, -2, 1);
+        }
+
+        [Fact]
+        public void SessionOpensWithThePasswordTypedOnTheSessionPageAndCloses()
+        {
+            // The meter's password is changed on its configuration page.
+            Open(27, Cap(20));
+            cMain.Config.Group[0].Parameter[1].Value[0].Value = "1234";
+            cMain.Config.Group[0].Parameter[1].State = (byte)cMain.ConfigStateEnum.CONFIG_STATE_ON;
+            Assert.True(main.ExecuteInterfaceAction(4, 1, 1));
+            Assert.Equal("", cMain.DeviceDesc.ErrorDescription);
+
+            Open(13);
+            // In network mode the page keeps what is typed in the device as well.
+            F<TextBox>(fMain.ctrlSession, "tbPassword").Text = "1234";
+            Assert.Equal("1234", cGroup.Network.Objects[0].Devices[0].UserPass);
+            // The write opened a session; it is closed and opened again with the page's password.
+            Assert.True(main.ExecuteInterfaceAction(0, -1, 1));
+            Assert.Equal((int)cConst.SessionState.CLOSE, cGroup.Network.Objects[0].Devices[0].SessionState);
+            Assert.True(main.ExecuteInterfaceAction(0, -1, 0));
+            Assert.Equal((int)cConst.SessionState.OPEN, cGroup.Network.Objects[0].Devices[0].SessionState);
         }
 
         [Fact]
         public void InformationReadFromTheActionShowsOnThePageAndItsMarkedRowsAreExported()
         {
-            fMain main = Main();
-            try
-            {
-                Assert.Equal(0, cMain.LoadInfoStruct(version));
-                cMain.SectionID = 2;
-                cMain.PageID = -1;
-                Assert.True(main.ExecuteInterfaceAction(2, -1, 1));
-                ListView list = fMain.ctrlInformation.lvInfo;
-                Assert.Equal(cMain.Info.Items.Length, list.Items.Count);
-                Assert.Equal(new[] { Cap(cMain.Info.Items[0].CaptionID), "3F00100005" }, new[] { list.Items[0].Text, list.Items[0].SubItems[1].Text });
+            Assert.Equal(0, cMain.LoadInfoStruct(version));
+            cMain.SectionID = 2;
+            cMain.PageID = -1;
+            Assert.True(main.ExecuteInterfaceAction(2, -1, 1));
+            ListView list = fMain.ctrlInformation.lvInfo;
+            Assert.Equal(cMain.Info.Items.Length, list.Items.Count);
+            Assert.Equal(new[] { Cap(cMain.Info.Items[0].CaptionID), "3F00100005" }, new[] { list.Items[0].Text, list.Items[0].SubItems[1].Text });
 
-                // Read items are unmarked; the Excel table takes the marked rows.
-                Assert.Equal(0, ExcelOp.GetDtFromListView(list).Dt.Rows.Count);
-                F<ToolStripMenuItem>(fMain.ctrlInformation, "itmSelectAll").PerformClick();
-                Assert.All(cMain.Info.Items, i => Assert.Equal(1, i.State));
-                Assert.Equal(list.Items.Count, ExcelOp.GetDtFromListView(list).Dt.Rows.Count);
-            }
-            finally
-            {
-                main.Dispose();
-            }
+            // Read items are unmarked; the Excel table takes the marked rows.
+            Assert.Equal(0, ExcelOp.GetDtFromListView(list).Dt.Rows.Count);
+            F<ToolStripMenuItem>(fMain.ctrlInformation, "itmSelectAll").PerformClick();
+            Assert.All(cMain.Info.Items, i => Assert.Equal(1, i.State));
+            Assert.Equal(list.Items.Count, ExcelOp.GetDtFromListView(list).Dt.Rows.Count);
         }
 
         [Fact]
@@ -136,7 +167,6 @@ namespace AdminTools.Tests
             // The wizard keeps its settings under the folder of the program that runs it.
             string settings = Path.Combine(Application.StartupPath, "SETTING");
             bool hadSettings = Directory.Exists(settings);
-            fMain main = Main();
             try
             {
                 // The tariff zones: four parameters of one group with the same editors.
@@ -218,50 +248,43 @@ namespace AdminTools.Tests
             }
             finally
             {
-                main.Dispose();
                 if (!hadSettings && Directory.Exists(settings)) Directory.Delete(settings, true);
             }
         }
 
         /// <summary>The relay row of the state page as its group shows it.</summary>
-        static string Relay(ucState page)
+        static string Relay()
         {
-            page.FillFields(0);
-            return (string)page.GroupList[2].DtTableObj.Dt.Rows[2][1];
+            return (string)fMain.ctrlState.GroupList[2].DtTableObj.Dt.Rows[2][1];
         }
 
         [Fact]
         public void CommandSwitchesTheRelayThatTheStatePageShowsAndTheDiagramTestsTheMeter()
         {
-            using (Form host = new Form())
+            Open(28, Cap(60));
+            Assert.True(main.ExecuteInterfaceAction(5, 10000, 1));
+            Assert.Equal(cMain.State.Group.Length, fMain.ctrlState.GroupList.Count);
+            Assert.Contains(Cap(81), Relay());
+
+            // The value chosen on the command page goes to the meter: the relay opens, then closes again.
+            foreach (int on in new[] { 0, 1 })
             {
-                Assert.Equal(0, cMain.LoadStateStruct(version, 10000));
-                cMain.ExecuteRequest(17, false);
-                ucState page = new ucState { Parent = host, Dock = DockStyle.Fill };
-                page.FillFields(1);
-                Assert.Equal(cMain.State.Group.Length, page.GroupList.Count);
-                Assert.Contains(Cap(81), Relay(page));
-
-                // The command page's value goes to the meter: the relay opens, then closes again.
-                foreach (string on in new[] { "0", "1" })
-                {
-                    Assert.Equal(0, cMain.LoadCommandStruct(version, 1));
-                    cMain.Command.Parameter[0].Value = on;
-                    cMain.ExecuteRequest(10, false);
-                    Assert.Equal("", cMain.DeviceDesc.ErrorDescription);
-                    cMain.ExecuteRequest(17, false);
-                    Assert.Equal(on == "1", Relay(page).Contains(Cap(81)));
-                }
-
-                // The vector diagram page draws the meter's vectors and finds its wiring right.
-                Assert.Equal(0, cMain.LoadStateStruct(version, 10001));
-                cMain.ExecuteRequest(17, false);
-                ucDiagramm diagram = new ucDiagramm { Parent = host, Size = new System.Drawing.Size(900, 700) };
-                diagram.FillFields();
-                ucDiagramm.DIAGRAMM_VALUES v = F<ucDiagramm.DIAGRAMM_VALUES>(diagram, "Diagramm");
-                Assert.Equal(double.Parse(cMain.State.Group[0].Parameter[0].Value[9].Value), v.Ua, 2);
-                Assert.Equal(2, F<byte>(diagram, "AllTestState"));
+                Open(26, Cap(125));
+                fMain.ctrlCommand.cbValue.SelectedIndex = on;
+                Assert.Equal(new[] { Cap(80), Cap(123 + on) }, new[] { fMain.ctrlCommand.lvCommand.Items[0].Text, fMain.ctrlCommand.lvCommand.Items[0].SubItems[1].Text });
+                Assert.True(main.ExecuteInterfaceAction(3, 1, 0));
+                Assert.Equal("", cMain.DeviceDesc.ErrorDescription);
+                Open(28, Cap(60));
+                Assert.True(main.ExecuteInterfaceAction(5, 10000, 1));
+                Assert.Equal(on == 1, Relay().Contains(Cap(81)));
             }
+
+            // The vector diagram page draws the meter's vectors and finds its wiring right.
+            Open(28, Cap(83));
+            Assert.True(main.ExecuteInterfaceAction(5, 10001, 1));
+            ucDiagramm.DIAGRAMM_VALUES v = F<ucDiagramm.DIAGRAMM_VALUES>(fMain.ctrlDiagramm, "Diagramm");
+            Assert.Equal(double.Parse(cMain.State.Group[0].Parameter[0].Value[9].Value), v.Ua, 2);
+            Assert.Equal(2, F<byte>(fMain.ctrlDiagramm, "AllTestState"));
         }
 
         [Fact]

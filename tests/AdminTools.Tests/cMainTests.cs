@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -10,7 +9,7 @@ namespace AdminTools.Tests
 {
     /// <summary>
     /// Requests to a simulated three-phase meter (version SM3F-02 at object 1, address 5) through
-    /// the device module, protocol and channel, as the pages send them (J13, J15, J18, J21, J22, J32).
+    /// the device module, protocol and channel, as the pages send them (J13, J18, J21, J22, J32).
     /// </summary>
     public class cMainTests : IDisposable
     {
@@ -93,27 +92,6 @@ namespace AdminTools.Tests
             cMain.ExecuteRequest(24, false);
             Assert.Contains(cMain.Journal.Record, r => r.Description == "Session opened");
             Assert.Equal(2, cMain.Journal.Record.Count(r => r.Description == "Configuration changed"));
-        }
-
-        [Fact]
-        public void DateAndTimeAreReadAndSet()
-        {
-            TestNetwork.Connect();
-            // The meters on this line drift 10 minutes a day; the archive of a new meter starts 60 days back.
-            cSetting.SetDeviceSetting(Encoding.UTF8.GetBytes("Drift=600\n"));
-            cMain.DateTimeStructInit();
-            cMain.ExecuteRequest(4, false);
-            TimeSpan off = DateTime.ParseExact(cMain.DT.stDevGmt, "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture)
-                - DateTime.ParseExact(cMain.DT.stSysGmt, "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture);
-            Assert.InRange(off.TotalMinutes, 595, 605);
-            Assert.Equal(128 + 3 + 12, cMain.DT.DevTZ);
-            Assert.StartsWith("+", cMain.DT.stGmtDiff);
-
-            cMain.ExecuteRequest(5, false);
-            Assert.Equal("", cMain.DeviceDesc.ErrorDescription);
-            off = DateTime.ParseExact(cMain.DT.stDevGmt, "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture)
-                - DateTime.ParseExact(cMain.DT.stSysGmt, "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture);
-            Assert.InRange(off.TotalSeconds, -2, 2);
         }
 
         [Fact]
