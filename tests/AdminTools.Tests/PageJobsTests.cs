@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Linq;
 using AdminTools;
 using ClosedXML.Excel;
 using Xunit;
@@ -11,8 +13,9 @@ using Xunit;
 namespace AdminTools.Tests
 {
     /// <summary>
-    /// The device pages as the program opens, fills and drives them (J13, J15-J18, J20, J25), on
-    /// a simulated three-phase meter (SM3F-02 at object 1, address 5) over the simulated line.
+    /// The device pages as the program opens, fills and drives them (J13, J15-J18, J20, J25) and
+    /// the configuration master's walk over them (J19), on a simulated three-phase meter (SM3F-02
+    /// at object 1, address 5) over the simulated line.
     /// </summary>
     public class PageJobsTests : IDisposable
     {
@@ -75,6 +78,7 @@ namespace AdminTools.Tests
             cSetting.MeterFolder = "";
             cMain.User = user;
             cMain.RequestType = 0;
+            cMain.MasterWork = false;
             cMain.CopyEditor = copyEditor;
             cMain.CopyParameter = copyParameter;
             fMain.ThisObj = mainBefore;
@@ -285,6 +289,71 @@ namespace AdminTools.Tests
             ucDiagramm.DIAGRAMM_VALUES v = F<ucDiagramm.DIAGRAMM_VALUES>(fMain.ctrlDiagramm, "Diagramm");
             Assert.Equal(double.Parse(cMain.State.Group[0].Parameter[0].Value[9].Value), v.Ua, 2);
             Assert.Equal(2, F<byte>(fMain.ctrlDiagramm, "AllTestState"));
+        }
+
+        /// <summary>The pages the configuration master's form ticks for the folder (and the file to write), as OK takes them.</summary>
+        static Dictionary<string, int> Choose(TreeNode ConfigNode, XmlDocument Xml)
+        {
+            using (fConfigurationMaster Form = new fConfigurationMaster(ConfigNode, Xml))
+            {
+                Form.Show();
+                ((Button)Form.Controls["btnOk"]).PerformClick();
+                return Form.SelectedNodes;
+            }
+        }
+
+        /// <summary>
+        /// The master's read of the configuration folder into a file, as btnReadCfgFromDevToXML_Click
+        /// runs it once its dialogs are answered: the file's header (of it, the module and version
+        /// that the write checks), every page ticked, the walk.
+        /// </summary>
+        XDocument ReadToXml(TreeNode Config, string File)
+        {
+            new XDocument(new XElement("device", new XAttribute("ModuleName", cGroup.ActiveModule.ModuleName), new XAttribute("VersionIdx", cGroup.ActiveModule.VersionIdx))).Save(File);
+            main.tvFunction.SelectedNode = Config;
+            object[] walk = { Config, false, new List<string>(), false, File, true, false, true, Choose(Config, null) };
+            typeof(fMain).GetMethod("treeview_Node_Walk", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, walk);
+            Assert.Empty((List<string>)walk[2]);
+            return XDocument.Load(File);
+        }
+
+        /// <summary>A value of the file's page and parameter, both named by their caption IDs.</summary>
+        static XElement Value(XDocument Xml, int Page, int Param, int Value)
+        {
+            return Xml.Root.Elements("node").Single(n => (string)n.Attribute("name") == Cap(Page)).Descendants("param")
+                .Single(p => (string)p.Attribute("id") == Param.ToString()).Elements("value").ElementAt(Value);
+        }
+
+        [Fact]
+        public void MasterReadsTheConfigurationIntoAnXmlFileAndWritesItsTickedPagesBack()
+        {
+            TreeNode config = Nodes(main.tvFunction.Nodes[0]).Single(n => n.ImageIndex == 17);
+            Directory.CreateDirectory(dir);
+            cMain.MasterWork = true;
+            XDocument read = ReadToXml(config, Path.Combine(dir, "read.xml"));
+            Assert.Equal("SM3F", Value(read, 20, 6, 0).Value);
+            Assert.Equal(new[] { "7", "0" }, Value(read, 28, 31, 0).Parent.Elements().Select(v => v.Value));
+
+            // The file edited: the identifier and zone 1's hour; the settings page left out of the
+            // write, the depth of the other one changed.
+            Value(read, 20, 6, 0).Value = "Flat 12";
+            Value(read, 28, 31, 0).Value = "6";
+            read.Root.Elements("node").First().SetAttributeValue("toUpload", false);
+            read.Root.Elements("node").Last().SetAttributeValue("depth", 3);
+            read.Save(Path.Combine(dir, "read.xml"));
+            XmlDocument write = new XmlDocument();
+            write.Load(Path.Combine(dir, "read.xml"));
+            Dictionary<string, int> pages = Choose(config, write);
+            Assert.Equal(new Dictionary<string, int> { { Cap(28), 3 } }, pages);
+
+            // As btnWriteCfgToDevFromXML_Click walks the folder with the pages ticked.
+            main.tvFunction.SelectedNode = config;
+            object[] walk = { config, write, false, new List<string>(), false, true, true, false, pages };
+            typeof(fMain).GetMethod("tv_node_walk", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, walk);
+            Assert.Empty((List<string>)walk[3]);
+            XDocument again = ReadToXml(config, Path.Combine(dir, "again.xml"));
+            Assert.Equal("6", Value(again, 28, 31, 0).Value);
+            Assert.Equal("SM3F", Value(again, 20, 6, 0).Value);
         }
 
         [Fact]
