@@ -311,6 +311,7 @@ namespace AdminTools.Tests
         {
             new XDocument(new XElement("device", new XAttribute("ModuleName", cGroup.ActiveModule.ModuleName), new XAttribute("VersionIdx", cGroup.ActiveModule.VersionIdx))).Save(File);
             main.tvFunction.SelectedNode = Config;
+            cMain.ConfigManagerAbort = false;
             object[] walk = { Config, false, new List<string>(), false, File, true, false, true, Choose(Config, null) };
             typeof(fMain).GetMethod("treeview_Node_Walk", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, walk);
             Assert.Empty((List<string>)walk[2]);
@@ -348,6 +349,7 @@ namespace AdminTools.Tests
 
             // As btnWriteCfgToDevFromXML_Click walks the folder with the pages ticked.
             main.tvFunction.SelectedNode = config;
+            cMain.ConfigManagerAbort = false;
             object[] walk = { config, write, false, new List<string>(), false, true, true, false, pages };
             typeof(fMain).GetMethod("tv_node_walk", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, walk);
             Assert.Empty((List<string>)walk[3]);
