@@ -13,20 +13,22 @@ using Xunit;
 namespace AdminTools.Tests
 {
     /// <summary>
-    /// The device pages as the program opens, fills and drives them (J13, J15-J18, J20, J25) and
+    /// The device pages as the program opens, fills and drives them (J13-J18, J20-J22, J25) and
     /// the configuration master's walk over them (J19), on a simulated three-phase meter (SM3F-02
-    /// at object 1, address 5) over the simulated line.
+    /// at object 1, address 5) over the simulated line, with the modules the program loads.
     /// </summary>
     public class PageJobsTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "PageJobsTests_" + Guid.NewGuid().ToString("N"));
         readonly cGroup.MODULE_SETTING active = cGroup.ActiveModule;
-        readonly string settingFolder = cMain.SETTING_FOLDER, tmpFolder = cMain.TMP_FOLDER;
+        readonly string settingFolder = cMain.SETTING_FOLDER, tmpFolder = cMain.TMP_FOLDER, photoFolder = cMain.DEVICE_PHOTO_FOLDER;
         readonly cMain.USER user = cMain.User;
         readonly cMain.EDITOR[] copyEditor = cMain.CopyEditor;
         readonly cMain.CONFIG_PARAMETER[] copyParameter = cMain.CopyParameter;
         readonly fMain mainBefore = fMain.ThisObj;
         readonly System.Drawing.Graphics graphicsBefore = fMain.GraphicsObj;
+        readonly ucTask taskBefore = fMain.ctrlTask;
+        readonly cGroup.fDeviceChangeState stateChangeBefore = cGroup.DeviceChangeState;
         readonly int version;
         readonly fMain main;
         // A message box comes only when a job fails: it is closed, so the test fails instead of waiting.
@@ -50,6 +52,7 @@ namespace AdminTools.Tests
             TestNetwork.Connect();
             cMain.DeviceDesc.UniqueKey = "K";
             cMain.User.Type = cConst.ADMIN_TYPE;
+            cConst.LoadMainModuleLanguage();
             boxes.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) f.Close(); };
             boxes.Start();
             // The main window, not shown, as its start and a click on the meter leave it: the
@@ -79,6 +82,10 @@ namespace AdminTools.Tests
             cMain.User = user;
             cMain.RequestType = 0;
             cMain.MasterWork = false;
+            cMain.DEVICE_PHOTO_FOLDER = photoFolder;
+            cGroup.DeviceChangeState = stateChangeBefore;
+            if (fMain.ctrlTask != taskBefore) fMain.ctrlTask.Dispose();
+            fMain.ctrlTask = taskBefore;
             cMain.CopyEditor = copyEditor;
             cMain.CopyParameter = copyParameter;
             fMain.ThisObj = mainBefore;
@@ -128,7 +135,8 @@ namespace AdminTools.Tests
         [Fact]
         public void SessionOpensWithThePasswordTypedOnTheSessionPageAndCloses()
         {
-            // The meter's password is changed on its configuration page.
+            // The meter's password (the second parameter of its settings) is changed on its
+            // configuration page.
             Open(27, Cap(20));
             cMain.Config.Group[0].Parameter[1].Value[0].Value = "1234";
             cMain.Config.Group[0].Parameter[1].State = (byte)cMain.ConfigStateEnum.CONFIG_STATE_ON;
@@ -291,14 +299,124 @@ namespace AdminTools.Tests
             Assert.Equal(2, F<byte>(fMain.ctrlDiagramm, "AllTestState"));
         }
 
-        /// <summary>The pages the configuration master's form ticks for the folder (and the file to write), as OK takes them.</summary>
-        static Dictionary<string, int> Choose(TreeNode ConfigNode, XmlDocument Xml)
+        static string[] Row(ListViewItem item)
         {
-            using (fConfigurationMaster Form = new fConfigurationMaster(ConfigNode, Xml))
+            return item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text).ToArray();
+        }
+
+        [Fact]
+        public void DevicePageShowsTheTypeAndFollowsTheVersionTheMeterIdentifies()
+        {
+            // The type's photo beside the program; the main window's start hands it the task list
+            // and the devices' state changes; then device mode, and a click on the type.
+            cMain.DEVICE_PHOTO_FOLDER = Path.Combine(dir, "PHOTO") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(cMain.DEVICE_PHOTO_FOLDER);
+            using (System.Drawing.Bitmap photo = new System.Drawing.Bitmap(8, 8)) photo.Save(cMain.DEVICE_PHOTO_FOLDER + "SimMeter3F" + cConst.DEVICE_PHOTO_FILE_EXT);
+            fMain.ctrlTask = new ucTask();
+            cGroup.DeviceChangeState = main.NetworkDeviceChangeState;
+            TreeView tree = F<TreeView>(main, "tvMain");
+            IntPtr handle = tree.Handle;
+            typeof(fMain).GetMethod("itmExchangeMode_Click_", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { F<ToolStripMenuItem>(main, "itmDeviceMode"), null });
+            int m = Array.FindIndex(cSetting.DeviceDllList, d => d.ModuleName == "SimMeter3F");
+            tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == cSetting.DeviceDllList[m].DevCaption);
+            ListView rows = main.ctrlDevice.lvDevice;
+            Assert.Equal(new[] { cSetting.DeviceDllList[m].DevCaption, cSetting.DeviceDllList[m].ScopDescription, "__________", "" }, rows.Items.Cast<ListViewItem>().Take(4).Select(i => i.SubItems[1].Text));
+            Assert.Equal(new[] { "v1.0 (SM3F-01)", "v2.0 (SM3F-02)" }, rows.Items.Cast<ListViewItem>().Skip(rows.Items.Count - 2).Select(i => i.SubItems[1].Text));
+            Assert.DoesNotContain(rows.Items.Cast<ListViewItem>(), i => i.Font.Bold);
+            Assert.NotNull(main.ctrlDevice.pbPhoto.Image);
+
+            // The meter names its version, which becomes the active one, bold, with its pages.
+            Assert.True(main.ExecuteInterfaceAction(8, -1, 0));
+            rows = main.ctrlDevice.lvDevice;
+            cGroup.DEVICE device = cGroup.Network.Objects[cGroup.ActiveModule.ObjectIndex].Devices[0];
+            Assert.Equal(new[] { "SM3F-02", device.SerialNumber }, rows.Items.Cast<ListViewItem>().Skip(2).Take(2).Select(i => i.SubItems[1].Text));
+            Assert.NotEqual("", device.SerialNumber);
+            Assert.Equal(1, cGroup.ActiveModule.VersionIdx);
+            Assert.True(rows.Items[rows.Items.Count - 1].Font.Bold);
+            Assert.False(rows.Items[rows.Items.Count - 2].Font.Bold);
+            Assert.Equal(cSetting.GetRootNodeCaption(m, 1, ""), main.tvFunction.Nodes[0].Text);
+            Assert.NotEmpty(main.tvFunction.Nodes[0].Nodes);
+        }
+
+        [Fact]
+        public void JournalPageShowsTheEventsReadEditsTheRequestAndItsExportTakesTheRowsShown()
+        {
+            Open(30, Cap(150));
+            Assert.True(main.ExecuteInterfaceAction(7, 1, 1));
+            cMain.JOURNAL_RECORD[] events = cMain.Journal.Record;
+            Assert.NotEmpty(events);
+            Assert.Equal(events.Select((e, i) => new[] { (i + 1).ToString(), e.DT.ToString("dd.MM.yyyy HH:mm:ss"), e.Description }),
+                fMain.ctrlJournal.lvJournal.Items.Cast<ListViewItem>().Select(Row));
+
+            // The request as the page edits it: by depth, then over the interval its pickers show.
+            Assert.False(F<DateTimePicker>(fMain.ctrlJournal, "dtpEndDT").Enabled);
+            F<NumericUpDown>(fMain.ctrlJournal, "udDeepPeriodCount").Value = 5;
+            Assert.Equal(5, cMain.Journal.DeepPeriodCount);
+            F<RadioButton>(fMain.ctrlJournal, "rbIntervalAction").Checked = true;
+            Assert.Equal(0, cMain.Journal.ExecuteType);
+            Assert.Equal(cMain.Journal.EndDT, F<DateTimePicker>(fMain.ctrlJournal, "dtpEndDT").Value);
+            Assert.False(F<NumericUpDown>(fMain.ctrlJournal, "udDeepPeriodCount").Enabled);
+
+            using (XLWorkbook book = new XLWorkbook())
             {
-                Form.Show();
-                ((Button)Form.Controls["btnOk"]).PerformClick();
-                return Form.SelectedNodes;
+                fMain.ctrlJournal.ExportExcel(book);
+                IXLCell last = book.Worksheet(1).CellsUsed().Single(c => c.GetString() == events.Length.ToString() && c.CellRight().GetString() == events.Last().DT.ToString("dd.MM.yyyy HH:mm:ss"));
+                Assert.Equal(events.Last().Description, last.CellRight(2).GetString());
+            }
+        }
+
+        [Fact]
+        public void DataPageShowsTheCheckedChannelsReadAndItsExportWritesTheRowsShown()
+        {
+            Open(29);
+            ucData page = fMain.ctrlData;
+            // Active import in tariff 1 by days, from before the meter's archive starts.
+            page.lvMeasChannels.Items[1].Checked = false;
+            foreach (ListViewItem tariff in page.lvTariff.Items.Cast<ListViewItem>().Skip(1)) tariff.Checked = false;
+            Assert.False(cMain.Data.Tariff[1].Checked);
+            page.rbIntervalAction.Checked = true;
+            page.cbPeriodType.SelectedIndex = 2;
+            page.dtpStartDT.Value = DateTime.Today.AddDays(-62);
+            page.dtpEndDT.Value = DateTime.Today.AddDays(-57);
+            Assert.True(main.ExecuteInterfaceAction(6, 1, 0));
+            // The action builds the page anew.
+            page = fMain.ctrlData;
+            ListView lv = page.cDataView.lvData;
+            Assert.Equal(new[] { cConst.DT_CAP, cConst.FIX_DT_CAP, Cap(131) + " (" + Cap(40) + ")", cConst.STATE_CAP }, lv.Columns.Cast<ColumnHeader>().Select(c => c.Text));
+            cMain.DATA_RECORD[] records = cMain.Data.Record;
+            Assert.Equal(records.Select(r => new[] { r.DT.ToString("dd.MM.yyyy HH:mm:ss"), r.FixDT.ToString("dd.MM.yyyy HH:mm:ss"),
+                double.IsNaN(r.Value[0]) ? "----------" : r.Value[0].ToString(cMain.DataPage.ValueFormat), r.State.ToString() }), lv.Items.Cast<ListViewItem>().Select(Row));
+            Assert.Equal("----------", lv.Items[0].SubItems[2].Text);
+            Assert.NotEqual("----------", lv.Items[lv.Items.Count - 1].SubItems[2].Text);
+            Assert.Equal(1, page.DtMeasChannels.Dt.Rows.Count);
+
+            // Date and time in columns: a row the channel, the states last.
+            page.cDataView.FillFields(1);
+            Assert.Equal(new[] { cConst.DT_CAP }.Concat(records.Select(r => r.DT.ToString("dd.MM.yyyy HH:mm:ss"))), lv.Columns.Cast<ColumnHeader>().Select(c => c.Text));
+            Assert.Equal(new[] { cConst.FIX_DT_CAP, Cap(131) + " (" + Cap(40) + ")", cConst.STATE_CAP }, lv.Items.Cast<ListViewItem>().Select(i => i.Text));
+            page.cDataView.FillFields(0);
+
+            using (XLWorkbook book = new XLWorkbook())
+            {
+                ExcelData.ExportExcel(book);
+                IXLCell first = book.Worksheet(1).CellsUsed().First(c => c.GetString() == lv.Items[0].Text);
+                IXLCell last = book.Worksheet(1).CellsUsed().First(c => c.GetString() == lv.Items[lv.Items.Count - 1].Text);
+                Assert.Equal("----------", first.CellRight(2).GetString());
+                Assert.Equal(records.Last().Value[0], last.CellRight(2).GetDouble(), 3);
+                // The state takes a cell a bit, coloured where the bit is set.
+                Assert.Equal(Enumerable.Range(0, 7).Select(b => ucDataViewer.GetStatusColor(records[0].State, b).ToArgb()),
+                    Enumerable.Range(3, 7).Select(k => first.CellRight(k).Style.Fill.BackgroundColor.Color.ToArgb()));
+            }
+        }
+
+        /// <summary>The pages the configuration master's form ticks for the folder (and the file to write), as OK takes them.</summary>
+        static Dictionary<string, int> Choose(TreeNode config, XmlDocument xml)
+        {
+            using (fConfigurationMaster form = new fConfigurationMaster(config, xml))
+            {
+                form.Show();
+                ((Button)form.Controls["btnOk"]).PerformClick();
+                return form.SelectedNodes;
             }
         }
 
@@ -307,22 +425,22 @@ namespace AdminTools.Tests
         /// runs it once its dialogs are answered: the file's header (of it, the module and version
         /// that the write checks), every page ticked, the walk.
         /// </summary>
-        XDocument ReadToXml(TreeNode Config, string File)
+        XDocument ReadToXml(TreeNode config, string file)
         {
-            new XDocument(new XElement("device", new XAttribute("ModuleName", cGroup.ActiveModule.ModuleName), new XAttribute("VersionIdx", cGroup.ActiveModule.VersionIdx))).Save(File);
-            main.tvFunction.SelectedNode = Config;
+            new XDocument(new XElement("device", new XAttribute("ModuleName", cGroup.ActiveModule.ModuleName), new XAttribute("VersionIdx", cGroup.ActiveModule.VersionIdx))).Save(file);
+            main.tvFunction.SelectedNode = config;
             cMain.ConfigManagerAbort = false;
-            object[] walk = { Config, false, new List<string>(), false, File, true, false, true, Choose(Config, null) };
+            object[] walk = { config, false, new List<string>(), false, file, true, false, true, Choose(config, null) };
             typeof(fMain).GetMethod("treeview_Node_Walk", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, walk);
             Assert.Empty((List<string>)walk[2]);
-            return XDocument.Load(File);
+            return XDocument.Load(file);
         }
 
         /// <summary>A value of the file's page and parameter, both named by their caption IDs.</summary>
-        static XElement Value(XDocument Xml, int Page, int Param, int Value)
+        static XElement Value(XDocument xml, int page, int param, int index)
         {
-            return Xml.Root.Elements("node").Single(n => (string)n.Attribute("name") == Cap(Page)).Descendants("param")
-                .Single(p => (string)p.Attribute("id") == Param.ToString()).Elements("value").ElementAt(Value);
+            return xml.Root.Elements("node").Single(n => (string)n.Attribute("name") == Cap(page)).Descendants("param")
+                .Single(p => (string)p.Attribute("id") == param.ToString()).Elements("value").ElementAt(index);
         }
 
         [Fact]
