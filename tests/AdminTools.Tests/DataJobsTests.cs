@@ -13,8 +13,9 @@ namespace AdminTools.Tests
     /// <summary>
     /// The Excel and database jobs as the program runs them, with their file dialogs answered as
     /// a user would: object devices to Excel and back (J11), the measured data and journal pages
-    /// over a simulated meter with their database and Excel exports (J21, J22, J24) and the event
-    /// journal view of the exported events (J23).
+    /// over a simulated meter with their database and Excel exports (J21, J22, J24), the event
+    /// journal view of the exported events (J23), the device page after a page (J14), the
+    /// configuration master's plain read (J19) and a task's measured-data export (J31).
     /// </summary>
     public class DataJobsTests : IDisposable
     {
@@ -271,6 +272,25 @@ namespace AdminTools.Tests
             Assert.Equal(8, cMain.SectionID);
             Assert.Equal(0, errorBoxes);
             Assert.False(main.ctrlDevice.IsDisposed);
+        }
+
+        [Fact]
+        public void TheMastersPlainReadKeepsEveryPageItReads()
+        {
+            StartOnMeter();
+            TreeNode config = Flat(main.tvFunction.Nodes[0]).Single(n => n.ImageIndex == 17);
+            main.tvFunction.SelectedNode = config;
+            // As the master's dialog leaves it under Mono: no control has the focus.
+            main.ActiveControl = null;
+            cMain.MasterWork = true;
+            cMain.ConfigManagerAbort = false;
+            object[] walk = { config, false, new List<string>(), false, "", false, false, true, Flat(config).Where(n => n.Nodes.Count == 0).ToDictionary(n => n.Text, n => 4000) };
+            typeof(fMain).GetMethod("treeview_Node_Walk", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, walk);
+            cMain.MasterWork = false;
+            // The first page read, the settings, was kept on leaving it: the meter's identifier.
+            Assert.Equal(0, cMain.LoadConfigStruct(302, 1));
+            cMain.LoadConfigFromFile(0, cGroup.Network.Objects.Last().Devices[0].UniqueKey);
+            Assert.Equal("SM3F", cMain.Config.Group.SelectMany(g => g.Parameter).Single(p => p.CaptionID == 6).Value[0].Value);
         }
 
         [Fact]
