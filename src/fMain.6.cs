@@ -915,8 +915,8 @@ namespace AdminTools
             if (!FormLoaded)
             {
                 // Splitter sizes are saved only when the user drags the splitter. Moves made by
-                // code or by layout changes are ignored. The heights are
-                // stored as the distance from the bottom edge, for example 600 - 450 = 150.
+                // code or by layout changes are ignored. The heights are stored as the distance
+                // from the bottom edge, for example 600 - 450 = 150.
                 if (sender == scMain && Dragged)
                     TreeWidth = scMain.SplitterDistance;
                 if (sender == scTree && Dragged)
