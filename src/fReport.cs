@@ -113,6 +113,7 @@ namespace AdminTools
         public fReport()
         {
             this.InitializeComponent();
+            foreach (SplitContainer Sc in new[] { this.scMain, this.scHorizontal }) Sc.SplitterMoving += (s, e) => this.DraggedSplitter = s;
         }
 
         //----------------------
@@ -2068,13 +2069,20 @@ namespace AdminTools
             }
         }
 
+        /// <summary>
+        /// The splitter that the user drags: it raises SplitterMoving, a move made by code doesn't.
+        /// </summary>
+        private object DraggedSplitter;
+
         private void scMain_SplitterMoved(object sender, SplitterEventArgs e)
         {
-            // Only moves made while the container has focus are stored, so splitter changes from
-            // layout and resizing are not saved.
-            if (sender == this.scMain && this.scMain.Focused)
+            // Only moves that the user drags are stored, so splitter changes from layout and
+            // resizing are not saved.
+            bool Dragged = sender == this.DraggedSplitter || ((Control)sender).Focused;
+            this.DraggedSplitter = null;
+            if (sender == this.scMain && Dragged)
                 this.LeftPathWidth = this.scMain.SplitterDistance;
-            if (sender == this.scHorizontal && this.scHorizontal.Focused)
+            if (sender == this.scHorizontal && Dragged)
                 this.TopPathHeight = this.scHorizontal.SplitterDistance;
         }
 
