@@ -60,8 +60,8 @@ namespace AdminTools
         }
 
         /// <summary>
-        /// Lists the stored events of the device with these addresses and identifier (by its serial
-        /// number); every journal of the device is listed whatever the section and page.
+        /// Lists the stored events of the selected device, with these addresses and identifier (by
+        /// its serial number); every journal of the device is listed whatever the section and page.
         /// </summary>
         public void LoadEvents(int section, int page, uint objectAddress, uint deviceAddress, string identifier)
         {
@@ -72,13 +72,9 @@ namespace AdminTools
             lvEvents.Items.Clear();
             if (DbFilePath == "" || !System.IO.File.Exists(DbFilePath)) return;
 
-            string serial = null;
-            foreach (cGroup.OBJECT obj in cGroup.Network.Objects)
-                if (obj.Address == objectAddress && obj.Devices != null)
-                    foreach (cGroup.DEVICE dev in obj.Devices)
-                        if (dev.Address == deviceAddress && dev.Identifier == identifier)
-                            serial = dev.SerialNumber;
-            if (serial == null) return;
+            // The selected device, whose addresses the callers pass: two objects may share an address.
+            if (!cGroup.CheckActiveObjectAndDeviceIndex()) return;
+            string serial = cGroup.Network.Objects[cGroup.ActiveModule.ObjectIndex].Devices[cGroup.ActiveModule.DeviceIndex].SerialNumber;
 
             using (SQLiteConnection conn = DbExport.OpenDb(DbFilePath))
             {

@@ -358,5 +358,32 @@ namespace AdminTools.Tests
             All(Field<Panel>("pnlAudit")).OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().First().PerformClick();
             Assert.Equal((1, Path.Combine(dir, "events.db")), (errorBoxes, cAudit.DbFilePath));
         }
+
+        [Fact]
+        public void TheEventJournalViewListsTheEventsOfTheSelectedDeviceOnly()
+        {
+            StartOnMeter();
+            // A second object, also at address 0, whose device at the meter's address 5 has the
+            // serial number of the stored events; the meter has none.
+            cGroup.AddNewObject("B");
+            cGroup.AddNewDevice(cGroup.Network.Objects.Length - 1, "SimMeter3F", "SM3F-02", "Other");
+            cGroup.Network.Objects.Last().Devices[0].Address = 5;
+            cGroup.SetSerialNumber(cGroup.Network.Objects.Length - 1, 0, "SN-1001");
+            cAudit.DbFilePath = Path.Combine(dir, "events.db");
+            DbExport.Save(cAudit.DbFilePath, DbLogEvent.TableName, DbLogEvent.CreateTable,
+                new[] { new DbLogEvent { DT = "2024-03-05 14:30:00", LogName = "Power", EventDesc = "Cover open", DeviceSerialNumber = "SN-1001" } });
+            TreeView tree = Field<TreeView>("tvMain");
+            cGroup.FillNetworkTree((fMain.TreeViewX)tree, -1, -1);
+            Click("itmDeviceParam_Click", "itmJournal");
+
+            int objects = tree.Nodes[0].Nodes.Count;
+            foreach (var (node, listed) in new[] { (objects - 2, new string[0]), (objects - 1, new[] { "2024-03-05 14:30:00|Power|Cover open" }) })
+            {
+                tree.SelectedNode = tree.Nodes[0].Nodes[node].Nodes[0];
+                main.tvFunction.SelectedNode = Node(main.tvFunction, "\\" + cSetting.GetCaption(2, 0, 150));
+                ListView list = All(Field<Panel>("pnlAudit")).OfType<ListView>().Single();
+                Assert.Equal(listed, list.Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text))));
+            }
+        }
     }
 }
