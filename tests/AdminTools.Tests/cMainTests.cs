@@ -144,9 +144,9 @@ namespace AdminTools.Tests
             for (int i = 0; i + 1 < readings.Length; i++)
             {
                 Assert.Equal(readings[i].DT.AddDays(1), readings[i + 1].DT);
-                Assert.Equal(readings[i + 1].Value[total] - readings[i].Value[total], consumption[i].Value[total], 1);
+                Assert.Equal(readings[i + 1].Value[total] - readings[i].Value[total], consumption[i].Value[total], 0.01);
                 Assert.True(readings[i].Value[total] < readings[i + 1].Value[total]);
-                Assert.Equal(readings[i].Value[total], readings[i].Value.Take(total).Sum(), 1);
+                Assert.Equal(readings[i].Value[total], readings[i].Value.Take(total).Sum(), 0.01);
                 Assert.True(readings[i].Value[reactive] < readings[i].Value[0]);
             }
 
