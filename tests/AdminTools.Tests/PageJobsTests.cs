@@ -36,15 +36,8 @@ namespace AdminTools.Tests
 
         public PageJobsTests()
         {
-            cSetting.MeterFolder = Path.Combine(dir, "Meters");
-            cMain.SETTING_FOLDER = Path.Combine(dir, "SETTING") + Path.DirectorySeparatorChar;
             cMain.TMP_FOLDER = Path.Combine(dir, "TMP") + Path.DirectorySeparatorChar;
-            TestNetwork.ListModules();
-            cGroup.ResetNetwork();
-            TestNetwork.SimLine();
-            TestNetwork.Object(TestNetwork.Meter());
-            cGroup.ExchangeMode = 1;
-            cMain.ClearDeviceParameters();
+            TestNetwork.OnMeter(dir);
             int m = Array.FindIndex(cSetting.DeviceDllList, d => d.ModuleName == "SimMeter3F");
             TestNetwork.Activate(m, Array.FindIndex(cSetting.DeviceDllList[m].Device, v => v.Desc == "SM3F-02"));
             version = cSetting.DeviceDllList[m].Device[cGroup.ActiveModule.VersionIdx].ID;

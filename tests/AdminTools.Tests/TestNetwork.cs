@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using AdminTools;
 using Xunit;
 
@@ -37,6 +38,22 @@ namespace AdminTools.Tests
         public static void Object(params cGroup.DEVICE[] Devices)
         {
             cGroup.Network.Objects = new[] { new cGroup.OBJECT { Address = 1, ComputerAddress = 253, CommChanID = -1, StorageID = -1, Caption = "O", Identifier = "", Devices = Devices } };
+        }
+
+        /// <summary>
+        /// Meter files and settings under Dir; the listed modules, the simulated line and the
+        /// meter's object as the network, in network mode with no device parameters.
+        /// </summary>
+        public static void OnMeter(string Dir)
+        {
+            cSetting.MeterFolder = Path.Combine(Dir, "Meters");
+            cMain.SETTING_FOLDER = Path.Combine(Dir, "SETTING") + Path.DirectorySeparatorChar;
+            ListModules();
+            cGroup.ResetNetwork();
+            SimLine();
+            Object(Meter());
+            cGroup.ExchangeMode = 1;
+            cMain.ClearDeviceParameters();
         }
 
         /// <summary>The first device of the first object is the active one, of device module Module and its version Version.</summary>

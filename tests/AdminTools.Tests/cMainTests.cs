@@ -19,14 +19,7 @@ namespace AdminTools.Tests
 
         public cMainTests()
         {
-            cSetting.MeterFolder = Path.Combine(dir, "Meters");
-            cMain.SETTING_FOLDER = Path.Combine(dir, "SETTING") + Path.DirectorySeparatorChar;
-            TestNetwork.ListModules();
-            cGroup.ResetNetwork();
-            TestNetwork.SimLine();
-            TestNetwork.Object(TestNetwork.Meter());
-            cGroup.ExchangeMode = 1;
-            cMain.ClearDeviceParameters();
+            TestNetwork.OnMeter(dir);
             TestNetwork.Activate(1, 1);
             TestNetwork.UseLine();
         }
