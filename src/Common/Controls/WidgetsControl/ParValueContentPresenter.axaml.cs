@@ -37,6 +37,7 @@ public partial class ParValueContentPresenter : UserControl
         // Drop the previous value's subscription before subscribing to the new one, so edits on
         // the old value no longer rebuild this editor.
         _disposableContainer.Dispose();
+        _parValue = null;
 
         if (DataContext is ParameterValue parameterValue)
         {
