@@ -14,9 +14,9 @@ namespace AdminTools.Common.Convertors
             if (values.Count != 2)
                 return false;
 
-            // This is reference equality on object, so equal boxed numbers or separately built
-            // strings compare as different.
-            return values[0] == values[1];
+            // This is value equality on object, so equal boxed numbers or separately built
+            // strings compare as equal.
+            return object.Equals(values[0], values[1]);
         }
     }
 }
