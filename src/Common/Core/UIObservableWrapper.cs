@@ -112,46 +112,52 @@ namespace AdminTools.Common.Core
             // Notifications are held back between BeginBatchUpdate and EndBatchUpdate so the view
             // refreshes once per batch, not once per change.
             _uiCollection.BeginBatchUpdate();
-            foreach (var change in changes)
+            try
             {
-                lock (_source)
+                foreach (var change in changes)
                 {
-                    switch (change.Action)
+                    lock (_source)
                     {
-                        case NotifyCollectionChangedAction.Add:
-                            if (change.NewItems is null) continue;
-                            _uiCollection.AddRange(change.NewItems.Cast<T>());
-                            break;
+                        switch (change.Action)
+                        {
+                            case NotifyCollectionChangedAction.Add:
+                                if (change.NewItems is null) continue;
+                                _uiCollection.AddRange(change.NewItems.Cast<T>());
+                                break;
 
-                        case NotifyCollectionChangedAction.Remove:
-                            if (change.OldItems is null) continue;
-                            _uiCollection.RemoveRange(change.OldItems.Cast<T>());
-                            break;
+                            case NotifyCollectionChangedAction.Remove:
+                                if (change.OldItems is null) continue;
+                                _uiCollection.RemoveRange(change.OldItems.Cast<T>());
+                                break;
 
-                        case NotifyCollectionChangedAction.Replace:
-                            if (change.NewItems is null) continue;
-                            // Only the first new item is used, so a Replace of several items
-                            // updates one slot.
-                            T? replaceItem = change.NewItems.Cast<T>().FirstOrDefault();
-                            if (replaceItem is null) continue;
-                            // The old starting index is the source position at the time of that
-                            // change, so replaying changes out of order would hit the wrong slot.
-                            _uiCollection.Replace(change.OldStartingIndex, replaceItem);
-                            break;
+                            case NotifyCollectionChangedAction.Replace:
+                                if (change.NewItems is null) continue;
+                                // Only the first new item is used, so a Replace of several items
+                                // updates one slot.
+                                T? replaceItem = change.NewItems.Cast<T>().FirstOrDefault();
+                                if (replaceItem is null) continue;
+                                // The old starting index is the source position at the time of that
+                                // change, so replaying changes out of order would hit the wrong slot.
+                                _uiCollection.Replace(change.OldStartingIndex, replaceItem);
+                                break;
 
-                        case NotifyCollectionChangedAction.Move:
-                            _uiCollection.Move(change.OldStartingIndex, change.NewStartingIndex);
-                            break;
+                            case NotifyCollectionChangedAction.Move:
+                                _uiCollection.Move(change.OldStartingIndex, change.NewStartingIndex);
+                                break;
 
-                        case NotifyCollectionChangedAction.Reset:
-                            // On Reset only the copy is cleared; items present in the source after
-                            // the reset reach it only through later Add changes.
-                            _uiCollection.Clear();
-                            break;
+                            case NotifyCollectionChangedAction.Reset:
+                                // On Reset only the copy is cleared; items present in the source after
+                                // the reset reach it only through later Add changes.
+                                _uiCollection.Clear();
+                                break;
+                        }
                     }
                 }
             }
-            _uiCollection.EndBatchUpdate();
+            finally
+            {
+                _uiCollection.EndBatchUpdate();
+            }
         }
 
         public ObservableCollection<T> UICollection => _uiCollection;
