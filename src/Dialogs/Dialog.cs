@@ -29,8 +29,8 @@ public class Dialog
         }
 
         var devs = net.Objects
+            .Where(o => o.NetDevices != null)
             .SelectMany(o => o.NetDevices, (o, d) => new { o, d })
-            .Where(c => c.o.NetDevices != null)
             .Where(c => c.d.CheckedInNetMode)
             .Select(c => c.d);
 
