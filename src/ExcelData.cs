@@ -256,8 +256,8 @@ namespace AdminTools
                     if (Columns[j].Text == cConst.STATE_CAP)
                     {
                         int iState;
-                        // A non-numeric state writes no cells and leaves t unchanged, so later
-                        // cells in that row shift left by 7.
+                        // A non-numeric state writes no cells but still skips its StatusN
+                        // columns, so later cells in that row stay under their headers.
                         if (int.TryParse(lvData.Items[i].SubItems[j].Text, out iState))
                         {
                             const int count = MaxTableColumnsN + StatusN;
@@ -273,6 +273,8 @@ namespace AdminTools
                             // row's state block.
                             ws.Range(rowOffset, t - 7, rowOffset, t - 1).Style.Border.OutsideBorder = XLBorderStyleValues.Double;  // типа горизонтальная линия состояния
                         }
+                        else
+                            t += StatusN;
                     }
                     else
                     {
