@@ -12,7 +12,7 @@ namespace AdminTools
                 (m.Msg != 0x0085) && (m.Msg != 0x0081) && (m.Msg != 0x0083) && (m.Msg != 0x0021) && (m.Msg != 0x0020) &&
                 (m.Msg != 0x0281) && (m.Msg != 0x02A3) && (m.Msg != 0x0c247) && (m.Msg != 0x0200))
             {
-                MessageBox.Show(m.Msg.ToString());
+                System.Diagnostics.Debug.WriteLine(m.Msg.ToString());
             }
 
             // Paste messages are dropped, so pasted text can never bypass the numeric input of
