@@ -69,7 +69,7 @@ namespace AdminTools.Panels.DevicePages.Pages.Measurement
                 DateTime res = periodKind switch
                 {
                     DateTimePeriodKind.Second_1 => dt.AddSeconds(value),
-                    DateTimePeriodKind.Minute_10 => dt.AddMinutes(value),
+                    DateTimePeriodKind.Minute_10 => dt.AddMinutes(value * 10),
                     DateTimePeriodKind.Hour_1 => dt.AddHours(value),
                     DateTimePeriodKind.Day => dt.Date.AddDays(value),
                     DateTimePeriodKind.Week => throw new NotSupportedException(),
