@@ -203,9 +203,9 @@ public partial class DeviceTabsTreeVm : ViewModelBase
         Context.DmSelectedNode = dmSelectedNode;
         // NodesLoad receives SelectedNodeChangedPrevent by ref, so it can make
         // OnSelectedNodeChanged ignore this assignment. The handler runs only when the value
-        // actually changes, so a flag that is set and then met by an unchanged value stays set and
-        // swallows the next real selection.
+        // actually changes, so the flag is cleared explicitly after the assignment.
         SelectedNode = dmSelectedNode;
+        SelectedNodeChangedPrevent = false;
         SelectedNodeHorizontalGet();
 
         if (netDevice == null) Main.LangString(() => CaptionTop = Resources.Device);
