@@ -286,6 +286,8 @@ public partial class PageGroupView : UserControl
             UpdateScrollViewer();
         }
         _isDataGridScroll = true;
+        // If the press causes no scroll, the flag is cleared once layout has run.
+        Dispatcher.UIThread.Post(() => _isDataGridScroll = false, DispatcherPriority.Background);
 
         // Проверяем, что это двойной клик
         var pointerEventArgs = e.PointerPressedEventArgs;
