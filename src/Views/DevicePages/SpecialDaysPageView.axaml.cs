@@ -19,9 +19,8 @@ public partial class SpecialDaysPageView : UserControl
         {
             if (e.EditingElement is TextBox textBox)
             {
-                // Only empty text becomes null; text that is not an Int32 throws from
-                // Convert.ToInt32.
-                var _numberNewValue = !string.IsNullOrEmpty(textBox.Text) ? Convert.ToInt32(textBox.Text) : (int?)null;
+                // Empty text and text that is not an Int32 both become null.
+                var _numberNewValue = int.TryParse(textBox.Text, out var _parsedNumber) ? _parsedNumber : (int?)null;
                 // Cancelling keeps the cell in edit mode. A number counted more than once among
                 // the rows is refused.
                 if (!_numberNewValue.HasValue || viewModel.DataSpecialDays.Select(s => s.Number).Count(c => c.Equals(_numberNewValue)) > 1)
