@@ -49,8 +49,8 @@ namespace AdminTools
 
         private void tvDevice_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            // Only image indexes 13–15, 26–31 and above 34 enable Add. Device, group and function
-            // nodes (below 13, 16–25, 32–34) leave it disabled.
+            // Only image indexes 13–15, 26–30 and above 34 enable Add. Device, group and function
+            // nodes (below 13, 16–25, 31–34) leave it disabled.
             if (tvDevice.SelectedNode.ImageIndex < 13 ||
                     (tvDevice.SelectedNode.ImageIndex > 15 && tvDevice.SelectedNode.ImageIndex < 26))
             {
@@ -59,6 +59,7 @@ namespace AdminTools
             }
             switch (tvDevice.SelectedNode.ImageIndex)
             {
+                case 31:
                 case 32:
                 case 33:
                 case 34:
