@@ -57,6 +57,17 @@ namespace AdminTools
         public ucConfigEditor()
         {
             InitializeComponent();
+            tbTextEditor.Enter += new EventHandler(tbNumericEditor_Enter);
+            tbIntervalEditor.Enter += new EventHandler(tbNumericEditor_Enter);
+        }
+
+        /// <summary>
+        /// Takes the text of the box that gets the focus as the last accepted text, so a rejected
+        /// edit reverts to that box's own text.
+        /// </summary>
+        private void tbNumericEditor_Enter(object sender, EventArgs e)
+        {
+            m_Int64PreviosValue = ((TextBox)sender).Text;
         }
         #endregion
 
@@ -683,6 +694,12 @@ namespace AdminTools
                                 MaxValue = new DateTime(MaxValue.Year, MaxValue.Month, 1, MaxValue.Hour, MaxValue.Minute, MaxValue.Second);//First day
                             }
 
+                            // MaxDate below the current MinDate throws, so the old minimum is
+                            // released first. The new minimum is set below.
+                            if (MaxValue < dtpDateTimeEditor.MinDate)
+                            {
+                                dtpDateTimeEditor.MinDate = DateTimePicker.MinimumDateTime;
+                            }
                             dtpDateTimeEditor.MaxDate = MaxValue;
                         }
                         //Min

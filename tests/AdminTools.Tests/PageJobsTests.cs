@@ -213,6 +213,11 @@ namespace AdminTools.Tests
                     Assert.True(F<GroupBox>(editor, "gbEditor").Height > values.Height);
                     F<TextBox>(values, "tbNumber").Text = "2,4";
                     F<TextBox>(values, "tbTextEditor").Text = "21";
+                    // A wrong step goes back to the step's own text, not to the value's.
+                    TextBox step = F<TextBox>(values, "tbIntervalEditor");
+                    step.Focus();
+                    step.Text = "2x";
+                    Assert.Equal("0", step.Text);
                     F<Button>(editor, "btnOk").PerformClick();
                     Assert.Equal(DialogResult.OK, editor.DialogResult);
                 }
