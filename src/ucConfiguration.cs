@@ -202,6 +202,11 @@ namespace AdminTools
 
 			for (int idx = 0; cc != null && idx < cc.Count; idx++)
 			{
+				if (cc[idx] is TabPage && cc[idx].Controls[0] is ucConfigGroup)
+				{
+					((ucConfigGroup)(cc[idx].Controls[0])).LoadScrollData();
+					continue;
+				}
 				if (cc[idx].GetType() != typeof(ucConfigGroup)) continue;
 				((ucConfigGroup)(cc[idx])).LoadScrollData();
 			}
