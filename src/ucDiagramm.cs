@@ -502,12 +502,13 @@ namespace AdminTools
             Diagramm.VectorLineWidth = 1;
         }
         /// <summary>
-        /// Loads Diagramm from cMain.State. With no groups it returns at once and keeps the
-        /// previous values.
+        /// Loads Diagramm from cMain.State. With no groups or no parameters it returns at once and
+        /// keeps the previous values.
         /// </summary>
         private void FillValuesFromState()
         {
             if (cMain.State.Group.Length == 0) return;
+            if (cMain.State.Group[0].Parameter.Length == 0) return;
 
             // The reset comes after the empty check, so an empty state does not wipe the current
             // picture.
@@ -973,6 +974,7 @@ namespace AdminTools
 
 
 
+                graphics.Dispose();
             }// if (pbDiagramm.Image != null)
         }
         /// <summary>
