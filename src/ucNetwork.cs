@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace AdminTools
@@ -173,7 +174,7 @@ namespace AdminTools
 		{
 			// The static reference is assigned before InitializeComponent, so any code reached
 			// during control construction already sees this instance; the finalizer clears it
-			// again.
+			// only while it still refers to this instance.
 			ThisObj = this;
 			InitializeComponent();
 			// Must run after InitializeComponent, because the timeout boxes are added into
@@ -184,7 +185,7 @@ namespace AdminTools
 
 		~ucNetwork()
 		{
-			ThisObj = null;
+			Interlocked.CompareExchange(ref ThisObj, null, this);
 		}
 
 		/// <summary>
