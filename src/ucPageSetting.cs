@@ -207,6 +207,7 @@ namespace AdminTools
                     // index that array by row. Row index = J * TariffCount + M. With 2 channels
                     // and 3 tariffs, J=1, M=2 is row 5. The tariff caption is appended only when
                     // there is more than one tariff.
+                    lvDataColor.Items.Clear();
                     for (J = 0; J < cMain.Data.MCCount; J++)
                         for (M = 0; M < cMain.Data.TariffCount; M++)
                         {
