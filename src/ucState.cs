@@ -67,6 +67,8 @@ namespace AdminTools
 				itmProperty.ToolTipText = cConst.PAGE_PROPERTY_CAP;
 				
 				//Удаление буфера страницы
+				if (pnlState != null) pnlState.Dispose();
+				if (tcState != null) tcState.Dispose();
 				Controls.Clear();
 				// Only a fill type other than RECEIVE rebuilds the layout and GroupList from
 				// cMain.State.Group. RECEIVE only refills the existing groups below.
@@ -251,7 +253,7 @@ namespace AdminTools
 					//Max
 					vScrollBar.Maximum = pnlState.Height - ClientSize.Height;
 					//LargeChange
-					vScrollBar.LargeChange = vScrollBar.Maximum / (pnlState.Controls.Count / 2 - 1);
+					vScrollBar.LargeChange = vScrollBar.Maximum / Math.Max(1, pnlState.Controls.Count / 2 - 1);
 					//SmallChange
 					vScrollBar.SmallChange = vScrollBar.Maximum / 10;
 					//Max
