@@ -921,6 +921,9 @@ namespace AdminTools
                         }
                     }
                 }
+
+                // Освободить ручку
+                MyPen.Dispose();
             }
             else
             {
