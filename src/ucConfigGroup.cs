@@ -766,6 +766,7 @@ namespace AdminTools {
             PointF point = new PointF(e.SubItem.Bounds.Left + 4, e.SubItem.Bounds.Top + 1);
             g.DrawString(VisLib.GetTruncatedText(e.SubItem.Text, e.SubItem.Bounds.Width - 4, ((ListView)sender).Font), ((ListView)sender).Font,
                          brush.Brush, point);
+            brush.Dispose();
         }
 
         /// <summary>

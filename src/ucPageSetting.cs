@@ -437,6 +437,7 @@ namespace AdminTools
                     }
 
                 graphics.FillRectangle(nPen.Brush, r);
+                nPen.Dispose();
             }
             else
                 e.DrawDefault = true;
