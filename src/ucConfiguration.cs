@@ -97,6 +97,8 @@ namespace AdminTools
 				itmProperty.ToolTipText = itmProperty.Text;
 
 				#region Ќовые элементы
+				if (pnlConfig != null) pnlConfig.Dispose();
+				if (tcConfig != null) tcConfig.Dispose();
 				this.Controls.Clear();
 
 				pnlConfig = null;
