@@ -109,25 +109,25 @@ namespace AdminTools
         #region Modules and their settings
 
         /// <summary>A module's name from its path ("...\CommChan\SimChannel.dll" gives "SimChannel").</summary>
-        public static string GetDllNameFromPath(string p0)
+        public static string GetDllNameFromPath(string path)
         {
-            string name = p0.Substring(Math.Max(p0.LastIndexOf('\\'), p0.LastIndexOf('/')) + 1);
+            string name = path.Substring(Math.Max(path.LastIndexOf('\\'), path.LastIndexOf('/')) + 1);
             return name.EndsWith(".dll", StringComparison.OrdinalIgnoreCase) ? name.Substring(0, name.Length - 4) : name;
         }
 
         /// <summary>The path of a module of a kind (2..5) by its name, "" when there is none.</summary>
-        public static string GetDllPathByName(byte p0, string p1)
+        public static string GetDllPathByName(byte type, string moduleName)
         {
-            int kind = cSetting.ModuleKind(p0);
+            int kind = cSetting.ModuleKind(type);
             if (kind == 2)
             {
                 foreach (cSetting.DEVICE_DLL_DESC d in cSetting.DeviceDllList)
-                    if (d.ModuleName == p1) return d.ModulePath;
+                    if (d.ModuleName == moduleName) return d.ModulePath;
                 return "";
             }
             cSetting.DLL_DESC[] list = kind == 3 ? cSetting.ProtocolDllList : kind == 4 ? cSetting.CommDllList : kind == 5 ? cSetting.StorageDllList : new cSetting.DLL_DESC[0];
             foreach (cSetting.DLL_DESC d in list)
-                if (GetDllNameFromPath(d.DllPath) == p1) return d.DllPath;
+                if (GetDllNameFromPath(d.DllPath) == moduleName) return d.DllPath;
             return "";
         }
 
@@ -146,22 +146,22 @@ namespace AdminTools
             return s;
         }
 
-        /// <summary>Puts the settings of directory item p2 into the module slot's buffer; false when it has none.</summary>
-        public static bool LoadDllSettingFromNetwork(byte p0, byte p1, int p2)
+        /// <summary>Puts the settings of directory item itemId into the module slot's buffer; false when it has none.</summary>
+        public static bool LoadDllSettingFromNetwork(byte type, byte slotKind, int itemId)
         {
-            cGroup.MODULE_SETTING[] items = cGroup.DirectoryOf(p0);
-            int i = cGroup.GetModuleIndexByID(items, p2);
+            cGroup.MODULE_SETTING[] items = cGroup.DirectoryOf(type);
+            int i = cGroup.GetModuleIndexByID(items, itemId);
             if (i < 0 || items[i].Setting == null) return false;
-            cSetting.SetSettingBuffer(p0, p1, items[i].Setting);
+            cSetting.SetSettingBuffer(type, slotKind, items[i].Setting);
             return true;
         }
 
-        /// <summary>Keeps the module slot's settings in directory item p2.</summary>
-        public static void SetDllSettingToNetwork(byte p0, byte p1, int p2)
+        /// <summary>Keeps the module slot's settings in directory item itemId.</summary>
+        public static void SetDllSettingToNetwork(byte type, byte slotKind, int itemId)
         {
-            cGroup.MODULE_SETTING[] items = cGroup.DirectoryOf(p0);
-            int i = cGroup.GetModuleIndexByID(items, p2);
-            byte[] blob = cSetting.GetSettingBuffer(p0, p1);
+            cGroup.MODULE_SETTING[] items = cGroup.DirectoryOf(type);
+            int i = cGroup.GetModuleIndexByID(items, itemId);
+            byte[] blob = cSetting.GetSettingBuffer(type, slotKind);
             if (i >= 0 && blob != null) items[i].Setting = blob;
         }
 
@@ -176,24 +176,24 @@ namespace AdminTools
             return true;
         }
 
-        /// <summary>Protocol of directory item p0 in use instead of p1's (-1 - none).</summary>
-        public static void ChangeActiveProtocol(int p0, int p1)
+        /// <summary>Protocol of directory item newId in use instead of oldId's (-1 - none).</summary>
+        public static void ChangeActiveProtocol(int newId, int oldId)
         {
-            if (ChangeActiveModule(cConst.DLL_TYPE_PROTOCOL, p0) && p0 >= 0) ProtocolGetDllInfo();
+            if (ChangeActiveModule(cConst.DLL_TYPE_PROTOCOL, newId) && newId >= 0) ProtocolGetDllInfo();
         }
 
-        /// <summary>Channel of directory item p0 in use instead of p1's; Code 0 when it is loaded.</summary>
-        public static DLL_RESULT ChangeActiveCommChan(int p0, int p1)
+        /// <summary>Channel of directory item newId in use instead of oldId's; Code 0 when it is loaded.</summary>
+        public static DLL_RESULT ChangeActiveCommChan(int newId, int oldId)
         {
             DLL_RESULT r = new DLL_RESULT();
-            r.Code = ChangeActiveModule(cConst.DLL_TYPE_COMMCHANN, p0) ? 0 : 1;
-            if (r.Code == 0 && p0 >= 0) CommChan_SetSpecSettings();
+            r.Code = ChangeActiveModule(cConst.DLL_TYPE_COMMCHANN, newId) ? 0 : 1;
+            if (r.Code == 0 && newId >= 0) CommChan_SetSpecSettings();
             return r;
         }
 
-        public static void ChangeActiveStorage(int p0, int p1)
+        public static void ChangeActiveStorage(int newId, int oldId)
         {
-            ChangeActiveModule(cConst.DLL_TYPE_STORAGE, p0);
+            ChangeActiveModule(cConst.DLL_TYPE_STORAGE, newId);
         }
 
         /// <summary>Tells the exchange monitor which protocol is now in use and how it is set.</summary>
@@ -220,20 +220,20 @@ namespace AdminTools
         static string ModuleSettingFile { get { return Path.Combine(cSetting.OsPath(SETTING_FOLDER), cGroup.ActiveModule.ModuleName ?? "", "Module.set"); } }
 
         /// <summary>
-        /// Makes module p0 of cSetting.DeviceDllList the active device type (p1 - the active one
+        /// Makes module moduleIndex of cSetting.DeviceDllList the active device type (previousModuleIndex - the active one
         /// before); false when its module cannot be loaded. In device mode the type's temporary
         /// object and device become the active ones.
         /// </summary>
-        public static bool ChangeActiveDevice(int p0, int p1)
+        public static bool ChangeActiveDevice(int moduleIndex, int previousModuleIndex)
         {
-            if (p0 < 0 || p0 >= cSetting.DeviceDllList.Length) return false;
-            if (p0 != p1 || !cSetting.DeviceLoaded)
+            if (moduleIndex < 0 || moduleIndex >= cSetting.DeviceDllList.Length) return false;
+            if (moduleIndex != previousModuleIndex || !cSetting.DeviceLoaded)
             {
                 SaveDeviceParameters();
                 FreeDeviceDll();
-                if (!cSetting.LoadActiveDll(cConst.DLL_TYPE_DEVICE, cSetting.DeviceDllList[p0].ModulePath, true)) return false;
-                cGroup.ActiveModule.ModuleIdx = p0;
-                cGroup.ActiveModule.ModuleName = cSetting.DeviceDllList[p0].ModuleName;
+                if (!cSetting.LoadActiveDll(cConst.DLL_TYPE_DEVICE, cSetting.DeviceDllList[moduleIndex].ModulePath, true)) return false;
+                cGroup.ActiveModule.ModuleIdx = moduleIndex;
+                cGroup.ActiveModule.ModuleName = cSetting.DeviceDllList[moduleIndex].ModuleName;
                 cGroup.ActiveModule.VersionIdx = -1;
                 cGroup.ActiveModule.SettingSet = false;
                 if (File.Exists(ModuleSettingFile)) cSetting.SetDeviceSetting(File.ReadAllBytes(ModuleSettingFile));
@@ -241,7 +241,7 @@ namespace AdminTools
             }
             if (cGroup.ExchangeMode == 0)
             {
-                cGroup.ActiveModule.ObjectIndex = cGroup.GetTempObjectForType(p0);
+                cGroup.ActiveModule.ObjectIndex = cGroup.GetTempObjectForType(moduleIndex);
                 cGroup.ActiveModule.DeviceIndex = cGroup.ActiveModule.ObjectIndex < 0 ? -1 : 0;
             }
             return true;
@@ -414,23 +414,23 @@ namespace AdminTools
         }
 
         /// <summary>Information items of a version; all are marked for reading. 0, or 1 when the version has none.</summary>
-        public static int LoadInfoStruct(int p0)
+        public static int LoadInfoStruct(int versionId)
         {
-            XElement v = cSetting.VersionDescription(p0);
+            XElement v = cSetting.VersionDescription(versionId);
             if (v == null || v.Element("info") == null) return 1;
             InfoStructInit();
             Info.Items = v.Element("info").Elements("i").Select(i => new INFO_ITEM { ID = (int)i.Attribute("id"), CaptionID = (int)i.Attribute("c"), Description = "", State = 1 }).ToArray();
             return 0;
         }
 
-        /// <summary>The parameters of command page p1 of version p0, with their default values.</summary>
-        public static int LoadCommandStruct(int p0, int p1)
+        /// <summary>The parameters of command page pageId of version versionId, with their default values.</summary>
+        public static int LoadCommandStruct(int versionId, int pageId)
         {
-            XElement page = PageOf(p0, "command", p1);
+            XElement page = PageOf(versionId, "command", pageId);
             if (page == null) return 1;
             LoadEditors(page);
             CommandStructInit();
-            Command.ID = p1;
+            Command.ID = pageId;
             Command.Parameter = page.Elements("p").Select(p => new COMMAND_PARAMETER
             {
                 CaptionID = (int)p.Attribute("c"),
@@ -440,14 +440,14 @@ namespace AdminTools
             return 0;
         }
 
-        /// <summary>Configuration page p1 of version p0: groups, parameters and one editor per value; no values yet.</summary>
-        public static int LoadConfigStruct(int p0, int p1)
+        /// <summary>Configuration page pageId of version versionId: groups, parameters and one editor per value; no values yet.</summary>
+        public static int LoadConfigStruct(int versionId, int pageId)
         {
-            XElement page = PageOf(p0, "config", p1);
+            XElement page = PageOf(versionId, "config", pageId);
             if (page == null) return 1;
             LoadEditors(page);
             ConfigStructInit();
-            Config.ID = p1;
+            Config.ID = pageId;
             Config.Group = page.Elements("group").Select(g => new CONFIG_GROUP
             {
                 CaptionID = (int)g.Attribute("c"),
@@ -466,14 +466,14 @@ namespace AdminTools
             return 0;
         }
 
-        /// <summary>State page p1 of version p0: groups and parameters, all checked, with their viewers.</summary>
-        public static int LoadStateStruct(int p0, int p1)
+        /// <summary>State page pageId of version versionId: groups and parameters, all checked, with their viewers.</summary>
+        public static int LoadStateStruct(int versionId, int pageId)
         {
-            XElement page = PageOf(p0, "state", p1);
+            XElement page = PageOf(versionId, "state", pageId);
             if (page == null) return 1;
             LoadEditors(page);
             StateStructInit();
-            State.ID = p1;
+            State.ID = pageId;
             State.Group = page.Elements("group").Select(g => new STATE_GROUP
             {
                 CaptionID = (int)g.Attribute("c"),
@@ -496,15 +496,15 @@ namespace AdminTools
         }
 
         /// <summary>
-        /// Data page p1 of version p0: its measuring channels and tariffs (all checked), value
+        /// Data page pageId of version versionId: its measuring channels and tariffs (all checked), value
         /// types, periods and state bits; the request starts as the last day by 30-minute periods.
         /// </summary>
-        public static int LoadDataStruct(int p0, int p1)
+        public static int LoadDataStruct(int versionId, int pageId)
         {
-            XElement page = PageOf(p0, "data", p1);
+            XElement page = PageOf(versionId, "data", pageId);
             if (page == null) return 1;
             DataStructInit();
-            Data.ID = p1;
+            Data.ID = pageId;
             Data.MC = page.Elements("mc").Select(m => new MC_DESC { CaptionID = (int)m.Attribute("c"), Checked = true }).ToArray();
             Data.MCCount = Data.MC.Length;
             Data.Tariff = page.Elements("tariff").Select(t => new TARIFF_DESC { CaptionID = (int)t.Attribute("c"), Checked = true }).ToArray();
@@ -518,19 +518,19 @@ namespace AdminTools
             Data.PeriodCount = 1;
             Data.EndDT = DateTime.Today.AddDays(1);
             Data.StartDT = DateTime.Today.AddDays(-1);
-            Random colors = new Random(p1);
+            Random colors = new Random(pageId);
             DataPage.GraphicColor = Enumerable.Range(0, Data.MCCount * Data.TariffCount).Select(i => System.Drawing.Color.FromArgb(colors.Next(40, 200), colors.Next(40, 200), colors.Next(40, 200)).ToArgb()).ToArray();
             DataPage.ShowState = true;
             return 0;
         }
 
-        /// <summary>Journal page p1 of version p0; the request starts as the last week.</summary>
-        public static int LoadJournalStruct(int p0, int p1)
+        /// <summary>Journal page pageId of version versionId; the request starts as the last week.</summary>
+        public static int LoadJournalStruct(int versionId, int pageId)
         {
-            XElement page = PageOf(p0, "journal", p1);
+            XElement page = PageOf(versionId, "journal", pageId);
             if (page == null) return 1;
             JournalStructInit();
-            Journal.ID = p1;
+            Journal.ID = pageId;
             Journal.PeriodCaptionID = page.Elements("pt").Select(x => (int)x.Attribute("c")).ToArray();
             Journal.ExecuteType = 1;
             Journal.DeepPeriodType = Array.FindIndex(page.Elements("pt").ToArray(), x => (int)x.Attribute("min") == 1440);
@@ -679,8 +679,8 @@ namespace AdminTools
         }
 
         /// <summary>
-        /// Sends request p0 to the active device and fills the page structures from the answers;
-        /// p1 shows the progress and the error messages. Requests: 1 check the link (identify the
+        /// Sends request requestCode to the active device and fills the page structures from the answers;
+        /// showMessages shows the progress and the error messages. Requests: 1 check the link (identify the
         /// device), 2 open a session (identifying it first), 3 close the session; 4 read the date
         /// and time, 5 write the computer's time into the meter, 6 synchronize (correct the meter's
         /// clock by at most 30 s); 7 read the marked information items, 8 all of them, 9 export
@@ -691,14 +691,14 @@ namespace AdminTools
         /// depth, 20 of all of them, 21 read their present readings, 22 export the records to the
         /// storage; 23 read the journal of the interval or depth, 24 read all of it, 25 export it.
         /// </summary>
-        public static void ExecuteRequest(int p0, bool p1)
+        public static void ExecuteRequest(int requestCode, bool showMessages)
         {
-            RequestType = p0;
+            RequestType = requestCode;
             int code = 4;
             if (cGroup.CheckActiveObjectAndDeviceIndex() && cSetting.DeviceLoaded)
             {
                 UseDeviceModules();
-                code = Request(p0, p1);
+                code = Request(requestCode, showMessages);
             }
             string error = code == 0 ? "" : cSetting.GetError(code);
             DeviceDesc.ErrorDescription = error;
@@ -707,13 +707,13 @@ namespace AdminTools
                 int o = cGroup.ActiveModule.ObjectIndex, d = cGroup.ActiveModule.DeviceIndex;
                 cGroup.Network.Objects[o].Devices[d].ErrorDescription = error;
                 // The exchange state: 1 - the device answered who it is, 2 - an exchange went well, 3 - it failed.
-                byte state = (byte)(code != 0 ? 3 : p0 <= 3 ? 1 : 2);
+                byte state = (byte)(code != 0 ? 3 : requestCode <= 3 ? 1 : 2);
                 cGroup.SetExchangeState(o, d, state);
                 DeviceDesc.State = state;
                 DeviceDesc.SessionState = cGroup.Network.Objects[o].Devices[d].SessionState;
             }
             // The configuration master reports its own errors.
-            if (code != 0 && p1 && !MasterWork)
+            if (code != 0 && showMessages && !MasterWork)
                 MessageBox.Show(ParentControl, error, cConst.ERROR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 

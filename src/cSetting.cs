@@ -134,10 +134,10 @@ namespace AdminTools
         }
 
         /// <summary>Fills the list of a kind of modules (2 devices, 3 protocols, 4 channels, 5 storages) from its folder.</summary>
-        public static void FillDllList(byte p0)
+        public static void FillDllList(byte type)
         {
-            int kind = Kind(p0);
-            string folder = ModuleFolder(p0);
+            int kind = Kind(type);
+            string folder = ModuleFolder(type);
             string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.dll").OrderBy(f => f, StringComparer.OrdinalIgnoreCase).ToArray() : new string[0];
             List<string> found = new List<string>();
             foreach (string f in files)
@@ -177,13 +177,13 @@ namespace AdminTools
                 if (kind == 4) CommDllList = list;
                 if (kind == 5) StorageDllList = list;
             }
-            FillDllDesc(p0);
+            FillDllDesc(type);
         }
 
         /// <summary>Captions of a kind of modules in the current language.</summary>
-        public static void FillDllDesc(int p0)
+        public static void FillDllDesc(int type)
         {
-            int kind = Kind((byte)p0);
+            int kind = Kind((byte)type);
             if (kind == cConst.DLL_TYPE_DEVICE)
             {
                 for (int i = 0; i < DeviceDllList.Length; i++)
@@ -217,9 +217,9 @@ namespace AdminTools
         }
 
         /// <summary>Loads a module (path as a BSTR) into a slot; 0 or an error code for GetError.</summary>
-        public static int LoadDll(byte p0, byte p1, IntPtr p2)
+        public static int LoadDll(byte type, byte slotKind, IntPtr bstrPath)
         {
-            return Load(Kind(p0), SlotOf(p1), Marshal.PtrToStringBSTR(p2));
+            return Load(Kind(type), SlotOf(slotKind), Marshal.PtrToStringBSTR(bstrPath));
         }
 
         static int Load(int kind, int slot, string path)
@@ -248,26 +248,26 @@ namespace AdminTools
             Slots.Remove(Key(kind, slot));
         }
 
-        /// <summary>Loads the active module of a kind; on failure p2 shows why.</summary>
-        public static bool LoadActiveDll(byte p0, string p1, bool p2)
+        /// <summary>Loads the active module of a kind; on failure showError shows why.</summary>
+        public static bool LoadActiveDll(byte type, string path, bool showError)
         {
-            int code = Load(Kind(p0), SLOT_MAIN, p1);
-            if (code != 0 && p2)
+            int code = Load(Kind(type), SLOT_MAIN, path);
+            if (code != 0 && showError)
                 MessageBox.Show(GetError(code), cConst.ERROR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
             return code == 0;
         }
 
-        public static void FreeDll(byte p0, byte p1)
+        public static void FreeDll(byte type, byte slotKind)
         {
-            Unload(Kind(p0), SlotOf(p1));
+            Unload(Kind(type), SlotOf(slotKind));
         }
 
         /// <summary>A file is a protocol module when it can pack and unpack frames.</summary>
-        public static bool CheckProtocolDll(string p0)
+        public static bool CheckProtocolDll(string path)
         {
             try
             {
-                object m = Describer(OsPath(p0));
+                object m = Describer(OsPath(path));
                 return m != null && Has(m, KindMethod[1]);
             }
             catch (BadImageFormatException)
@@ -277,9 +277,9 @@ namespace AdminTools
         }
 
         /// <summary>Module language: the stand-ins carry both languages, so the module file must only be there.</summary>
-        public static bool LoadModuleLanguage(byte p0, string p1)
+        public static bool LoadModuleLanguage(byte type, string moduleName)
         {
-            return p1 == "" || File.Exists(OsPath(cMain.GetDllPathByName(p0, p1)));
+            return moduleName == "" || File.Exists(OsPath(cMain.GetDllPathByName(type, moduleName)));
         }
 
         /// <summary>The static modules (sign-in and user accounts) come with the program.</summary>
@@ -293,11 +293,11 @@ namespace AdminTools
         #region Settings
 
         /// <summary>Reads a loaded module's settings into the slot's buffer (and into cMain.Add*Setting for a new item).</summary>
-        public static bool GetDllSetting(byte p0, byte p1, out int p2)
+        public static bool GetDllSetting(byte type, byte slotKind, out int errorCode)
         {
-            int kind = Kind(p0), slot = SlotOf(p1);
+            int kind = Kind(type), slot = SlotOf(slotKind);
             object m = Loaded(kind, slot);
-            p2 = m == null ? 3 : 0;
+            errorCode = m == null ? 3 : 0;
             if (m == null) return false;
             byte[] blob = (byte[])Call(m, "GetSetting");
             Buffers[Key(kind, slot)] = blob;
@@ -311,9 +311,9 @@ namespace AdminTools
         }
 
         /// <summary>Gives a loaded module the settings held in the slot's buffer.</summary>
-        public static void SetDllSetting(byte p0, byte p1)
+        public static void SetDllSetting(byte type, byte slotKind)
         {
-            int kind = Kind(p0), slot = SlotOf(p1);
+            int kind = Kind(type), slot = SlotOf(slotKind);
             object m = Loaded(kind, slot);
             byte[] blob;
             if (m != null && Buffers.TryGetValue(Key(kind, slot), out blob) && blob != null) Call(m, "SetSetting", blob);
@@ -332,29 +332,29 @@ namespace AdminTools
         }
 
         /// <summary>
-        /// A module's settings dialog. For a protocol, channel or storage the module in slot p1;
-        /// any other p0 (the device-mode command AdvancedCommand.START_SETTING) opens the active
+        /// A module's settings dialog. For a protocol, channel or storage the module in slot slotKind;
+        /// any other type (the device-mode command AdvancedCommand.START_SETTING) opens the active
         /// device module's own settings.
         /// </summary>
-        public static int ShowSetting(byte p0, byte p1, IntPtr p2, IntPtr p3)
+        public static int ShowSetting(byte type, byte slotKind, IntPtr reserved, IntPtr ownerHandle)
         {
-            int kind = Kind(p0);
+            int kind = Kind(type);
             if (kind < 3)
             {
                 object d = Loaded(cConst.DLL_TYPE_DEVICE);
                 if (d == null) return 4;
-                Call(d, "ShowSetting", p3, Lcid);
+                Call(d, "ShowSetting", ownerHandle, Lcid);
                 return cConst.RES_SUCCESS;
             }
-            object m = Loaded(kind, SlotOf(p1));
+            object m = Loaded(kind, SlotOf(slotKind));
             if (m == null) return 3;
-            return (int)Call(m, "ShowSetting", p3, Lcid);
+            return (int)Call(m, "ShowSetting", ownerHandle, Lcid);
         }
 
-        /// <summary>The active communication channel's settings as text (p0 - slot).</summary>
-        public static string GetCommChanSettings(int p0)
+        /// <summary>The active communication channel's settings as text (slotKind - slot).</summary>
+        public static string GetCommChanSettings(int slotKind)
         {
-            object m = Loaded(4, p0 == SLOT_MAIN ? SLOT_MAIN : SlotOf((byte)p0));
+            object m = Loaded(4, slotKind == SLOT_MAIN ? SLOT_MAIN : SlotOf((byte)slotKind));
             return m == null ? "" : (string)Call(m, "SettingText");
         }
 
@@ -376,21 +376,21 @@ namespace AdminTools
         #region Connection and exchange
 
         /// <summary>Connects (CONNECTION_SET_ACTION_CONNECT) or disconnects the active channel or storage; RES_OK or an error code.</summary>
-        public static int SetConnection(byte p0, byte p1, bool p2, bool p3, IntPtr p4)
+        public static int SetConnection(byte action, byte type, bool showError, bool reserved, IntPtr ownerHandle)
         {
-            int kind = Kind(p1);
+            int kind = Kind(type);
             object m = (kind == 4 || kind == 5) ? Loaded(kind) : null;
-            int code = m == null ? 3 : (int)Call(m, p0 == cConst.CONNECTION_SET_ACTION_CONNECT ? "Connect" : "Disconnect");
+            int code = m == null ? 3 : (int)Call(m, action == cConst.CONNECTION_SET_ACTION_CONNECT ? "Connect" : "Disconnect");
             if (code != 0 && m != null) code = kind * 100 + code;
             if (code == 0) return cConst.RES_OK;
-            if (p2)
-                MessageBox.Show(p4 == IntPtr.Zero ? null : Control.FromHandle(p4), GetError(code), cConst.ERROR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            if (showError)
+                MessageBox.Show(ownerHandle == IntPtr.Zero ? null : Control.FromHandle(ownerHandle), GetError(code), cConst.ERROR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
             return code;
         }
 
-        public static byte CheckConnection(byte p0)
+        public static byte CheckConnection(byte type)
         {
-            int kind = Kind(p0);
+            int kind = Kind(type);
             object m = (kind == 4 || kind == 5) ? Loaded(kind) : null;
             return m != null && (bool)Call(m, "Connected") ? cConst.CONNECTION_CHECK_CONNECTED : (byte)cConst.SessionState.CLOSE;
         }
@@ -474,16 +474,16 @@ namespace AdminTools
         /// <summary>True while a device module is the active one.</summary>
         public static bool DeviceLoaded { get { return Loaded(cConst.DLL_TYPE_DEVICE) != null; } }
 
-        public static string GetError(int p0)
+        public static string GetError(int code)
         {
-            if (p0 >= 200)
+            if (code >= 200)
             {
-                int kind = p0 / 100;
+                int kind = code / 100;
                 object m = Loaded(kind) ?? Loaded(kind, SLOT_SETTING);
                 if (m == null && kind == cConst.DLL_TYPE_DEVICE && DeviceDllList.Length > 0) m = Describer(DeviceDllList[0].ModulePath);
-                if (m != null) return (string)Call(m, "Error", p0 % 100, Lcid);
+                if (m != null) return (string)Call(m, "Error", code % 100, Lcid);
             }
-            switch (p0)
+            switch (code)
             {
                 case 1: return Pick("The module file is not found|Файл модуля не найден");
                 case 2: return Pick("The file is not a module of this kind|Файл не является модулем этого вида");
@@ -492,7 +492,7 @@ namespace AdminTools
                 case 5: return Pick("No exchange protocol is in use|Не выбран протокол обмена");
                 case 6: return Pick("No communication channel is in use|Не выбран канал связи");
                 case 7: return Pick("No data storage is in use|Не выбрано хранилище данных");
-                default: return Pick("Module error|Ошибка модуля") + " " + p0;
+                default: return Pick("Module error|Ошибка модуля") + " " + code;
             }
         }
 
@@ -510,11 +510,11 @@ namespace AdminTools
         }
 
         /// <summary>Hands the exchange monitor to the modules of a kind (2..5); null takes it away.</summary>
-        public static void SetExchangeMonitorCallBack(int p0, cMain.MonitorCallBackDelegate p1)
+        public static void SetExchangeMonitorCallBack(int type, cMain.MonitorCallBackDelegate callBack)
         {
-            int kind = Kind((byte)p0);
-            Monitors[kind] = p1;
-            foreach (KeyValuePair<int, Slot> s in Slots.Where(x => x.Key / 10 == kind).ToArray()) SetMonitor(kind, s.Value, p1);
+            int kind = Kind((byte)type);
+            Monitors[kind] = callBack;
+            foreach (KeyValuePair<int, Slot> s in Slots.Where(x => x.Key / 10 == kind).ToArray()) SetMonitor(kind, s.Value, callBack);
         }
 
         static void Report(int kind, int action, byte[] data, string text)
@@ -542,66 +542,66 @@ namespace AdminTools
             return DeviceXml.SelectMany(x => x.Elements("version")).FirstOrDefault(v => (int)v.Attribute("id") == versionId);
         }
 
-        /// <summary>A caption of the active device type (p0 - caption table, 2 for all of them; p1 - language, 0 the current one).</summary>
-        public static string GetCaption(int p0, int p1, int p2)
+        /// <summary>A caption of the active device type (captionTable - caption table, 2 for all of them; language - language, 0 the current one).</summary>
+        public static string GetCaption(int captionTable, int language, int captionId)
         {
             int m = cGroup.ActiveModule.ModuleIdx;
             string s;
             if (m < 0 || m >= DeviceCaptions.Length || DeviceCaptions[m] == null) return "";
-            if (p1 != 0 && p1 != Lcid)
+            if (language != 0 && language != Lcid)
             {
-                XElement c = DeviceXml[m].Elements("c").FirstOrDefault(x => (int)x.Attribute("id") == p2);
+                XElement c = DeviceXml[m].Elements("c").FirstOrDefault(x => (int)x.Attribute("id") == captionId);
                 string[] parts = c == null ? new[] { "" } : c.Value.Split('|');
-                return p1 == 1049 && parts.Length > 1 ? parts[1] : parts[0];
+                return language == 1049 && parts.Length > 1 ? parts[1] : parts[0];
             }
-            return DeviceCaptions[m].TryGetValue(p2, out s) ? s : "";
+            return DeviceCaptions[m].TryGetValue(captionId, out s) ? s : "";
         }
 
-        /// <summary>Count of measuring channels of a version's data page p1.</summary>
-        public static int DeviceGetDataDesc(int p0, byte p1, cSetting.DATA_DESC* p2)
+        /// <summary>Count of measuring channels of a version's data page pageIndex.</summary>
+        public static int DeviceGetDataDesc(int versionId, byte pageIndex, cSetting.DATA_DESC* desc)
         {
-            XElement v = VersionDescription(p0);
-            XElement page = v == null || v.Element("data") == null ? null : v.Element("data").Descendants("page").ElementAtOrDefault(p1);
+            XElement v = VersionDescription(versionId);
+            XElement page = v == null || v.Element("data") == null ? null : v.Element("data").Descendants("page").ElementAtOrDefault(pageIndex);
             if (page == null) return 1;
-            p2->MCCount = page.Elements("mc").Count();
+            desc->MCCount = page.Elements("mc").Count();
             return 0;
         }
 
-        public static string GetDeviceLibHash(string p0)
+        public static string GetDeviceLibHash(string path)
         {
             using (SHA256 sha = SHA256.Create())
-            using (FileStream f = File.OpenRead(OsPath(p0)))
+            using (FileStream f = File.OpenRead(OsPath(path)))
                 return BitConverter.ToString(sha.ComputeHash(f)).Replace("-", "");
         }
 
-        public static bool CheckModuleIdxVersionIdx(int p0, int p1)
+        public static bool CheckModuleIdxVersionIdx(int moduleIndex, int versionIndex)
         {
-            return p0 >= 0 && p0 < DeviceDllList.Length && p1 >= 0 && DeviceDllList[p0].Device != null && p1 < DeviceDllList[p0].Device.Length;
+            return moduleIndex >= 0 && moduleIndex < DeviceDllList.Length && versionIndex >= 0 && DeviceDllList[moduleIndex].Device != null && versionIndex < DeviceDllList[moduleIndex].Device.Length;
         }
 
-        public static bool CheckObjectIndexDeviceIndex(int p0, int p1)
+        public static bool CheckObjectIndexDeviceIndex(int objectIndex, int deviceIndex)
         {
-            return cGroup.Network.Objects != null && p0 >= 0 && p0 < cGroup.Network.Objects.Length &&
-                   cGroup.Network.Objects[p0].Devices != null && p1 >= 0 && p1 < cGroup.Network.Objects[p0].Devices.Length;
+            return cGroup.Network.Objects != null && objectIndex >= 0 && objectIndex < cGroup.Network.Objects.Length &&
+                   cGroup.Network.Objects[objectIndex].Devices != null && deviceIndex >= 0 && deviceIndex < cGroup.Network.Objects[objectIndex].Devices.Length;
         }
 
         #endregion
 
         #region Trees
 
-        public static string GetRootNodeCaption(int p0, int p1, string p2)
+        public static string GetRootNodeCaption(int moduleIndex, int versionIndex, string caption)
         {
-            if (!CheckModuleIdxVersionIdx(p0, p1)) return p2;
-            string type = DeviceDllList[p0].DevCaption + " " + DeviceDllList[p0].Device[p1].Caption;
-            return p2 == "" ? type : p2 + " (" + type + ")";
+            if (!CheckModuleIdxVersionIdx(moduleIndex, versionIndex)) return caption;
+            string type = DeviceDllList[moduleIndex].DevCaption + " " + DeviceDllList[moduleIndex].Device[versionIndex].Caption;
+            return caption == "" ? type : caption + " (" + type + ")";
         }
 
         /// <summary>Device mode tree: device types (Tag - module index), their versions (Tag - version index) and their pages.</summary>
-        public static void FillDeviceTree(fMain.TreeViewX p0, bool p1)
+        public static void FillDeviceTree(fMain.TreeViewX treeView, bool withSession)
         {
             // Devices are ticked only in the network tree (cGroup.FillNetworkTree turns the boxes on).
-            if (p0.CheckBoxes) p0.CheckBoxes = false;
-            TreeNode root = p0.Nodes[0];
+            if (treeView.CheckBoxes) treeView.CheckBoxes = false;
+            TreeNode root = treeView.Nodes[0];
             root.Nodes.Clear();
             root.Text = cConst.DEVICE_TYPE_CAP;
             root.ImageIndex = root.SelectedImageIndex = cConst.IDI_GROUP;
@@ -611,21 +611,21 @@ namespace AdminTools
                 TreeNode type = Node(root, DeviceDllList[i].DevCaption, cConst.IDI_OBJECT, i.ToString());
                 for (int j = 0; j < DeviceDllList[i].Device.Length; j++)
                     if (DeviceDllList[i].Device[j].Visible)
-                        AddPages(Node(type, DeviceDllList[i].Device[j].Caption, cConst.IDI_DEVICE, j.ToString()), i, j, p1);
+                        AddPages(Node(type, DeviceDllList[i].Device[j].Caption, cConst.IDI_DEVICE, j.ToString()), i, j, withSession);
             }
             root.Expand();
         }
 
-        /// <summary>The pages of a version under root (the bookmark tree); p3 adds the session page.</summary>
-        public static void FillVersionTree(int p0, int p1, TreeNode p2, bool p3, string p4)
+        /// <summary>The pages of a version under root (the bookmark tree); withSession adds the session page.</summary>
+        public static void FillVersionTree(int moduleIndex, int versionIndex, TreeNode root, bool withSession, string caption)
         {
             // A selected page is let go first: Mono selects node after node while clearing them,
             // and each selection would fill the work area.
-            if (p2.TreeView != null && p2.TreeView.SelectedNode != p2) p2.TreeView.SelectedNode = null;
-            p2.Nodes.Clear();
-            p2.Text = GetRootNodeCaption(p0, p1, p4);
-            p2.Tag = new DeviceTreeMainNodeTag { ModuleIndex = p0, VersionIndex = p1 };
-            if (CheckModuleIdxVersionIdx(p0, p1)) AddPages(p2, p0, p1, p3);
+            if (root.TreeView != null && root.TreeView.SelectedNode != root) root.TreeView.SelectedNode = null;
+            root.Nodes.Clear();
+            root.Text = GetRootNodeCaption(moduleIndex, versionIndex, caption);
+            root.Tag = new DeviceTreeMainNodeTag { ModuleIndex = moduleIndex, VersionIndex = versionIndex };
+            if (CheckModuleIdxVersionIdx(moduleIndex, versionIndex)) AddPages(root, moduleIndex, versionIndex, withSession);
         }
 
         static TreeNode Node(TreeNode parent, string text, int image, string tag)
@@ -672,23 +672,23 @@ namespace AdminTools
             return c == null ? "" : c.Value;
         }
 
-        public static TreeNode FindTreeNodeByHandle(int p0, TreeNode p1)
+        public static TreeNode FindTreeNodeByHandle(int handle, TreeNode node)
         {
-            if (p1.Handle.ToInt32() == p0) return p1;
-            foreach (TreeNode n in p1.Nodes)
+            if (node.Handle.ToInt32() == handle) return node;
+            foreach (TreeNode n in node.Nodes)
             {
-                TreeNode r = FindTreeNodeByHandle(p0, n);
+                TreeNode r = FindTreeNodeByHandle(handle, n);
                 if (r != null) return r;
             }
             return null;
         }
 
-        public static TreeNode FindTreeNodeByPath(string p0, TreeNode p1)
+        public static TreeNode FindTreeNodeByPath(string path, TreeNode node)
         {
-            if (p1.FullPath == p0) return p1;
-            foreach (TreeNode n in p1.Nodes)
+            if (node.FullPath == path) return node;
+            foreach (TreeNode n in node.Nodes)
             {
-                TreeNode r = FindTreeNodeByPath(p0, n);
+                TreeNode r = FindTreeNodeByPath(path, n);
                 if (r != null) return r;
             }
             return null;
@@ -702,41 +702,41 @@ namespace AdminTools
 
         static string UsersFile { get { return Path.Combine(SettingFolder, "Users.xml"); } }
 
-        /// <summary>Sign-in: user, password and user type into p2; 1 on OK, 0 on Cancel.</summary>
-        public static int AccessDialogBox(IntPtr p0, string p1, cSetting.ACCOUNT* p2)
+        /// <summary>Sign-in: user, password and user type into account; 1 on OK, 0 on Cancel.</summary>
+        public static int AccessDialogBox(IntPtr ownerHandle, string title, cSetting.ACCOUNT* account)
         {
             int type;
             string name, pass;
-            if (AccessDialog.Access.SignIn(p0 == IntPtr.Zero ? null : Control.FromHandle(p0), p1, Lcid, UsersFile, UserTypes, out type, out name, out pass) != 1) return 0;
-            p2->UserType = type;
+            if (AccessDialog.Access.SignIn(ownerHandle == IntPtr.Zero ? null : Control.FromHandle(ownerHandle), title, Lcid, UsersFile, UserTypes, out type, out name, out pass) != 1) return 0;
+            account->UserType = type;
             for (int i = 0; i < 64; i++)
             {
-                p2->UserName[i] = i < Math.Min(name.Length, 63) ? name[i] : (char)0;
-                p2->UserPass[i] = i < Math.Min(pass.Length, 63) ? pass[i] : (char)0;
+                account->UserName[i] = i < Math.Min(name.Length, 63) ? name[i] : (char)0;
+                account->UserPass[i] = i < Math.Min(pass.Length, 63) ? pass[i] : (char)0;
             }
             return 1;
         }
 
         /// <summary>The user accounts; administrators may change them.</summary>
-        public static int ShowUserSetting(IntPtr p0, IntPtr p1)
+        public static int ShowUserSetting(IntPtr reserved, IntPtr ownerHandle)
         {
             bool admin = SignedUser.Type == cConst.ADMIN_TYPE || SignedUser.Type == cConst.SADMIN_TYPE;
-            AccessDialog.Access.ShowUsers(p1 == IntPtr.Zero ? null : Control.FromHandle(p1), Lcid, UsersFile, UserTypes, admin);
+            AccessDialog.Access.ShowUsers(ownerHandle == IntPtr.Zero ? null : Control.FromHandle(ownerHandle), Lcid, UsersFile, UserTypes, admin);
             return cConst.RES_SUCCESS;
         }
 
-        public static void SetUserType(int p0, string p1, string p2)
+        public static void SetUserType(int userType, string userName, string userPass)
         {
-            SignedUser.Type = p0;
-            SignedUser.Name = p1;
-            SignedUser.Pass = p2;
+            SignedUser.Type = userType;
+            SignedUser.Name = userName;
+            SignedUser.Pass = userPass;
         }
 
         /// <summary>Caption source for the sign-in dialogs (the stand-ins carry their own texts).</summary>
-        public static void SetUserLanguage(cMain.GetCaptionTextDelegate p0) { UserLanguage = p0; }
+        public static void SetUserLanguage(cMain.GetCaptionTextDelegate captionSource) { UserLanguage = captionSource; }
 
         /// <summary>Caption source for the modules' settings dialogs (the stand-ins carry their own texts).</summary>
-        public static void SetSettingLanguage(cMain.GetCaptionTextDelegate p0) { SettingLanguage = p0; }
+        public static void SetSettingLanguage(cMain.GetCaptionTextDelegate captionSource) { SettingLanguage = captionSource; }
 
         /// <summary>The sign-in stand-in shows no splash window, so there is none to close.</summary>
         public static void DestroySplashDialog()
