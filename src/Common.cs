@@ -10,7 +10,7 @@ namespace AdminTools
     public static class Common
     {
         /// <summary>
-        /// Marks an exception that only informs the user (see fMain.5.cs ThrowInfo); ExceptionCommonProc
+        /// Marks an exception that only informs the user (see fMain.ActionsAndTree.cs ThrowInfo); ExceptionCommonProc
         /// shows it as a message, every other exception as an error.
         /// </summary>
         private const string INFO_EXCEPTION = "_APPLICATION INFO EXCEPTION_";

@@ -12,7 +12,7 @@ namespace AdminTools
     /// The active device: its page structures built from the device module's description, the
     /// requests to the meter (ExecuteRequest) through the active device module, protocol and
     /// channel, the directories' module settings and the exchange monitor. The page and value
-    /// files, the progress strip and registration are in cMain.2.cs.
+    /// files, the progress strip and registration are in cMain.Files.cs.
     /// </summary>
     public static partial class cMain
     {
@@ -60,7 +60,8 @@ namespace AdminTools
         public static Action<int, int> fnNetReportInitProgres;
         public static Action<int> fnNetReportProgresAddValue;
 
-        // Configuration master: a walk over the configuration pages (fMain.8, fMain.9, fMain.10).
+        // Configuration master: a walk over the configuration pages (fMain.ConfigMaster*.cs and
+        // fMain.ConfigXmlReportsMonitor.cs).
         public static bool ConfigManagerAbort;
         public static bool MasterWork;
         public static bool MasterWorkShowErrors = true;
@@ -247,7 +248,7 @@ namespace AdminTools
             return true;
         }
 
-        /// <summary>Keeps the active device module's own settings (J26) for the next run.</summary>
+        /// <summary>Keeps the active device module's own settings for the next run.</summary>
         public static void SaveDeviceParameters()
         {
             byte[] blob = cSetting.GetDeviceSetting();
@@ -1217,7 +1218,7 @@ namespace AdminTools
             public int[] ValueCaptionID;
             public int[] StateCaptionID;
             // A property, so that the page's value file keeps the records read whatever their number
-            // (cMain.2 compares only fields with the page the description built).
+            // (cMain.Files compares only fields with the page the description built).
             public cMain.DATA_RECORD[] Record { get; set; }
         }
         public partial struct DATA_RECORD

@@ -11,7 +11,7 @@ using System.Xml.Serialization;
 namespace AdminTools
 {
     /// <summary>
-    /// Second part of cMain: the folders, the page files (a page's view settings, per device
+    /// cMain's files: the folders, the page files (a page's view settings, per device
     /// module, in SETTING_FOLDER) and value files (a page's last values, per device UniqueKey,
     /// in TMP_FOLDER), the user configuration files (.dss), the progress strip and registration.
     /// </summary>
