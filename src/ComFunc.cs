@@ -391,7 +391,7 @@ namespace AdminTools
 
         public static bool CopyPastKeys(char sym)
         {
-            if ((Got)sym == Got.ctr_c || (Got)sym == Got.ctr_v)
+            if ((ControlKeyChar)sym == ControlKeyChar.ctr_c || (ControlKeyChar)sym == ControlKeyChar.ctr_v)
             {
                 return true;
             }

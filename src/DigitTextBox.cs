@@ -11,7 +11,7 @@ namespace AdminTools
     {
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
-            if (!VisLib.ControlCharNum(e.KeyChar) && (Got)e.KeyChar != Got.backSpace && !ComFunc.CopyPastKeys(e.KeyChar))
+            if (!VisLib.ControlCharNum(e.KeyChar) && (ControlKeyChar)e.KeyChar != ControlKeyChar.backSpace && !ComFunc.CopyPastKeys(e.KeyChar))
                 e.Handled = true;
             base.OnKeyPress(e);
         }

@@ -17,7 +17,7 @@ namespace AdminTools
         /// </summary>
         public static bool CopyPastKeys(KeyPressEventArgs e)
         {
-            if ((Got)e.KeyChar == Got.ctr_c || (Got)e.KeyChar == Got.ctr_v)
+            if ((ControlKeyChar)e.KeyChar == ControlKeyChar.ctr_c || (ControlKeyChar)e.KeyChar == ControlKeyChar.ctr_v)
             {
                 return true;
             }
@@ -34,7 +34,7 @@ namespace AdminTools
             if (((e.KeyChar < '0') || (e.KeyChar > '9')) &&
                 !DotKey(e, !dotFl) &&
                 (e.KeyChar != '$') && (e.KeyChar != '#') &&
-                ((Got)e.KeyChar != Got.backSpace) && !CopyPastKeys(e))
+                ((ControlKeyChar)e.KeyChar != ControlKeyChar.backSpace) && !CopyPastKeys(e))
             {
                 Color color;
                 color = ((TextBox)sender).BackColor;
@@ -56,7 +56,7 @@ namespace AdminTools
             if (((e.KeyChar < '0') || (e.KeyChar > '9')) &&
                 !DotKey(e, false) &&
                 (e.KeyChar != '$') && (e.KeyChar != '#') &&
-                ((Got)e.KeyChar != Got.backSpace) &&
+                ((ControlKeyChar)e.KeyChar != ControlKeyChar.backSpace) &&
                 ((e.KeyChar < 'A') || (e.KeyChar > 'F')) &&
                 ((e.KeyChar < 'a') || (e.KeyChar > 'f')))
             {
@@ -188,11 +188,11 @@ namespace AdminTools
 
         public static bool ControlCharNum(char Key)
         {
-            if ((Key == (char)Gor.num0) || (Key == (char)Gor.num1) ||
-                        (Key == (char)Gor.num2) || (Key == (char)Gor.num3) ||
-                    (Key == (char)Gor.num4) || (Key == (char)Gor.num5) ||
-                    (Key == (char)Gor.num6) || (Key == (char)Gor.num7) ||
-                    (Key == (char)Gor.num8) || (Key == (char)Gor.num9))
+            if ((Key == (char)DigitKeyChar.num0) || (Key == (char)DigitKeyChar.num1) ||
+                        (Key == (char)DigitKeyChar.num2) || (Key == (char)DigitKeyChar.num3) ||
+                    (Key == (char)DigitKeyChar.num4) || (Key == (char)DigitKeyChar.num5) ||
+                    (Key == (char)DigitKeyChar.num6) || (Key == (char)DigitKeyChar.num7) ||
+                    (Key == (char)DigitKeyChar.num8) || (Key == (char)DigitKeyChar.num9))
             {
                 return true;
             }

@@ -3,7 +3,7 @@ namespace AdminTools
     /// <summary>
     /// Control key chars that the input filters let through (ComFunc, VisLib, DigitTextBox).
     /// </summary>
-    public enum Got : ushort
+    public enum ControlKeyChar : ushort
     {
         ctr_c = 3,          // Ctrl+C
         backSpace = 8,
