@@ -12,10 +12,10 @@ namespace AdminTools.Tests
 {
     /// <summary>
     /// The Excel and database jobs as the program runs them, with their file dialogs answered as
-    /// a user would: object devices to Excel and back (J11), the measured data and journal pages
-    /// over a simulated meter with their database and Excel exports (J21, J22, J24), the event
-    /// journal view of the exported events (J23), the device page after a page (J14), the
-    /// configuration master's plain read (J19) and a task's measured-data export (J31).
+    /// a user would: object devices to Excel and back, the measured data and journal pages
+    /// over a simulated meter with their database and Excel exports, the event
+    /// journal view of the exported events, the device page after a page, the
+    /// configuration master's plain read and a task's measured-data export.
     /// </summary>
     public class DataJobsTests : IDisposable
     {

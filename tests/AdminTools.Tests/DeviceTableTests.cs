@@ -9,7 +9,7 @@ using Xunit;
 
 namespace AdminTools.Tests
 {
-    /// <summary>The device table (J30): one row per device module found beside the program.</summary>
+    /// <summary>The device table: one row per device module found beside the program.</summary>
     public class DeviceTableTests
     {
         [Fact]

@@ -9,9 +9,9 @@ using Xunit;
 namespace AdminTools.Tests
 {
     /// <summary>
-    /// The network's own dialog page (ucNetwork) as the user drives it: a batch of devices (J5),
-    /// device properties (J8) and the directories of protocols and channels up to a request to the
-    /// simulated meter (J12).
+    /// The network's own dialog page (ucNetwork) as the user drives it: a batch of devices,
+    /// device properties and the directories of protocols and channels up to a request to the
+    /// simulated meter.
     /// </summary>
     public class NetworkJobsTests : IDisposable
     {

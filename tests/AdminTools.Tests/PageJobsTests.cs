@@ -13,8 +13,8 @@ using Xunit;
 namespace AdminTools.Tests
 {
     /// <summary>
-    /// The device pages as the program opens, fills and drives them (J13-J18, J20-J22, J25) and
-    /// the configuration master's walk over them (J19), on a simulated three-phase meter (SM3F-02
+    /// The device pages as the program opens, fills and drives them and
+    /// the configuration master's walk over them, on a simulated three-phase meter (SM3F-02
     /// at object 1, address 5) over the simulated line, with the modules the program loads.
     /// </summary>
     public class PageJobsTests : IDisposable

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace AdminTools.Tests
 {
-    /// <summary>The configuration master (J19) as the main window runs it, in device mode.</summary>
+    /// <summary>The configuration master as the main window runs it, in device mode.</summary>
     public class ToolsJobsTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "ToolsJobsTests" + Guid.NewGuid().ToString("N"));

@@ -37,7 +37,7 @@ namespace AdminTools.Tests
                 .Where(k => !keys.Contains(k)).ToArray();
         }
 
-        // J34: the shipped files are listed, each fills every caption and action, and switching changes them.
+        // The shipped files are listed, each fills every caption and action, and switching changes them.
         [Fact]
         public void ShippedLanguagesFillEveryCaptionAndSwitch()
         {

@@ -9,7 +9,7 @@ namespace AdminTools.Tests
 {
     /// <summary>
     /// Requests to a simulated three-phase meter (version SM3F-02 at object 1, address 5) through
-    /// the device module, protocol and channel, as the pages send them (J13, J18, J21, J22, J32).
+    /// the device module, protocol and channel, as the pages send them.
     /// </summary>
     public class cMainTests : IDisposable
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace AdminTools.Tests
 {
     /// <summary>
-    /// The reports of fReport over the simulated meters (J27): the search of an address range and
+    /// The reports of fReport over the simulated meters: the search of an address range and
     /// the current-state report with its file. Single-phase meters answer at addresses 3 and 5,
     /// three-phase ones at 7.
     /// </summary>
@@ -103,7 +103,7 @@ namespace AdminTools.Tests
             Assert.All(list.Items.Cast<ListViewItem>(), i => Assert.NotEqual("", i.SubItems[4].Text));
             Assert.True(Field<Button>("btnObject").Enabled);
 
-            // The found meters become a new object with the object's own computer address (S4).
+            // The found meters become a new object with the object's own computer address.
             int objects = cGroup.Network.Objects.Length;
             using (Timer t = AnswerMessageBoxes())
                 Call("btnObject_Click");

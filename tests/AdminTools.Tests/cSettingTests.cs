@@ -8,7 +8,7 @@ using Xunit;
 
 namespace AdminTools.Tests
 {
-    /// <summary>The plug-in modules as cSetting finds, loads, configures and connects them (J1, J12, J30).</summary>
+    /// <summary>The plug-in modules as cSetting finds, loads, configures and connects them.</summary>
     public class cSettingTests : IDisposable
     {
         public cSettingTests()

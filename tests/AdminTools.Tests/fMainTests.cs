@@ -9,8 +9,8 @@ using Xunit;
 namespace AdminTools.Tests
 {
     /// <summary>
-    /// The start of the program up to its main window (J1), the switch of mode (J2), the tree
-    /// search (J3), the exchange monitor (J32) and the view kept from one start to the next (J36, J37).
+    /// The start of the program up to its main window, the switch of mode, the tree
+    /// search, the exchange monitor and the view kept from one start to the next.
     /// </summary>
     public class fMainTests : IDisposable
     {
@@ -243,7 +243,7 @@ namespace AdminTools.Tests
                 Assert.Equal(DockStyle.Bottom, Field<ToolStrip>(main, "tsAction").Dock);
                 Assert.True(Field<ToolStripMenuItem>(main, "itmMonitorRight").Checked);
                 Assert.False(Field<ToolStripMenuItem>(main, "itmMonitorStorageActions").Checked);
-                // The help item tells of itself (it told of About, S21).
+                // The help item tells of itself (it told of About).
                 Assert.Equal(Field<ToolStripMenuItem>(main, "itmHelp").Text, Field<ToolStripMenuItem>(main, "itmHelp").ToolTipText);
             }
             finally
