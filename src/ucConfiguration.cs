@@ -204,9 +204,9 @@ namespace AdminTools
 
 			for (int idx = 0; cc != null && idx < cc.Count; idx++)
 			{
-				if (cc[idx] is TabPage && cc[idx].Controls[0] is ucConfigGroup)
+				if (cc[idx] is TabPage && cc[idx].Controls[0] is ucConfigGroup tabGroup)
 				{
-					((ucConfigGroup)(cc[idx].Controls[0])).LoadScrollData();
+					tabGroup.LoadScrollData();
 					continue;
 				}
 				if (cc[idx].GetType() != typeof(ucConfigGroup)) continue;
