@@ -460,7 +460,7 @@ namespace AdminTools
             {
                 DialogResult dialogResult = InputBox(cConst.CONFIG_MASTER_ATTENTION, cConst.CONFIG_MASTER_EXCHANGE_ERROR);
 
-                if (dialogResult == DialogResult.Retry && !to_device)
+                if (dialogResult == DialogResult.Retry)
                 {
                     WriteToDevice(ref skip_all, ref result, last_group, last_param, group_caption);
                 }
@@ -601,8 +601,7 @@ namespace AdminTools
                 {
                     skip_all = true;
                     cMain.MasterWorkShowErrors = false;
-                    if (!to_device) 
-                        WriteToDevice(ref skip_all, ref result, last_group, last_param, group_caption);
+                    WriteToDevice(ref skip_all, ref result, last_group, last_param, group_caption);
                 }
 
 

@@ -472,6 +472,33 @@ namespace AdminTools.Tests
             XDocument again = ReadToXml(config, Path.Combine(dir, "again.xml"));
             Assert.Equal("6", Value(again, 28, 31, 0).Value);
             Assert.Equal("SM3F", Value(again, 20, 6, 0).Value);
+
+            // An hour the meter refuses for zone 1, and a new one for zone 2: the error box's
+            // Retry tries the write again, and its Skip all lists zone 1 and writes zone 2.
+            Value(read, 28, 31, 0).Value = "99";
+            Value(read, 28, 32, 0).Value = "22";
+            read.Save(Path.Combine(dir, "read.xml"));
+            write.Load(Path.Combine(dir, "read.xml"));
+            Queue<DialogResult> answers = new Queue<DialogResult>(new[] { DialogResult.Retry, DialogResult.No });
+            boxes.Stop();
+            using (Timer answer = new Timer { Interval = 100 })
+            {
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                        if (f.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Retry))
+                            f.DialogResult = answers.Count > 0 ? answers.Dequeue() : DialogResult.Abort;
+                        else f.Close();
+                };
+                answer.Start();
+                walk = new object[] { config, write, false, new List<string>(), false, true, true, false, pages };
+                typeof(fMain).GetMethod("tv_node_walk", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, walk);
+            }
+            boxes.Start();
+            Assert.Empty(answers);
+            Assert.EndsWith(Cap(31), Assert.Single((List<string>)walk[3]));
+            XDocument last = ReadToXml(config, Path.Combine(dir, "last.xml"));
+            Assert.Equal(new[] { "6", "22" }, new[] { 31, 32 }.Select(param => Value(last, 28, param, 0).Value));
         }
 
         [Fact]
