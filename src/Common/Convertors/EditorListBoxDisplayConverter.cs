@@ -16,11 +16,7 @@ namespace AdminTools.Common.Convertors
     /// </summary>
     public class EditorListBoxDisplayConverter : IValueConverter
     {
-        /// <summary>
-        /// This returns a new EditorComboBoxDisplayConverter on every access, not an instance of
-        /// this class.
-        /// </summary>
-        public static EditorComboBoxDisplayConverter Instance => new();
+        public static EditorListBoxDisplayConverter Instance => new();
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
