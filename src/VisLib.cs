@@ -99,13 +99,12 @@ namespace AdminTools
         }
 
         /// <summary>
-        /// Convert.ToUInt64 throws if the text is not all digits, so the key filters must have kept
-        /// it numeric.
+        /// Text that is not a whole number (TB_OnlyNum lets '.', '$' and '#' through) is left as it is.
         /// </summary>
         public static void TB_ControlMaxVal(object sender, uint MaxValue)
         {
             if ((((TextBox)sender).Text != "") &&
-                    (Convert.ToUInt64(((TextBox)sender).Text) > MaxValue))
+                    UInt64.TryParse(((TextBox)sender).Text, out ulong value) && (value > MaxValue))
             {
                 ((TextBox)sender).Text = Convert.ToString(MaxValue);
             }
@@ -114,7 +113,7 @@ namespace AdminTools
         public static void TB_ControlMaxVal(TextBox TB, uint MaxValue)
         {
             if ((TB.Text != "") &&
-                    (Convert.ToUInt64(TB.Text) > MaxValue))
+                    UInt64.TryParse(TB.Text, out ulong value) && (value > MaxValue))
             {
                 TB.Text = Convert.ToString(MaxValue);
             }
@@ -126,9 +125,9 @@ namespace AdminTools
         /// </summary>
         public static void TB_ControlMaxMinVal(object sender, uint MaxValue, uint MinValue)
         {
-            if (((TextBox)sender).Text != "")
+            if (((TextBox)sender).Text != "" && UInt64.TryParse(((TextBox)sender).Text, out ulong value))
             {
-                if (Convert.ToUInt64(((TextBox)sender).Text) > MaxValue)
+                if (value > MaxValue)
                 {
                     ((TextBox)sender).Text = Convert.ToString(MaxValue);
                 }
