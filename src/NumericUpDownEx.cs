@@ -15,8 +15,9 @@ namespace AdminTools
                 System.Diagnostics.Debug.WriteLine(m.Msg.ToString());
             }
 
-            // Paste messages are dropped, so pasted text can never bypass the numeric input of
-            // this control. All other messages go to the base handler.
+            // Paste messages are dropped, here and in the inner edit box (PasteFilter), so pasted
+            // text can never bypass the numeric input of this control. All other messages go to
+            // the base handler.
             if (m.Msg == WM_PASTE)
             {
                 return;
@@ -24,6 +25,22 @@ namespace AdminTools
 
             base.WndProc(ref m);
         }
+
+        protected override void OnHandleCreated(System.EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            foreach (Control c in Controls)
+                if (c is TextBox) new PasteFilter().AssignHandle(c.Handle);
+        }
         #endregion
+
+        /// <summary>Drops the paste messages that reach the inner edit box, where paste goes.</summary>
+        class PasteFilter : NativeWindow
+        {
+            protected override void WndProc(ref Message m)
+            {
+                if (m.Msg != WM_PASTE) base.WndProc(ref m);
+            }
+        }
     }
 }
